@@ -52,7 +52,7 @@ namespace nsSongData
 
             int shiftedIndex = 0;
 
-            List<Chord> chordsInOrder = songData.GetChordsInOrder();
+            Chord[] chordsInOrder = songData.GetChordsInOrder();
             foreach (Chord chord in chordsInOrder)
             {
                 String chordStr = "[" + chord.ToString(symbolManager) + "]";

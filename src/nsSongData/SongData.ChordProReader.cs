@@ -34,7 +34,7 @@ namespace nsSongData {
         /// Returns null on failure and leaves the reason in GetErrorMsg. One reader keeps its
         /// position and skip state between calls, so a new reader is needed for each file.
         /// </summary>
-        public SongData Read(string path, SongDatabase.Services.SongViewParams songViewParams, SymbolManager symbolManager) {
+        public SongData Read(string path, global::SongDatabase.Services.SongViewParams songViewParams, SymbolManager symbolManager) {
             SongData songData = new SongData(songViewParams);
             this.symbolManager = symbolManager;
 

@@ -155,7 +155,7 @@ namespace Song.Services
 		{
 			// A null symbolManager always falls into this letter branch. Later branches are
 			// reached only with a non-null manager.
-			if (symbolManager == null || symbolManager.NoteSymbol == Song.Model.SymbolManager.eNoteSymbol.eLetter)
+			if (symbolManager == null || symbolManager.NoteSymbol == Song.Model.SymbolManager.eNoteSymbol.eBasic)
 			{
 				switch (note)
 				{

@@ -62,7 +62,7 @@ namespace SongDatabase.Services
         #endregion
         public delegate void SongEvent(object sender, SongData songData, eSongEventKind evKind);
 
-        public enum eSongEventKind { Save, Open, Create, Change, Delete, UndoRedo }
+        public enum eSongEventKind { Save, Open, Create, Change, Delete, UndoRedo, Add, MetaSaved }
         #region Internal functions
         /// <summary>
         /// Listeners are a static event shared by every instance. A generation-0 collection runs

@@ -1,0 +1,4 @@
+namespace SongDatabase.Services
+{
+    public enum ConfirmationResult { Yes, No, Cancel }
+}
