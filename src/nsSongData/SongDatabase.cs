@@ -268,8 +268,10 @@ namespace nsSongData
                 error = "This version supports limited number of songs due to memory issues, please check if a newer version exist that fix this problem at www.songapp.example";
                 return false;
             }
-            catch(Exception)
+            catch(Exception e)
             {
+                error = e.Message;
+                return false;
             }
             return true;
         }
