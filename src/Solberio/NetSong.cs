@@ -53,7 +53,7 @@ namespace Solberio
 
             // Only spaces are encoded; other characters in the title go into the query string as
             // they are.
-            string songPage = "http://www.ultimate-guitar.com/search.php?value=" + title.Replace(" ", "+") + "&search_type=title";
+            string songPage = Properties.Settings.Default.TabSite_url + "search.php?value=" + title.Replace(" ", "+") + "&search_type=title";
 
             // A failed download leaves the list empty rather than reporting an error.
             ReadSongsPage(ref netSongs, songPage);
@@ -347,9 +347,14 @@ namespace Solberio
             if (chord.Length > 1)
             {
                 if (chord.Substring(0, 2) == "C#") return Song.Model.eNote.Cd;
+                if (chord.Substring(0, 2) == "Db") return Song.Model.eNote.Db;
+                if (chord.Substring(0, 2) == "D#") return Song.Model.eNote.Dd;
                 if (chord.Substring(0, 2) == "Eb") return Song.Model.eNote.Eb;
                 if (chord.Substring(0, 2) == "F#") return Song.Model.eNote.Fd;
+                if (chord.Substring(0, 2) == "Gb") return Song.Model.eNote.Gb;
                 if (chord.Substring(0, 2) == "G#") return Song.Model.eNote.Gd;
+                if (chord.Substring(0, 2) == "Ab") return Song.Model.eNote.Ab;
+                if (chord.Substring(0, 2) == "A#") return Song.Model.eNote.Ad;
                 if (chord.Substring(0, 2) == "Bb") return Song.Model.eNote.Bb;
             }
             // If not find plain note i.e. A

@@ -164,10 +164,9 @@ namespace nsSongData
             int noteNumber = 0;
             foreach (string note in notes)
             {
-                string uri = "http://pargitaru.id.lv/api/?request=chords&chord=" + note + "&type=xml";
+                string uri = Solberio.Properties.Settings.Default.ChordApi_url + "?request=chords&chord=" + note + "&type=xml";
                 string resStream;
-                // A failed download skips that root. noteNumber is not advanced on this path, so
-                // every later root is stored under the note one step lower.
+                // A failed download skips that root; noteNumber still moves on to the next root.
                 try
                 {
                     resStream = wc.DownloadString(uri);
@@ -175,6 +174,7 @@ namespace nsSongData
                 }
                 catch
                 {
+                    noteNumber++;
                     continue;
                 }
 
