@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Specialized;
 using System.Windows.Forms;
-using Solberio.Song.Model;
+using Song.Model;
 
 namespace Solberio.UserControls
 {
