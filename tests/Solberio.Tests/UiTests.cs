@@ -1,0 +1,136 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Solberio.Helpers;
+using Solberio.UserControls;
+using Song.Model;
+using SongDatabase.Services;
+using Xunit;
+
+namespace Solberio.Tests
+{
+    /// <summary>The side bars' controls, each made with the services of Program's container.</summary>
+    public class UiTests
+    {
+        /// <summary>A container for the test's own application folder, loaded as MainForm loads it.</summary>
+        static void Start(TestEnvironment env)
+        {
+            Program.BuildServices(env.Config);
+            var settings = Program.GetService<SettingsManager>();
+            settings.SetString("SongDatabase/SongFolder", env.SongFolder);
+            Program.GetService<SongViewParams>().Load(settings);
+            Assert.True(Program.GetService<SymbolManager>().LoadFromFile(TestEnvironment.Shipped("SymbolLibrary2.ssl")));
+            Program.GetService<SongDatabaseX>().Load();
+        }
+
+        static SongData OpenSong(string lyrics, int chordAt)
+        {
+            var song = new SongData(Program.GetService<SongViewParams>()) { Lyrics = lyrics };
+            song.AddChord(new Chord { Position = chordAt }, false);
+            Program.GetService<SongUiManager>().OpenSong(song);
+            return song;
+        }
+
+        static string Tree(TreeNodeCollection nodes) =>
+            string.Join("; ", nodes.Cast<TreeNode>().Select(n => n.Nodes.Count == 0 ? n.Text : n.Text + ": " + string.Join(", ", n.Nodes.Cast<TreeNode>().Select(c => c.Text))));
+
+        [Fact]
+        public void LibraryTreeListsFiltersGroupsAndOpensTheChosenSong()
+        {
+            using (var env = new TestEnvironment())
+            {
+                Start(env);
+                var db = Program.GetService<SongDatabaseX>();
+                db.CreateSong("Harbor Lights", "Tides", "Ann", "Bo", "Folk");
+                db.GetCurrentSong().Save();
+                db.CreateSong("Morning Rain", "Tides", "Ann", "Cy", "Pop");
+                db.GetCurrentSong().Save();
+                db.CreateSong("Autumn", "Clouds", "Dee", "Bo", "");
+                db.GetCurrentSong().Save();
+
+                using (var tree = new SongDatabaseTreeView())
+                {
+                    tree.UpdateList(SongDatabaseTreeView.sorting.Artist, "", "", "", "", "");
+                    Assert.Equal("Clouds: Autumn; Tides: Harbor Lights, Morning Rain", Tree(tree.Nodes));
+                    tree.UpdateList(SongDatabaseTreeView.sorting.Kind, "", "", "", "", "");
+                    Assert.Equal("(no kind): Autumn; Folk: Harbor Lights; Pop: Morning Rain", Tree(tree.Nodes));
+                    tree.UpdateList(SongDatabaseTreeView.sorting.Composer, "", "TID", "ann", "", "");
+                    Assert.Equal("Bo: Harbor Lights; Cy: Morning Rain", Tree(tree.Nodes));
+                    tree.UpdateList(SongDatabaseTreeView.sorting.Title, "r", "", "", "bo", "");
+                    Assert.Equal("Harbor Lights", Tree(tree.Nodes));
+
+                    tree.UpdateList(SongDatabaseTreeView.sorting.Title, "", "", "", "", "");
+                    Assert.Equal("Autumn; Harbor Lights; Morning Rain", Tree(tree.Nodes));
+                    typeof(TreeView).GetMethod("OnNodeMouseClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                        .Invoke(tree, new object[] { new TreeNodeMouseClickEventArgs(tree.Nodes[0], MouseButtons.Left, 1, 0, 0) });
+                    Assert.Equal("Autumn", db.GetCurrentSong().SongInformation.Title);
+                }
+            }
+        }
+
+        [Fact]
+        public void TypingInTheSongEditorMovesAChordWithItsTextAndUndoBringsBothBack()
+        {
+            using (var env = new TestEnvironment())
+            {
+                Start(env);
+                SongData song = OpenSong("Hello world\r\nbye", 6);
+                using (var editor = new SongEditorControl())
+                {
+                    editor.Redraw();
+                    TextBox box = editor.Controls.OfType<TextBox>().Single();
+                    box.Select(0, 0);
+                    box.SelectedText = "Oh, ";
+                    Assert.Equal("Oh, Hello world\r\nbye", song.Lyrics);
+                    Assert.Equal(10, song.Chords.Single().Position);
+
+                    song.Undo();
+                    Assert.Equal("Hello world\r\nbye", box.Text);
+                    Assert.Equal(6, song.Chords.Single().Position);
+                }
+            }
+        }
+
+        [Fact]
+        public void LyricsFromAFileReplaceTheLyricsAndClearTheChordsInOneUndoStep()
+        {
+            using (var env = new TestEnvironment())
+            {
+                Start(env);
+                SongData song = OpenSong("Old words", 4);
+                string file = Path.Combine(env.Root, "lyrics.txt");
+                File.WriteAllText(file, "New words\r\nline two");
+
+                Program.GetService<SongUiManager>().SetLyricsFromFile(file);
+                Assert.Equal("New words\r\nline two", song.Lyrics);
+                Assert.Empty(song.Chords);
+
+                song.Undo();
+                Assert.Equal("Old words", song.Lyrics);
+                Assert.Equal(4, song.Chords.Single().Position);
+            }
+        }
+
+        [Fact]
+        public void CheckingATabUnchecksItsSiblingFirstAndThenTakesOver()
+        {
+            using (var panel = new Panel())
+            {
+                var first = new tabButton { TextToDraw = "Songs", Checked = true };
+                var second = new tabButton { TextToDraw = "Chords" };
+                panel.Controls.Add(first);
+                panel.Controls.Add(second);
+                var events = new List<string>();
+                EventHandler log = (sender, e) => events.Add(((tabButton)sender).TextToDraw + " " + ((tabButton)sender).Checked);
+                first.CheckedChanged += log;
+                second.CheckedChanged += log;
+
+                second.Checked = true;
+                Assert.Equal(new[] { "Songs False", "Chords True" }, events);
+            }
+        }
+    }
+}
