@@ -148,6 +148,7 @@ namespace Song.Model
 			this.MpareGuitarString = (GuitarString[])chord.MpareGuitarString.Clone();
 			this.MpareGuitarPosition = chord.MpareGuitarPosition;
 			this.GuitarPosition = chord.GuitarPosition;
+			this.ChordDisplayType = chord.ChordDisplayType;
 		}
 		public virtual object Clone()
 		{

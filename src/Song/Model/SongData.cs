@@ -1125,7 +1125,7 @@ namespace Song.Model
             // Count position to search for chords
             for (int i = 0; i < iLine; i++)
             {
-                startingPos += arrLine[i].Length;
+                startingPos += arrLine[i].Length + 1;
             }
 
             // End chord count

@@ -155,10 +155,10 @@ namespace SongDrawing.ElementPaint {
             int lineEnd = songData.Lyrics.IndexOf('\n', chord.Position);
             lineEnd = lineEnd < 0 ? songData.Lyrics.Length : lineEnd;
             // The count of lines from the page start up to the chord's line gives the index used
-            // for both LinesRegion and GetChordsByLine.
+            // for LinesRegion; GetChordsByLine takes the song line, counted from the page's first.
             string[] lines = songData.Lyrics.Substring(pageInfo.StartingPos, lineEnd - pageInfo.StartingPos).Split('\n');
             int lineIndex = lines.Length - 1;
-            bool hasGuitarChords = songData.GetChordsByLine(lineIndex).Any(ch => ch.ChordDisplayType == eChordDisplayType.GuitarChord);
+            bool hasGuitarChords = songData.GetChordsByLine(pageInfo.StartingLine + lineIndex).Any(ch => ch.ChordDisplayType == eChordDisplayType.GuitarChord);
             float lyricsHeight = g.MeasureString("e", lyricsFont, PointF.Empty, format).Height;
             RectangleF lineRect = pageInfo.LinesRegion[lineIndex];
             PointF chordPos = new PointF();
