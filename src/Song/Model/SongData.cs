@@ -258,7 +258,7 @@ namespace Song.Model
             // View parameters are cloned and then handed to songInformation, so both keep pointing
             // at the same instance.
             this.songViewParams = (SongViewParams)songData.songViewParams.Clone();
-            this.sheetTagManager = sheetTagManager.Clone();
+            this.sheetTagManager = songData.sheetTagManager.Clone();
             this.songInformation.SongViewParams = this.songViewParams;
 
             SuppressFireEvents = false;
