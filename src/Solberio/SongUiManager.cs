@@ -1,8 +1,14 @@
+using System.Collections.Generic;
 using System.Drawing;
+using System.Drawing.Printing;
 using System.IO;
 using System.Windows.Forms;
 using Common;
 using Song.Model;
+using SongDatabase.Services;
+using SongDrawing;
+using SongDrawing.ElementPaint;
+using SongDrawing.PageInformation;
 
 namespace Solberio
 {
@@ -13,6 +19,8 @@ namespace Solberio
     public class SongUiManager
     {
         private readonly AppConfiguration config;
+        private readonly SymbolManager symbolManager;
+        private readonly SettingsManager settingsManager;
         private Panel paper;
         private SizeF paperSize;
         private Chord curAccord = new Chord();
@@ -21,9 +29,11 @@ namespace Solberio
         /// </summary>
         private Chord keptAccord;
 
-        public SongUiManager(AppConfiguration config)
+        public SongUiManager(AppConfiguration config, SymbolManager symbolManager, SettingsManager settingsManager)
         {
             this.config = config;
+            this.symbolManager = symbolManager;
+            this.settingsManager = settingsManager;
         }
 
         public SongData SongData { get; private set; }
@@ -103,6 +113,59 @@ namespace Solberio
             keptAccord.Position = curAccord.Position;
             curAccord = keptAccord;
             keptAccord = null;
+        }
+    
+        /// <summary>
+        /// Prints the song on the default printer, one sheet of paper per sheet of the paper on
+        /// screen, at 100% and with the chords hidden or shown as on screen. With preview the sheets
+        /// are shown in a print preview first.
+        /// </summary>
+        public void PrintSong(bool preview)
+        {
+            PrintDocument document = new PrintDocument();
+            document.DocumentName = SongData.SongInformation.Title;
+            int sheet = 0;
+            int sheets = 1;
+            float sheetStep = 0;
+            document.BeginPrint += (sender, e) => sheet = 0;
+            document.PrintPage += (sender, e) =>
+            {
+                Graphics g = e.Graphics;
+                SongViewParams svp = SongData.SongViewParams;
+                RectangleF layout = new RectangleF(svp.PaperMargins.Left, svp.PaperMargins.Top,
+                    paperSize.Width - svp.PaperMargins.Left - svp.PaperMargins.Right,
+                    paperSize.Height - svp.PaperMargins.Top - svp.PaperMargins.Bottom);
+                // DrawAllPages stacks the sheets downwards: the sheet to print is moved to the top of
+                // the page and the others are clipped away.
+                g.TranslateTransform(0, -sheet * sheetStep);
+                g.SetClip(new RectangleF(0, sheet * sheetStep, paperSize.Width, paperSize.Height));
+                float lineHeight = 0;
+                SizeF size = DrawSong.DrawAllPages(g, new DrawPrms(1, settingsManager.GetBool("DrawPrms/HideChord", false)), SongData, symbolManager,
+                    paperSize, layout, new List<ChordDrawingInformation>(), out List<PageInfo> pages, ref lineHeight, IsShareware);
+                if (sheet == 0)
+                {
+                    int columns = svp.HasDoublePages ? 2 : 1;
+                    sheets = (pages.Count + columns - 1) / columns;
+                    // The returned height is the sheets and the gaps between them.
+                    if (sheets > 1)
+                        sheetStep = paperSize.Height + (size.Height - sheets * paperSize.Height) / (sheets - 1);
+                }
+                sheet++;
+                e.HasMorePages = sheet < sheets;
+            };
+
+            if (preview)
+            {
+                using (PrintPreviewDialog dialog = new PrintPreviewDialog())
+                {
+                    dialog.Document = document;
+                    dialog.ShowDialog();
+                }
+            }
+            else
+            {
+                document.Print();
+            }
         }
     }
 }
