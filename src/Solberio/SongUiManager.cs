@@ -135,6 +135,13 @@ namespace Solberio
                 RectangleF layout = new RectangleF(svp.PaperMargins.Left, svp.PaperMargins.Top,
                     paperSize.Width - svp.PaperMargins.Left - svp.PaperMargins.Right,
                     paperSize.Height - svp.PaperMargins.Top - svp.PaperMargins.Bottom);
+                // Drawn in hundredths of an inch, as on the paper on screen. The units are set anew on
+                // every page, since Mono hands the same Graphics to each page, and through points:
+                // Mono's printer Graphics places text in points whatever the PageUnit, so only in
+                // points do text and lines meet.
+                g.PageUnit = GraphicsUnit.Point;
+                g.ResetTransform();
+                g.ScaleTransform(0.72f, 0.72f);
                 // DrawAllPages stacks the sheets downwards: the sheet to print is moved to the top of
                 // the page and the others are clipped away.
                 g.TranslateTransform(0, -sheet * sheetStep);
