@@ -258,7 +258,7 @@ namespace Song.Model
             // View parameters are cloned and then handed to songInformation, so both keep pointing
             // at the same instance.
             this.songViewParams = (SongViewParams)songData.songViewParams.Clone();
-            this.sheetTagManager = sheetTagManager.Clone();
+            this.sheetTagManager = songData.sheetTagManager.Clone();
             this.songInformation.SongViewParams = this.songViewParams;
 
             SuppressFireEvents = false;
@@ -1125,7 +1125,7 @@ namespace Song.Model
             // Count position to search for chords
             for (int i = 0; i < iLine; i++)
             {
-                startingPos += arrLine[i].Length;
+                startingPos += arrLine[i].Length + 1;
             }
 
             // End chord count
