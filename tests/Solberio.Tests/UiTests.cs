@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -36,6 +37,42 @@ namespace Solberio.Tests
 
         static string Tree(TreeNodeCollection nodes) =>
             string.Join("; ", nodes.Cast<TreeNode>().Select(n => n.Nodes.Count == 0 ? n.Text : n.Text + ": " + string.Join(", ", n.Nodes.Cast<TreeNode>().Select(c => c.Text))));
+
+        /// <summary>Presses the left button over a point of a keyboard, given in keys: x counts white keys from the left, y is a fraction of the height.</summary>
+        static void PressKey(Control keyboard, float whiteKeys, float height)
+        {
+            // PanelKeyBoard lays one octave inside a 3 px border, at most 3.5 times as wide as high.
+            int w = keyboard.Width - 6, h = keyboard.Height - 6;
+            int left = 3;
+            if (w > h * 3.5f) { w = (int)(h * 3.5f); left = (keyboard.Width - w) / 2; }
+            var press = new MouseEventArgs(MouseButtons.Left, 1, left + (int)(w / 7 * whiteKeys), 3 + (int)(h * height), 0);
+            typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(keyboard, new object[] { press });
+            keyboard.Refresh();
+        }
+
+        [Fact]
+        public void ChoosingARootABassAndASymbolInThePaletteSetsTheCursorChord()
+        {
+            using (var env = new TestEnvironment())
+            using (var form = new Form { ClientSize = new Size(221, 714) })
+            {
+                Start(env);
+                var palette = new ChordInputControl { Dock = DockStyle.Fill };
+                form.Controls.Add(palette);
+                form.Show();
+                palette.Initialize();
+                Chord chord = Program.GetService<SongUiManager>().CurAccord;
+
+                PressKey(palette.Controls.Find("pnlKeyboardRoot", true)[0], 2.5f, 0.9f);
+                Assert.Equal(new[] { eNote.E, eNote.E }, new[] { chord.Note, chord.Bass });
+                PressKey(palette.Controls.Find("pnlKeyboardBass", true)[0], 4f, 0.3f);
+                Assert.Equal(new[] { eNote.E, eNote.Fd }, new[] { chord.Note, chord.Bass });
+
+                var symbols = (TreeView)palette.Controls.Find("treeSymbols", true)[0];
+                symbols.SelectedNode = symbols.Nodes.Find("m7", true)[0];
+                Assert.Equal("m7", chord.Symbol);
+            }
+        }
 
         [Fact]
         public void LibraryTreeListsFiltersGroupsAndOpensTheChosenSong()
