@@ -186,8 +186,10 @@ namespace SongDatabase.Services
             catch
             {
             }
-            // The event carries curSongData, not the saved song, so listeners always see the open
+            // The events carry curSongData, not the saved song, so listeners always see the open
             // song.
+            if (dr.Length == 0)
+                FireSelectSong(curSongData, eSongEventKind.Add);
             if (Redraw)
                 FireSelectSong(curSongData, eSongEventKind.Save);
         }
@@ -217,6 +219,8 @@ namespace SongDatabase.Services
                     }
                 }
             }
+            if (evInfo == eSongInfoChange.SongInfo && songData == curSongData)
+                FireSelectSong(songData, eSongEventKind.MetaSaved);
         }
 
         /// <summary>
@@ -488,7 +492,7 @@ namespace SongDatabase.Services
 
         /// <summary>
         /// Opening by path also catalogues the song by going through the save handler, which writes
-        /// the database and fires Save before Open.
+        /// the database and fires Add (for a song new to the catalogue) and Save before Open.
         /// </summary>
         public void OpenSongData(string path)
         {
@@ -726,7 +730,7 @@ namespace SongDatabase.Services
 
         /// <summary>
         /// Like opening by path, this makes the file the current song and catalogues it, but
-        /// without firing any event.
+        /// fires only Add (for a song new to the catalogue), neither Save nor Open.
         /// </summary>
         public void AddSongFile(string songPath)
         {
