@@ -489,6 +489,8 @@ namespace Solberio.Forms
             this.mnuSave,
             this.exportAsToolStripMenuItem,
             this.importtoolStripMenuItem,
+            new System.Windows.Forms.ToolStripMenuItem("Export songs...", null, this.OnExport, "mnuExportSongs"),
+            new System.Windows.Forms.ToolStripMenuItem("Delete songs...", null, this.OnDelete, "mnuDeleteSongs"),
             this.toolStripMenuItem2,
             this.mnuPreview,
             this.mnuPrint,
