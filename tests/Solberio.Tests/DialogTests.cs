@@ -1,0 +1,66 @@
+using System.IO;
+using System.Windows.Forms;
+using SecureLib;
+using Solberio.Forms;
+using SongDatabase.Services;
+using Xunit;
+
+namespace Solberio.Tests
+{
+    /// <summary>The dialogs MainForm opens, driven through their own controls without blocking.</summary>
+    public class DialogTests
+    {
+        static T Find<T>(Control owner, string name) where T : Control
+        {
+            return (T)owner.Controls.Find(name, true)[0];
+        }
+
+        static SettingsManager LoadedSettings(TestEnvironment env)
+        {
+            string config = Path.Combine(env.Config.AppFolder, "config.xml");
+            if (!File.Exists(config))
+                File.WriteAllText(config, "<Settings/>");
+            var settings = new SettingsManager(env.Config);
+            settings.Load();
+            return settings;
+        }
+
+        [Fact]
+        public void ActivationOfALicenseFileRefusesAndLeavesTheCopyUnlicensed()
+        {
+            using (var env = new TestEnvironment())
+            {
+                string license = Path.Combine(env.Root, "customer.license");
+                File.WriteAllText(license, "a licence");
+                string lockFile = Path.Combine(env.Config.AppFolder, "Solberio.lockFile");
+                using (var form = new ActivateProductForm(env.Config))
+                {
+                    form.Initialize(license);
+                    form.Show();
+                    Find<Button>(form, "btnActivate").PerformClick();
+                    Assert.Contains("refused", Find<Label>(form, "lblStatus").Text);
+                }
+                Assert.False(File.Exists(lockFile));
+                Assert.False(LockValidation.isValid(out string reason, lockFile));
+            }
+        }
+
+        [Fact]
+        public void TheSongFolderDialogCreatesAndStoresTheChosenFolder()
+        {
+            using (var env = new TestEnvironment())
+            {
+                string folder = Path.Combine(env.Root, "My Songs");
+                using (var form = new SetSongFolderForm(LoadedSettings(env)))
+                {
+                    form.Show();
+                    Find<TextBox>(form, "txtFolder").Text = folder;
+                    Find<Button>(form, "btnOK").PerformClick();
+                    Assert.Equal(DialogResult.OK, form.DialogResult);
+                }
+                Assert.True(Directory.Exists(folder));
+                Assert.Equal(folder, LoadedSettings(env).GetString("SongDatabase/SongFolder"));
+            }
+        }
+    }
+}
