@@ -1,4 +1,4 @@
-using Solberio.Song.Model;
+using Song.Model;
 
 namespace Solberio.UserControls
 {
@@ -110,7 +110,10 @@ namespace Solberio.UserControls
 			this.treeSymbols.Name = "treeSymbols";
 			this.treeSymbols.Size = new System.Drawing.Size(221, 372);
 			this.treeSymbols.TabIndex = 42;
+			this.treeSymbols.Tag = "Chords";
 			this.treeSymbols.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.treeSymbols_AfterSelect);
+			this.treeSymbols.NodeMouseClick += new System.Windows.Forms.TreeNodeMouseClickEventHandler(this.treeSymbols_NodeMouseClick);
+			this.treeSymbols.Click += new System.EventHandler(this.OnInsertModeChanged);
 			this.treeSymbols.MouseMove += new System.Windows.Forms.MouseEventHandler(this.treeSymbols_MouseMove);
 			// 
 			// pnlChordTitle
@@ -174,7 +177,9 @@ namespace Solberio.UserControls
 			this.pnlKeyboardBass.Pitch = eNotePitch.Sharp;
 			this.pnlKeyboardBass.Size = new System.Drawing.Size(221, 76);
 			this.pnlKeyboardBass.TabIndex = 0;
+			this.pnlKeyboardBass.Tag = "Chords";
 			this.pnlKeyboardBass.OnSelectNote += new PanelKeyBoard.SelectNote(this.PnlKeyBoardBass_OnSelectNote);
+			this.pnlKeyboardBass.Click += new System.EventHandler(this.OnInsertModeChanged);
 			// 
 			// panel2
 			// 
@@ -225,7 +230,9 @@ namespace Solberio.UserControls
 			this.pnlKeyboardRoot.Pitch = eNotePitch.Sharp;
 			this.pnlKeyboardRoot.Size = new System.Drawing.Size(221, 76);
 			this.pnlKeyboardRoot.TabIndex = 0;
+			this.pnlKeyboardRoot.Tag = "Chords";
 			this.pnlKeyboardRoot.OnSelectNote += new PanelKeyBoard.SelectNote(this.PnlKeyBoardRoot_OnSelectNote);
+			this.pnlKeyboardRoot.Click += new System.EventHandler(this.OnInsertModeChanged);
 			// 
 			// panel1
 			// 
@@ -278,6 +285,7 @@ namespace Solberio.UserControls
 			this.pnlRootTitle.Name = "pnlRootTitle";
 			this.pnlRootTitle.Size = new System.Drawing.Size(221, 23);
 			this.pnlRootTitle.TabIndex = 37;
+			this.pnlRootTitle.Click += new System.EventHandler(this.pictureBoxRoot_Click);
 			// 
 			// lblRoot
 			// 
@@ -288,6 +296,7 @@ namespace Solberio.UserControls
 			this.lblRoot.TabIndex = 0;
 			this.lblRoot.Text = "Note";
 			this.lblRoot.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+			this.lblRoot.Click += new System.EventHandler(this.lblRoot_Click);
 			// 
 			// menuStripRemoveFromFavorite
 			// 
