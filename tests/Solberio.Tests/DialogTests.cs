@@ -15,12 +15,12 @@ namespace Solberio.Tests
             return (T)owner.Controls.Find(name, true)[0];
         }
 
-        static SettingsManager LoadedSettings(TestEnvironment env)
+        /// <summary>Program's container for the test's application folder, its settings loaded.</summary>
+        static SettingsManager Start(TestEnvironment env)
         {
-            string config = Path.Combine(env.Config.AppFolder, "config.xml");
-            if (!File.Exists(config))
-                File.WriteAllText(config, "<Settings/>");
-            var settings = new SettingsManager(env.Config);
+            File.WriteAllText(Path.Combine(env.Config.AppFolder, "config.xml"), "<Settings/>");
+            Program.BuildServices(env.Config);
+            var settings = Program.GetService<SettingsManager>();
             settings.Load();
             return settings;
         }
@@ -33,7 +33,8 @@ namespace Solberio.Tests
                 string license = Path.Combine(env.Root, "customer.license");
                 File.WriteAllText(license, "a licence");
                 string lockFile = Path.Combine(env.Config.AppFolder, "Solberio.lockFile");
-                using (var form = new ActivateProductForm(env.Config))
+                Start(env);
+                using (var form = Program.GetService<ActivateProductForm>())
                 {
                     form.Initialize(license);
                     form.Show();
@@ -51,7 +52,7 @@ namespace Solberio.Tests
             using (var env = new TestEnvironment())
             {
                 string folder = Path.Combine(env.Root, "My Songs");
-                using (var form = new SetSongFolderForm(LoadedSettings(env)))
+                using (var form = new SetSongFolderForm(Start(env)))
                 {
                     form.Show();
                     Find<TextBox>(form, "txtFolder").Text = folder;
@@ -59,7 +60,9 @@ namespace Solberio.Tests
                     Assert.Equal(DialogResult.OK, form.DialogResult);
                 }
                 Assert.True(Directory.Exists(folder));
-                Assert.Equal(folder, LoadedSettings(env).GetString("SongDatabase/SongFolder"));
+                var reread = new SettingsManager(env.Config);
+                reread.Load();
+                Assert.Equal(folder, reread.GetString("SongDatabase/SongFolder"));
             }
         }
     }
