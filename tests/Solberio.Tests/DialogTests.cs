@@ -1,4 +1,7 @@
+using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using SecureLib;
 using Solberio.Forms;
@@ -23,6 +26,47 @@ namespace Solberio.Tests
             var settings = Program.GetService<SettingsManager>();
             settings.Load();
             return settings;
+        }
+
+        /// <summary>Program's container with a loaded, empty library whose song folder exists.</summary>
+        static SongDatabaseX StartLibrary(TestEnvironment env)
+        {
+            SettingsManager settings = Start(env);
+            settings.SetString("SongDatabase/SongFolder", env.SongFolder);
+            Program.GetService<SongViewParams>().Load(settings);
+            var db = Program.GetService<SongDatabaseX>();
+            db.Load();
+            return db;
+        }
+
+        static Guid SaveNewSong(SongDatabaseX db, string title)
+        {
+            db.CreateSong(title, "", "", "", "");
+            db.SaveAll();
+            return db.GetCurrentSong().ID;
+        }
+
+        [Fact]
+        public void TheLibraryAnnouncesANewSongOnceAndEachChangeOfTheCurrentSongsInformation()
+        {
+            using (var env = new TestEnvironment())
+            {
+                SongDatabaseX db = StartLibrary(env);
+                var events = new List<SongDatabaseX.eSongEventKind>();
+                SongDatabaseX.SongEvent record = (sender, song, kind) => { if (sender == db) events.Add(kind); };
+                SongDatabaseX.OnSongEvent += record;
+                try
+                {
+                    db.CreateSong("First", "", "", "", "");
+                    db.SaveAll();
+                    db.GetCurrentSong().UpdateSongInfo("Renamed", "Artist", "", "", "");
+                    db.SaveAll();
+                }
+                finally { SongDatabaseX.OnSongEvent -= record; }
+
+                Assert.Equal(new[] { SongDatabaseX.eSongEventKind.Create, SongDatabaseX.eSongEventKind.Add, SongDatabaseX.eSongEventKind.Save,
+                    SongDatabaseX.eSongEventKind.MetaSaved, SongDatabaseX.eSongEventKind.Save }, events.ToArray());
+            }
         }
 
         [Fact]
