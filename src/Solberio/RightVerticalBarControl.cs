@@ -1,5 +1,5 @@
 using Solberio.UserControls;
-namespace Solberio
+namespace Solberio.UserControls
 {
 	internal class RightVerticalBarControl : ucVerticalBar
 	{
