@@ -148,8 +148,8 @@ namespace Song.Model
             this.IsFileDirty = false;
 
             sUndoRedo = new SongUndoRedo(this);
-            this.songViewParams = songViewParams;
-            songInformation = new SongInformation(songViewParams);
+            this.songViewParams = (SongViewParams)songViewParams.Clone();
+            songInformation = new SongInformation(this.songViewParams);
             songInformation.OnSongInfoChanged += songInformation_OnSongInfoChanged;
         }
 

@@ -1,0 +1,272 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Solberio.Forms;
+using Solberio.UserControls;
+using Solberio.UserControls.Options;
+using Song.Model;
+using SongDatabase.Services;
+using Xunit;
+
+namespace Solberio.Tests
+{
+    /// <summary>
+    /// The Options dialog as MainForm opens it (Program's container, settings and symbols loaded
+    /// as MainForm.LoadAll loads them, a new song open), driven through its pages' own controls.
+    /// Tests run unlicensed.
+    /// </summary>
+    public class OptionsTests
+    {
+        static T Find<T>(Control owner, string name) where T : Control
+        {
+            Control[] found = owner.Controls.Find(name, true);
+            Assert.True(found.Length > 0, name + " not found in " + owner.Name);
+            return (T)found[0];
+        }
+
+        static string SymbolFile(TestEnvironment env) => Path.Combine(env.Config.AppFolder, "SymbolLibrary2.ssl");
+
+        static SongData Start(TestEnvironment env)
+        {
+            File.Copy(TestEnvironment.Shipped("SymbolLibrary2.ssl"), SymbolFile(env));
+            File.WriteAllText(Path.Combine(env.Config.AppFolder, "config.xml"), "<Settings/>");
+            Program.BuildServices(env.Config);
+            var settings = Program.GetService<SettingsManager>();
+            settings.Load();
+            settings.SetString("SongDatabase/SongFolder", env.SongFolder);
+            Program.GetService<SongViewParams>().Load(settings);
+            Program.GetService<SheetTagManager>().Load(settings);
+            Program.GetService<SymbolManager>().LoadFromFile(SymbolFile(env));
+            var db = Program.GetService<SongDatabaseX>();
+            db.Load();
+            db.CreateSong();
+            Program.GetService<SongUiManager>().SetPaper(new Panel(), new SizeF(827, 1169));
+            Program.GetService<SongUiManager>().OpenSong(db.GetCurrentSong());
+            return db.GetCurrentSong();
+        }
+
+        static OptionsForm Open()
+        {
+            var form = Program.GetService<OptionsForm>();
+            form.Show();
+            return form;
+        }
+
+        /// <summary>Switches tab as a click does and returns the page the tab shows.</summary>
+        static Control Tab(OptionsForm form, string name)
+        {
+            Find<tabButton>(form, name).Checked = true;
+            Application.DoEvents();
+            return form.Controls.Find("pnlContainer", true)[0].Controls[0];
+        }
+
+        static Panel Section(Control page, int index)
+        {
+            Find<ListBox>(page, "lstSections").SelectedIndex = index;
+            Application.DoEvents();
+            return new[] { "pnlTitle", "pnlInfo", "pnlLyrics", "pnlChords", "pnlPage", "pnlMulti", "pnlSheetTags" }
+                .Select(n => Find<Panel>(page, n)).ElementAt(index);
+        }
+
+        /// <summary>Answers No to the shareware prompt as soon as it shows.</summary>
+        static Timer AnswerNo(Action seen)
+        {
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "Activation required");
+                if (box == null)
+                    return;
+                timer.Stop();
+                seen();
+                box.DialogResult = DialogResult.No;
+            };
+            timer.Start();
+            return timer;
+        }
+
+        [Fact]
+        public void DefaultDisplayChangedAndConfirmedIsSavedAndUsedByTheNextNewSong()
+        {
+            using (var env = new TestEnvironment())
+            {
+                SongData song = Start(env);
+                using (var form = Open())
+                {
+                    Control page = Tab(form, "Default_SongDisplay");
+                    Find<NumericUpDown>(Section(page, 2), "nudLineSpacing").Value = 7;
+                    Find<Button>(form, "btnOK").PerformClick();
+                }
+
+                var saved = new SettingsManager(env.Config);
+                saved.Load();
+                var read = new SongViewParams();
+                read.Load(saved);
+                Assert.Equal(7, read.LineSpacing);
+                Assert.Equal(-10, song.SongViewParams.LineSpacing);
+
+                var db = Program.GetService<SongDatabaseX>();
+                db.CreateSong();
+                Assert.Equal(7, db.GetCurrentSong().SongViewParams.LineSpacing);
+            }
+        }
+
+        [Fact]
+        public void CancelRestoresTheSongsAndTheDefaultDisplay()
+        {
+            using (var env = new TestEnvironment())
+            {
+                SongData song = Start(env);
+                var defaults = Program.GetService<SongViewParams>();
+                var songBefore = (SongViewParams)song.SongViewParams.Clone();
+                var defaultsBefore = (SongViewParams)defaults.Clone();
+                using (var form = Open())
+                {
+                    Find<NumericUpDown>(Section(Tab(form, "TabButton_SongDisplay"), 2), "nudSize").Value = 30;
+                    Assert.Equal(30f, song.SongViewParams.LyricsSize);
+                    Find<NumericUpDown>(Section(Tab(form, "Default_SongDisplay"), 0), "nudTitleSpacing").Value = 44;
+                    Assert.Equal(44, defaults.TitleSpacing);
+                    Find<Button>(form, "btnCancel").PerformClick();
+                }
+                Assert.True(song.SongViewParams.IsEqual(songBefore));
+                Assert.NotSame(defaults, song.SongViewParams);
+                Assert.True(defaults.IsEqual(defaultsBefore));
+            }
+        }
+
+        [Fact]
+        public void UnlicensedOkRevertsSongDisplayOrChordSymbolsAndKeepsTheSymbolFile()
+        {
+            using (var env = new TestEnvironment())
+            {
+                SongData song = Start(env);
+                var symbols = Program.GetService<SymbolManager>();
+                byte[] fileBefore = File.ReadAllBytes(SymbolFile(env));
+                DateTime writtenBefore = File.GetLastWriteTimeUtc(SymbolFile(env));
+                int prompts = 0;
+                using (var form = Open())
+                {
+                    Find<CheckBox>(Section(Tab(form, "TabButton_SongDisplay"), 0), "chkShowTitle").Checked = false;
+                    using (AnswerNo(() => prompts++))
+                        Find<Button>(form, "btnOK").PerformClick();
+                }
+                Assert.Equal(1, prompts);
+                Assert.True(song.SongViewParams.GetSongViewFilter(SongViewParams.eShowFilters.Title));
+                Assert.True(Program.GetService<SongViewParams>().GetSongViewFilter(SongViewParams.eShowFilters.Title));
+
+                using (var form = Open())
+                {
+                    Control chords = Tab(form, "Chord_Symbols");
+                    Find<ListBox>(chords, "lstSymbols").SelectedIndex = 1;
+                    Find<TextBox>(chords, "txtSymbol").Text = "min";
+                    Assert.Equal("min", symbols.GetSymbol("m").UserDrawSymbol);
+                    using (AnswerNo(() => prompts++))
+                        Find<Button>(form, "btnOK").PerformClick();
+                }
+                Assert.Equal(2, prompts);
+                Assert.Equal("m", symbols.GetSymbol("m").UserDrawSymbol);
+                Assert.True(symbols.HasDefaults());
+                Assert.Equal(fileBefore, File.ReadAllBytes(SymbolFile(env)));
+                Assert.Equal(writtenBefore, File.GetLastWriteTimeUtc(SymbolFile(env)));
+            }
+        }
+
+        [Fact]
+        public void EachPageEditsTheParametersSymbolOrSheetTagItShows()
+        {
+            using (var env = new TestEnvironment())
+            {
+                SongData song = Start(env);
+                var symbols = Program.GetService<SymbolManager>();
+                var tags = Program.GetService<SheetTagManager>();
+                using (var form = Open())
+                {
+                    int updates = 0;
+                    form.OnUpdateSettings += () => updates++;
+                    Action<Action> edit = change =>
+                    {
+                        int before = updates;
+                        change();
+                        Application.DoEvents();
+                        Assert.True(updates > before, "no preview update");
+                    };
+                    Control page = Tab(form, "TabButton_SongDisplay");
+                    SongViewParams p = song.SongViewParams;
+
+                    Panel title = Section(page, 0);
+                    edit(() => Find<NumericUpDown>(title, "nudSize").Value = 25);
+                    edit(() => Find<ColorComboBox>(title, "cmbColor").SelectedColor = Color.Red);
+                    edit(() => Find<ComboBox>(title, "cmbStyle").SelectedItem = "Bold Italic");
+                    Assert.Equal(25f, p.TitleSize);
+                    Assert.Equal(Color.Red.ToArgb(), p.TitleColor.ToArgb());
+                    Assert.Equal("Bold Italic", p.TitleFontStyle);
+
+                    Panel info = Section(page, 1);
+                    edit(() => Find<CheckBox>(info, "chkComposer").Checked = false);
+                    edit(() => Find<TextBox>(info, "txtArtistLang").Text = "Band");
+                    edit(() => Find<NumericUpDown>(info, "nudInfoSpacing").Value = 3);
+                    edit(() => Find<NumericUpDown>(info, "nudSize").Value = 9);
+                    Assert.False(p.GetSongViewFilter(SongViewParams.eShowFilters.Composer));
+                    Assert.Equal("Band", p.ArtistLang);
+                    Assert.Equal(3, p.InfoSpacing);
+                    Assert.Equal(9f, p.KindSize);
+
+                    Panel chords = Section(page, 3);
+                    edit(() => Find<RadioButton>(chords, "radChordsUnder").Checked = true);
+                    edit(() => Find<CheckBox>(chords, "chkBackColor").Checked = true);
+                    edit(() => Find<ColorComboBox>(chords, "cmbBackColor").SelectedColor = Color.Yellow);
+                    Assert.False(p.DrawChordsOverLyrics);
+                    Assert.True(p.DrawChordsBackColor);
+                    Assert.Equal(Color.Yellow.ToArgb(), p.ChordsBackColor.ToArgb());
+
+                    Panel paper = Section(page, 4);
+                    edit(() => Find<RadioButton>(paper, "radTwoColumns").Checked = true);
+                    Assert.True(p.HasDoublePages);
+                    Assert.False(Find<ColorSlider>(paper, "trackLeft").Enabled);
+                    edit(() => Find<CheckBox>(paper, "chkBackColor").Checked = true);
+                    edit(() => Find<ColorComboBox>(paper, "cmbColor").SelectedColor = Color.Navy);
+                    Assert.Equal(Color.Navy.ToArgb(), p.PaperColor.ToArgb());
+
+                    Panel multi = Section(page, 5);
+                    var offset = Find<ColorSlider>(multi, "trackSpace");
+                    int offsetBefore = p.MultiOffset;
+                    edit(() => typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic)
+                        .Invoke(offset, new object[] { new KeyEventArgs(Keys.PageUp) }));
+                    Assert.Equal(offsetBefore + 5, p.MultiOffset);
+
+                    // Sheet tags are created on the defaults page, then formatted.
+                    Panel sheet = Section(Tab(form, "Default_SongDisplay"), 6);
+                    Find<Button>(sheet, "btnNew").PerformClick();
+                    Find<TextBox>(sheet, "txtName").Text = "Chorus";
+                    Find<Button>(sheet, "btnOK").PerformClick();
+                    edit(() => Find<NumericUpDown>(sheet, "nudSize").Value = 14);
+                    var tag = (SheetTagFormat)tags.Find("Chorus");
+                    Assert.Equal(14f, tag.Size);
+
+                    Control chordPage = Tab(form, "Chord_Symbols");
+                    Find<ListBox>(chordPage, "lstSymbols").SelectedIndex = 1;
+                    edit(() => Find<TextBox>(chordPage, "txtSymbol").Text = "-");
+                    edit(() => Find<CheckBox>(chordPage, "chkBracket").Checked = true);
+                    edit(() => Find<CheckBox>(chordPage, "chkVertical").Checked = true);
+                    edit(() => Find<ComboBox>(chordPage, "cmbPosition").SelectedIndex = 0);
+                    ChordSymbol minor = symbols.GetSymbol("m");
+                    Assert.Equal(new object[] { "-", true, true, 1 }, new object[] { minor.UserDrawSymbol, minor.UserBracket, minor.UserDrawVertical, minor.UserDrawPosition });
+                    Assert.Equal("-", symbols.GetSymbol("m7").Suffixes[0].UserDrawSymbol);
+
+                    edit(() => Find<RadioButton>(chordPage, "radCustom").Checked = true);
+                    edit(() => Find<TextBox>(chordPage, "txtNoteD").Text = "Two");
+                    Assert.Equal(SymbolManager.eNoteSymbol.eCustom, symbols.NoteSymbol);
+                    Assert.Equal("Two", symbols.CustomNoteText(eNote.D));
+
+                    edit(() => Find<Button>(chordPage, "btnRestore").PerformClick());
+                    Assert.True(symbols.HasDefaults());
+                    Assert.Equal("2", symbols.CustomNoteText(eNote.D));
+                    Assert.Equal("m", Find<TextBox>(chordPage, "txtSymbol").Text);
+                }
+            }
+        }
+    }
+}
