@@ -168,6 +168,20 @@ namespace Solberio.Tests
                 }
                 Assert.Equal(2, prompts);
                 Assert.Equal("m", symbols.GetSymbol("m").UserDrawSymbol);
+
+                // Copying the defaults to the song stays allowed; copying to the defaults does not.
+                Program.GetService<SongViewParams>().LineSpacing = 3;
+                using (var form = Open())
+                {
+                    Assert.False(Find<Button>(Tab(form, "Default_SongDisplay"), "btnCopy").Enabled);
+                    Control page = Tab(form, "TabButton_SongDisplay");
+                    Find<Button>(page, "btnCopy").PerformClick();
+                    Assert.Equal(3, Find<NumericUpDown>(Section(page, 2), "nudLineSpacing").Value);
+                    using (AnswerNo(() => prompts++))
+                        Find<Button>(form, "btnOK").PerformClick();
+                }
+                Assert.Equal(2, prompts);
+                Assert.Equal(3, song.SongViewParams.LineSpacing);
                 Assert.True(symbols.HasDefaults());
                 Assert.Equal(fileBefore, File.ReadAllBytes(SymbolFile(env)));
                 Assert.Equal(writtenBefore, File.GetLastWriteTimeUtc(SymbolFile(env)));
