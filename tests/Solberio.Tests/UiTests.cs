@@ -104,6 +104,16 @@ namespace Solberio.Tests
                     typeof(TreeView).GetMethod("OnNodeMouseClick", BindingFlags.Instance | BindingFlags.NonPublic)
                         .Invoke(tree, new object[] { new TreeNodeMouseClickEventArgs(tree.Nodes[0], MouseButtons.Left, 1, 0, 0) });
                     Assert.Equal("Autumn", db.GetCurrentSong().SongInformation.Title);
+
+                    // As a selector, a group's check box checks its songs.
+                    tree.IsSelector = true;
+                    tree.UpdateList(SongDatabaseTreeView.sorting.Artist, "", "", "", "", "");
+                    tree.Nodes[1].Checked = true;
+                    Assert.Equal(new[] { "Harbor Lights", "Morning Rain" }, tree.CheckedItems.Select(id => db.GetSongTitle(new Guid(id))).OrderBy(t => t));
+                    tree.CheckAllItems(true);
+                    Assert.Equal(3, tree.CheckedItems.Count);
+                    tree.CheckAllItems(false);
+                    Assert.Empty(tree.CheckedItems);
                 }
             }
         }

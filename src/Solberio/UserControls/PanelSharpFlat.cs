@@ -47,7 +47,7 @@ namespace Solberio.UserControls
                 e.Graphics.DrawRectangle(Pens.White, rect);
             }
 
-            using (Font font = new Font("Arial", System.Math.Max(1, this.Height * 0.5f), FontStyle.Bold, GraphicsUnit.Pixel))
+            using (Font font = new Font("Arial", System.Math.Max(1, this.Height * 0.8f), FontStyle.Bold, GraphicsUnit.Pixel))
             using (StringFormat sf = new StringFormat { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center })
             {
                 e.Graphics.DrawString(pitch == eNotePitch.Sharp ? "\u266F" : "\u266D", font,

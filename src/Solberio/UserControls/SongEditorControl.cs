@@ -149,7 +149,7 @@ namespace Solberio.UserControls
             this.songInfo.Action = SongDataInfoControl.UcInfoAction.Edit;
             this.songInfo.Dock = DockStyle.Top;
             this.songInfo.Name = "songInfo";
-            this.songInfo.Size = new Size(235, 190);
+            this.songInfo.Size = new Size(235, 297);
             this.songInfo.TabIndex = 0;
             this.songInfo.OnChangeInfo += new SongDataInfoControl.ChangeInfo(this.songInfo_OnChangeInfo);
             this.songInfo.OnCancelChanges += new SongDataInfoControl.CancelChanges(this.songInfo_OnCancelChanges);
