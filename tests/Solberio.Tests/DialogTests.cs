@@ -2,9 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using SecureLib;
 using Solberio.Forms;
+using Solberio.UserControls;
 using SongDatabase.Services;
 using Xunit;
 
@@ -44,6 +46,105 @@ namespace Solberio.Tests
             db.CreateSong(title, "", "", "", "");
             db.SaveAll();
             return db.GetCurrentSong().ID;
+        }
+
+        /// <summary>
+        /// Answers the next modal dialog (a MessageBox is a form under Mono) from a timer, so the
+        /// code under test can block on it; returns a function giving that dialog's caption.
+        /// </summary>
+        static Func<string> AnswerNextDialog(DialogResult answer)
+        {
+            string caption = null;
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
+                if (dialog == null) return;
+                timer.Stop();
+                caption = dialog.Text;
+                dialog.DialogResult = answer;
+            };
+            timer.Start();
+            return () => { timer.Dispose(); return caption; };
+        }
+
+        static WelcomeForm ShowWelcome()
+        {
+            var welcome = Program.GetService<WelcomeForm>();
+            welcome.StartupPage = true;
+            welcome.Show();
+            return welcome;
+        }
+
+        static DialogResult CreateOnWelcome(string title)
+        {
+            using (WelcomeForm welcome = ShowWelcome())
+            {
+                var info = Find<SongDataInfoControl>(welcome, "songInfo");
+                info.Title = title;
+                Find<Button>(info, "btnAction").PerformClick();
+                return welcome.DialogResult;
+            }
+        }
+
+        static ucStickableButton RecentRow(WelcomeForm welcome, Guid id)
+        {
+            return Find<StickableListControl>(welcome, "lstRecentSongs").Controls.OfType<ucStickableButton>().SingleOrDefault(b => b.SongID == id);
+        }
+
+        [Fact]
+        public void TheWelcomePageCreatesANewSongButNotThe26thWhileUnlicensed()
+        {
+            using (var env = new TestEnvironment())
+            {
+                SongDatabaseX db = StartLibrary(env);
+                for (int i = 1; i <= 24; i++)
+                    SaveNewSong(db, "Song " + i);
+
+                Assert.Equal(DialogResult.OK, CreateOnWelcome("Twenty-fifth"));
+                Assert.Equal("Twenty-fifth", db.GetCurrentSong().SongInformation.Title);
+                db.SaveAll();
+                Assert.Equal(25, db.Length);
+
+                Func<string> refusal = AnswerNextDialog(DialogResult.No);
+                Assert.NotEqual(DialogResult.OK, CreateOnWelcome("Twenty-sixth"));
+                Assert.Equal("Activation required", refusal());
+                Assert.Equal("Twenty-fifth", db.GetCurrentSong().SongInformation.Title);
+                Assert.Equal(25, db.Length);
+            }
+        }
+
+        [Fact]
+        public void ARecentSongOpensFromTheWelcomePageAndKeepsItsPin()
+        {
+            using (var env = new TestEnvironment())
+            {
+                SongDatabaseX db = StartLibrary(env);
+                Guid[] ids = Enumerable.Range(1, 6).Select(i => SaveNewSong(db, "Song " + i)).ToArray();
+                foreach (Guid id in ids.Take(5))
+                    db.OpenSongData(id);
+
+                using (WelcomeForm welcome = ShowWelcome())
+                {
+                    Button pin = RecentRow(welcome, ids[0]).Controls.OfType<Button>().Single();
+                    typeof(Control).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Invoke(pin, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 2, 2, 0) });
+                }
+                Assert.True(db.IsLastOpenedSongAnchored(ids[0]));
+
+                // A sixth song pushes the oldest unpinned one out of the full list.
+                db.OpenSongData(ids[5]);
+                using (WelcomeForm welcome = ShowWelcome())
+                {
+                    Assert.Null(RecentRow(welcome, ids[1]));
+                    ucStickableButton row = RecentRow(welcome, ids[0]);
+                    Assert.True(row.HasAnchor);
+                    row.PerformClick();
+                    Assert.Equal(DialogResult.OK, welcome.DialogResult);
+                }
+                Assert.Equal(ids[0], db.GetCurrentSong().ID);
+                Assert.True(db.IsLastOpenedSongAnchored(ids[0]));
+            }
         }
 
         [Fact]
