@@ -294,9 +294,9 @@ namespace Solberio.Forms
                 }
                 catch (SongFolderNotSetException)
                 {
-                    // The user is asked for a song folder. On cancel, a default folder under the
-                    // user's Personal folder is created and stored. If that also fails, the form
-                    // closes.
+                    // The user is asked for a song folder, and on OK the song is opened or created
+                    // there. On cancel, a default folder under the user's Personal folder is
+                    // created and stored. If that also fails, the form closes.
                     SetSongFolderForm prmform = new SetSongFolderForm(settingsManager);
                     if (prmform.ShowDialog() == DialogResult.Cancel)
                     {
@@ -314,6 +314,8 @@ namespace Solberio.Forms
                             Close();
                         }
                     }
+                    else
+                        songDatabase.CustomActionForSong();
 
                 }
             }
