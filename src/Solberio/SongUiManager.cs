@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Printing;
@@ -135,13 +136,17 @@ namespace Solberio
                 RectangleF layout = new RectangleF(svp.PaperMargins.Left, svp.PaperMargins.Top,
                     paperSize.Width - svp.PaperMargins.Left - svp.PaperMargins.Right,
                     paperSize.Height - svp.PaperMargins.Top - svp.PaperMargins.Bottom);
-                // Drawn in hundredths of an inch, as on the paper on screen. The units are set anew on
-                // every page, since Mono hands the same Graphics to each page, and through points:
-                // Mono's printer Graphics places text in points whatever the PageUnit, so only in
-                // points do text and lines meet.
-                g.PageUnit = GraphicsUnit.Point;
+                // Drawn in hundredths of an inch, as on the paper on screen. Mono hands the same
+                // Graphics to every page, so the transform is set anew; and its printer Graphics
+                // places text as if the units were points whatever the PageUnit, so there the
+                // drawing goes through points scaled to hundredths of an inch, where text and lines
+                // meet. Its preview draws right as it is.
                 g.ResetTransform();
-                g.ScaleTransform(0.72f, 0.72f);
+                if (Type.GetType("Mono.Runtime") != null && !document.PrintController.IsPreview)
+                {
+                    g.PageUnit = GraphicsUnit.Point;
+                    g.ScaleTransform(0.72f, 0.72f);
+                }
                 // DrawAllPages stacks the sheets downwards: the sheet to print is moved to the top of
                 // the page and the others are clipped away.
                 g.TranslateTransform(0, -sheet * sheetStep);
@@ -166,6 +171,8 @@ namespace Solberio
                 using (PrintPreviewDialog dialog = new PrintPreviewDialog())
                 {
                     dialog.Document = document;
+                    dialog.StartPosition = FormStartPosition.Manual;
+                    dialog.Bounds = Screen.PrimaryScreen.WorkingArea;
                     dialog.ShowDialog();
                 }
             }

@@ -59,6 +59,7 @@ namespace Solberio.Forms
             this.symbolManager = symbolManager;
             this.config = config;
 
+            fileName = Program.StartFile;
             bool bActivationRequested = Path.GetExtension(fileName) == ".license";
             if (!bActivationRequested)
             {
@@ -70,11 +71,20 @@ namespace Solberio.Forms
                 splashThread.Start();
             }
             InitializeComponent();
+            // Mono's ToolStripPanel keeps the height of one row and leaves the menu outside it, so
+            // there the menu and the toolbar are docked at the top of the window instead.
+            if (Type.GetType("Mono.Runtime") != null)
+            {
+                menuStrip1.Dock = toolSong.Dock = DockStyle.Top;
+                Controls.AddRange(new Control[] { toolSong, menuStrip1 });
+            }
             FrmMainThis = this;
             // Subscribes to a static event, so the song database's event list holds a reference to
             // this form.
             SongDatabase.Services.SongDatabaseX.OnSongEvent += SongDatabase_OnSongEvent;
 
+            if (CreateAppDataFolder(config.AppFolder))
+                Program.SeedAppFolder(config);
             LoadAll(bActivationRequested);
         }
 
