@@ -148,6 +148,62 @@ namespace Solberio.Tests
         }
 
         [Fact]
+        public void DeletingTwoCheckedSongsRemovesTheirRowsAndFiles()
+        {
+            using (var env = new TestEnvironment())
+            {
+                SongDatabaseX db = StartLibrary(env);
+                Guid[] ids = new[] { "Keep", "Drop A", "Drop B" }.Select(t => SaveNewSong(db, t)).ToArray();
+                string[] paths = ids.Select(id => (string)db.SelectSongTable("ID = '" + id + "'")[0]["Path"]).ToArray();
+
+                using (var form = Program.GetService<DataMangementForm>())
+                {
+                    form.Initialize(DataMangementForm.formDataManagementState.Delete);
+                    form.Show();
+                    var tree = Find<TreeView>(form, "treeViewResult");
+                    tree.Nodes.Find(ids[1].ToString(), true)[0].Checked = true;
+                    tree.Nodes.Find(ids[2].ToString(), true)[0].Checked = true;
+
+                    Func<string> confirmation = AnswerNextDialog(DialogResult.Yes);
+                    Find<Button>(form, "btnAction").PerformClick();
+                    Assert.NotNull(confirmation());
+
+                    Assert.Equal(new[] { ids[0].ToString() }, tree.Nodes.Cast<TreeNode>().Select(n => n.Name).ToArray());
+                }
+                Assert.Equal(new[] { true, false, false }, ids.Select(db.SongExists).ToArray());
+                Assert.Equal(new[] { true, false, false }, paths.Select(File.Exists).ToArray());
+                Assert.Equal(1, db.Length);
+            }
+        }
+
+        [Fact]
+        public void ExportFromTheSongMenuWhileUnlicensedShowsTheSharewareMessageAndOpensNothing()
+        {
+            using (var env = new TestEnvironment())
+            {
+                File.WriteAllText(Path.Combine(env.Config.AppFolder, "config.xml"), "<Settings><General><StartUpPage>False</StartUpPage></General>" +
+                    "<SongDatabase><SongFolder>" + env.SongFolder + "</SongFolder></SongDatabase></Settings>");
+                Program.BuildServices(env.Config);
+                using (MainForm form = Program.CreateMainForm(""))
+                {
+                    form.Show();
+                    for (int i = 0; i < 1000 && Program.GetService<SongUiManager>().SongData == null; i++)
+                    {
+                        Application.DoEvents();
+                        System.Threading.Thread.Sleep(10);
+                    }
+                    var song = (ToolStripMenuItem)form.MainMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Text == "Song");
+                    ToolStripItem export = song.DropDownItems["mnuExportSongs"];
+
+                    Func<string> message = AnswerNextDialog(DialogResult.No);
+                    export.PerformClick();
+                    Assert.Equal("Activation required", message());
+                    Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f is DataMangementForm);
+                }
+            }
+        }
+
+        [Fact]
         public void TheLibraryAnnouncesANewSongOnceAndEachChangeOfTheCurrentSongsInformation()
         {
             using (var env = new TestEnvironment())
