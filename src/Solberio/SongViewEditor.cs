@@ -356,6 +356,11 @@ using SongDrawing.PageInformation;
                             if (selectedAccord.Position == CurChord.Position)
                             {
                                 popUpMenuAction.Items.Add("&Delete").Click += popUpMenu_Delete;
+                                bool diagram = selectedAccord.ChordDisplayType == eChordDisplayType.GuitarChord;
+                                popUpMenuAction.Items.Add(diagram ? "Chord &name" : "&Guitar diagram").Click += diagram ? (EventHandler)popUpMenu_ToSimpleChord : popUpMenu_ToGuitarStrings;
+                                for (int v = 1; v <= MainForm.guitarChordManager.GetVariationNumber(selectedAccord); v++)
+                                    popUpMenuAction.Items.Add(v.ToString()).Click += popUpMenu_GuitarVariations;
+                                popUpMenuAction.Items.Add("&Edit guitar chord...").Click += popUpMenu_EditGuitarChord;
                                 popUpMenuAction.Items.Add(new ToolStripSeparator());
                                 popUpMenuAction.Items.Add("&Cancel").Click += popUpMenu_Cancel;
                             }

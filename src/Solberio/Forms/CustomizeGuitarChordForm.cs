@@ -436,7 +436,7 @@ namespace Solberio.Forms
                                    GuitarChordManager guitarChordManager, Song.Model.Chord curChord,
                                    out int vrf)
     {
-      var frm = Program.GetService<CustomizeGuitarChordForm>();
+      var frm = new CustomizeGuitarChordForm(Program.GetService<SettingsManager>(), songDatabase, symbolManager, guitarChordManager, curChord, Program.GetService<Common.AppConfiguration>());
       DialogResult dr = frm.ShowDialog();
       vrf = 0;
       if(dr == DialogResult.OK)
