@@ -517,6 +517,8 @@ using SongDrawing.PageInformation;
                 // Menu texts count from 1 and variations from 0, so "2" selects variation 1.
                 int variation = Convert.ToInt32(((ToolStripItem)sender).Text) - 1;
                 UpdateSelectedChordGuitarStrings(variation);
+                SongData.TakeSnap();
+                popUpMenu_Cancel(sender, e);
             }
 
             public void popUpMenu_ToGuitarStrings(object sender, EventArgs e)
@@ -561,7 +563,9 @@ using SongDrawing.PageInformation;
                 if (CustomizeGuitarChordForm.Show(null, symbolManager, MainForm.guitarChordManager, selectedAccord, out int variation) == DialogResult.OK)
                 {
                     UpdateSelectedChordGuitarStrings(variation);
+                    SongData.TakeSnap();
                 }
+                popUpMenu_Cancel(sender, e);
             }
 
             public void popUpMenu_Cancel(object sender, EventArgs e)
