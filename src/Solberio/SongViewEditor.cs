@@ -356,6 +356,11 @@ using SongDrawing.PageInformation;
                             if (selectedAccord.Position == CurChord.Position)
                             {
                                 popUpMenuAction.Items.Add("&Delete").Click += popUpMenu_Delete;
+                                bool diagram = selectedAccord.ChordDisplayType == eChordDisplayType.GuitarChord;
+                                popUpMenuAction.Items.Add(diagram ? "Chord &name" : "&Guitar diagram").Click += diagram ? (EventHandler)popUpMenu_ToSimpleChord : popUpMenu_ToGuitarStrings;
+                                for (int v = 1; v <= MainForm.guitarChordManager.GetVariationNumber(selectedAccord); v++)
+                                    popUpMenuAction.Items.Add(v.ToString()).Click += popUpMenu_GuitarVariations;
+                                popUpMenuAction.Items.Add("&Edit guitar chord...").Click += popUpMenu_EditGuitarChord;
                                 popUpMenuAction.Items.Add(new ToolStripSeparator());
                                 popUpMenuAction.Items.Add("&Cancel").Click += popUpMenu_Cancel;
                             }
@@ -512,6 +517,8 @@ using SongDrawing.PageInformation;
                 // Menu texts count from 1 and variations from 0, so "2" selects variation 1.
                 int variation = Convert.ToInt32(((ToolStripItem)sender).Text) - 1;
                 UpdateSelectedChordGuitarStrings(variation);
+                SongData.TakeSnap();
+                popUpMenu_Cancel(sender, e);
             }
 
             public void popUpMenu_ToGuitarStrings(object sender, EventArgs e)
@@ -556,7 +563,9 @@ using SongDrawing.PageInformation;
                 if (CustomizeGuitarChordForm.Show(null, symbolManager, MainForm.guitarChordManager, selectedAccord, out int variation) == DialogResult.OK)
                 {
                     UpdateSelectedChordGuitarStrings(variation);
+                    SongData.TakeSnap();
                 }
+                popUpMenu_Cancel(sender, e);
             }
 
             public void popUpMenu_Cancel(object sender, EventArgs e)
