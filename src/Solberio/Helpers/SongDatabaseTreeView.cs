@@ -155,7 +155,7 @@ namespace Solberio.Helpers
                 return;
 
             CancelEventArgs cancel = new CancelEventArgs();
-            if (!songDatabase.SavePolitely(AskSaveChanges, "There are some unsaved changes.\nWould you like to save these changes?",
+            if (!songDatabase.SavePolitely(Forms.MainForm.SavePolitelyDelegate, "There are some unsaved changes.\nWould you like to save these changes?",
                 config.ProjectName, cancel, out string error))
             {
                 MessageBox.Show("Cannot Save. " + error, config.ProjectName, MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -171,16 +171,6 @@ namespace Solberio.Helpers
             catch (Exception ex)
             {
                 MessageBox.Show("Cannot open the song. " + ex.Message, config.ProjectName, MessageBoxButtons.OK, MessageBoxIcon.Error);
-            }
-        }
-
-        private static ConfirmationResult AskSaveChanges(string text, string caption)
-        {
-            switch (MessageBox.Show(text, caption, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question))
-            {
-                case DialogResult.Yes: return ConfirmationResult.Yes;
-                case DialogResult.No: return ConfirmationResult.No;
-                default: return ConfirmationResult.Cancel;
             }
         }
 
