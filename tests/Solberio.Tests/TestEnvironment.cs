@@ -1,6 +1,9 @@
 using System;
 using System.IO;
+using System.Reflection;
 using Common;
+using Song.Model;
+using SongDatabase.Services;
 
 namespace Solberio.Tests
 {
@@ -20,8 +23,17 @@ namespace Solberio.Tests
 
         public static string Shipped(string name) => Path.Combine(AppDomain.CurrentDomain.BaseDirectory, name);
 
+        /// <summary>
+        /// Deletes the folders and detaches every listener of the static song events: the program's
+        /// windows never detach theirs, and one left from an earlier test would act on the next test's
+        /// songs (MainForm opens every created song, which takes an undo step).
+        /// </summary>
         public void Dispose()
         {
+            foreach (Type type in new[] { typeof(SongData), typeof(SongDatabaseX) })
+                foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public))
+                    if (typeof(Delegate).IsAssignableFrom(field.FieldType))
+                        field.SetValue(null, null);
             try { Directory.Delete(Root, true); } catch (IOException) { }
         }
     }
