@@ -729,18 +729,18 @@ namespace SongDatabase.Services
         }
 
         /// <summary>
-        /// Like opening by path, this makes the file the current song and catalogues it, but
-        /// fires only Add (for a song new to the catalogue), neither Save nor Open.
+        /// Catalogues the file without opening it: the current song stays, and only Add (for a
+        /// song new to the catalogue) is fired, neither Save nor Open.
         /// </summary>
         public void AddSongFile(string songPath)
         {
-            curSongData = new SongData(songPath);
-            DataRow[] dr = dsSongDB.Tables["Song"].Select(string.Format("ID = '{0}'", curSongData.ID));
+            SongData songData = new SongData(songPath);
+            DataRow[] dr = dsSongDB.Tables["Song"].Select(string.Format("ID = '{0}'", songData.ID));
             if (dr.Length > 1)
             {
                 throw new Exception("How about some Uniqueness?");
             }
-            SongData_OnSongSaved(curSongData, false);
+            SongData_OnSongSaved(songData, false);
         }
 
         public string[] GetAllSongPaths()
