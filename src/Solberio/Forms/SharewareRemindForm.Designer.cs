@@ -38,7 +38,7 @@ namespace Solberio.Forms
             this.btnProductPage.Location = new System.Drawing.Point(170, 130);
             this.btnProductPage.Name = "btnProductPage";
             this.btnProductPage.Size = new System.Drawing.Size(130, 25);
-            this.btnProductPage.TabIndex = 1;
+            this.btnProductPage.TabIndex = 2;
             this.btnProductPage.Text = "Go to product page";
             this.btnProductPage.Click += new System.EventHandler(this.btnProductPage_Click);
             // 
@@ -48,7 +48,7 @@ namespace Solberio.Forms
             this.btnContinue.Location = new System.Drawing.Point(310, 130);
             this.btnContinue.Name = "btnContinue";
             this.btnContinue.Size = new System.Drawing.Size(90, 25);
-            this.btnContinue.TabIndex = 2;
+            this.btnContinue.TabIndex = 1;
             this.btnContinue.Text = "Continue";
             // 
             // SharewareRemindForm
