@@ -246,7 +246,7 @@ namespace Solberio.Tests
         [Fact]
         public void PrintingToThePdfPrinterWritesAPdfWithTheSongsPages()
         {
-            string output = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
+            string output = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "PDF");
             Directory.CreateDirectory(output);
             string[] before = Directory.GetFiles(output);
             using (var env = new TestEnvironment())
