@@ -740,7 +740,10 @@ namespace Solberio.Forms
 
         }
 
-        private void OnNewSong(object sender, EventArgs e)
+        /// <summary>
+        /// The shareware rule for every new song, here and on the welcome page.
+        /// </summary>
+        internal static bool SongCapReached(Common.AppConfiguration config, SongDatabaseX songDatabase)
         {
             string reason;
             // Without a valid lock file, the library is capped at 25 songs. Reaching the cap
@@ -754,9 +757,16 @@ namespace Solberio.Forms
                     {
                         System.Diagnostics.Process.Start(Solberio.Properties.Settings.Default.EasyChordWeb_url);
                     }
-                    return;
+                    return true;
                 }
             }
+            return false;
+        }
+
+        private void OnNewSong(object sender, EventArgs e)
+        {
+            if (SongCapReached(config, songDatabase))
+                return;
 
             CancelEventArgs ce = new CancelEventArgs(false);
             string errorMsg;

@@ -72,22 +72,9 @@ namespace Solberio.Forms
 
         private void songInfo_OnChangeInfo(object sender, string title, string artist, string author, string composer, string kind)
         {
-            string reason;
-            // The same shareware rule as MainForm.OnNewSong: without a valid lock file the library
-            // is capped at 25 songs, and reaching the cap offers the product page and creates
-            // nothing.
-            if (!SecureLib.LockValidation.isValid(out reason, config.AppFolder + "\\Solberio.lockFile"))
-            {
-                if (songDatabase.Length >= 25)
-                {
-                    if (MessageBox.Show("You are using a shareware version of this software and you cannot add more than 25 songs.\nWould you like to navigate to " +
-                        config.ProjectName + " page?", "Activation required", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
-                    {
-                        System.Diagnostics.Process.Start(Solberio.Properties.Settings.Default.EasyChordWeb_url);
-                    }
-                    return;
-                }
-            }
+            // The same shareware rule as MainForm.OnNewSong.
+            if (MainForm.SongCapReached(config, songDatabase))
+                return;
 
             try
             {
