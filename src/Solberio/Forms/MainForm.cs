@@ -709,6 +709,9 @@ namespace Solberio.Forms
                 case SongDatabaseX.eSongEventKind.Create:
                 case SongDatabaseX.eSongEventKind.Open:
                     {
+                        // A new song starts with the default sheet tags (Options → Default Display).
+                        if (evKind == SongDatabaseX.eSongEventKind.Create)
+                            songData.SheetTagManager = genericSheetManager.Clone();
                         // The song is reloaded into the UI only if it differs from the one shown.
                         // The title is updated either way.
                         if (songUiManager.SongData == null || !songUiManager.SongData.Equals(songData))
