@@ -592,7 +592,11 @@ using SongDrawing.PageInformation;
 
                 // lineHeight stays 0 until DrawPanel has laid out the pages through the ref
                 // argument, and the hit tests below depend on it.
-                if (currentInsertState == InsertState.eNoEdit || dp.HideChords || lineHeight == 0 || drawPanel == null)
+                // While a menu of the editor is open the moves are not for the paper (on .NET the open
+                // menu holds them back; Mono passes them on): the menu acts on the position and lines
+                // the mouse chose before it opened.
+                if (currentInsertState == InsertState.eNoEdit || dp.HideChords || lineHeight == 0 || drawPanel == null
+                    || popUpMenuAction.Visible || popUpMenuUsedChords.Visible)
                 {
                     return eUserState.None;
                 }
