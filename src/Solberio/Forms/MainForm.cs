@@ -677,6 +677,8 @@ namespace Solberio.Forms
                 {
                     pnlPaper.Width = (int)size.Width;
                     pnlPaper.Height = (int)size.Height;
+                    // A zoom or another song changes the paper's width, not the template's size.
+                    SetCenterPosition();
                 }
             }
         }

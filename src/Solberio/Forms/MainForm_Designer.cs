@@ -427,7 +427,7 @@ namespace Solberio.Forms
             this.toolLblTransposition.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
             this.toolLblTransposition.Enabled = false;
             this.toolLblTransposition.Name = "toolLblTransposition";
-            this.toolLblTransposition.Size = new System.Drawing.Size(102, 28);
+            this.toolLblTransposition.Size = new System.Drawing.Size(150, 28);
             this.toolLblTransposition.Text = "Traspostion: +1";
             // 
             // toolTranspositionDown
