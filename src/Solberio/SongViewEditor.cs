@@ -577,9 +577,9 @@ using SongDrawing.PageInformation;
 
             private void popUpMenu_Closed(object sender, ToolStripDropDownClosedEventArgs e)
             {
-                // Only a click elsewhere in the application cancels. Choosing an item closes the
-                // menu with another reason, and the item handler cancels by itself.
-                if (e.CloseReason == ToolStripDropDownCloseReason.AppClicked)
+                // A click elsewhere in the application or Escape cancels. Choosing an item closes
+                // the menu with another reason, and the item handler cancels by itself.
+                if (e.CloseReason == ToolStripDropDownCloseReason.AppClicked || e.CloseReason == ToolStripDropDownCloseReason.Keyboard)
                 {
                     popUpMenu_Cancel(sender, e);
                 }

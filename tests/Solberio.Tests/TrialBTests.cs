@@ -32,7 +32,7 @@ namespace Solberio.Tests
         }
 
         [Fact]
-        public void MovesOnTheWayToTheOpenMenuLeaveTheChordAndTheLinesItActsOn()
+        public void EscapeOrMovesOnTheWayToTheOpenMenuLeaveTheChordAndTheLinesItActsOn()
         {
             using (var env = new TestEnvironment())
             using (var form = new Form { ClientSize = new Size(900, 700) })
@@ -57,10 +57,17 @@ namespace Solberio.Tests
                 List<RectangleF> lines = Field<List<PageInfo>>(editor, "songPagesInfo")[0].LinesRegion;
                 Point RightOf(int line) => new Point((int)lines[line].Right - 5, (int)(lines[line].Top + lines[line].Height / 2));
 
-                // Right press and release on the chord gives Delete; the mouse then crosses "grace".
                 RectangleF hit = Field<List<ChordDrawingInformation>>(editor, "chordDrawingInformations").Single().Location;
                 Point chord = new Point((int)(hit.X + hit.Width / 2), (int)(hit.Y + hit.Height / 2));
                 editor.MouseMove(paper, At(MouseButtons.None, chord));
+                // Escape closes the chord's menu: a click on the paper inserts the palette's chord again.
+                Chord palette = ui.CurAccord;
+                editor.RightMouseDown(paper, At(MouseButtons.Right, chord));
+                editor.RightMouseUp(paper, At(MouseButtons.Right, chord));
+                Field<ContextMenuStrip>(editor, "popUpMenuAction").Close(ToolStripDropDownCloseReason.Keyboard);
+                Assert.Same(palette, ui.CurAccord);
+
+                // Right press and release on the chord gives Delete; the mouse then crosses "grace".
                 editor.RightMouseDown(paper, At(MouseButtons.Right, chord));
                 editor.RightMouseUp(paper, At(MouseButtons.Right, chord));
                 editor.MouseMove(paper, At(MouseButtons.None, new Point((int)lines[0].X + 60, (int)lines[0].Bottom - 5)));
