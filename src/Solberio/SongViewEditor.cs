@@ -577,9 +577,9 @@ using SongDrawing.PageInformation;
 
             private void popUpMenu_Closed(object sender, ToolStripDropDownClosedEventArgs e)
             {
-                // Only a click elsewhere in the application cancels. Choosing an item closes the
-                // menu with another reason, and the item handler cancels by itself.
-                if (e.CloseReason == ToolStripDropDownCloseReason.AppClicked)
+                // A click elsewhere in the application or Escape cancels. Choosing an item closes
+                // the menu with another reason, and the item handler cancels by itself.
+                if (e.CloseReason == ToolStripDropDownCloseReason.AppClicked || e.CloseReason == ToolStripDropDownCloseReason.Keyboard)
                 {
                     popUpMenu_Cancel(sender, e);
                 }
@@ -592,7 +592,11 @@ using SongDrawing.PageInformation;
 
                 // lineHeight stays 0 until DrawPanel has laid out the pages through the ref
                 // argument, and the hit tests below depend on it.
-                if (currentInsertState == InsertState.eNoEdit || dp.HideChords || lineHeight == 0 || drawPanel == null)
+                // While a menu of the editor is open the moves are not for the paper (on .NET the open
+                // menu holds them back; Mono passes them on): the menu acts on the position and lines
+                // the mouse chose before it opened.
+                if (currentInsertState == InsertState.eNoEdit || dp.HideChords || lineHeight == 0 || drawPanel == null
+                    || popUpMenuAction.Visible || popUpMenuUsedChords.Visible)
                 {
                     return eUserState.None;
                 }
