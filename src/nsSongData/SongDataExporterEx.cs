@@ -103,7 +103,7 @@ namespace nsSongData
                 // In this mode the lyric line comes before the chords of the same line.
                 if (!songData.SongViewParams.DrawChordsOverLyrics)
                 {
-                    exportData += Environment.NewLine + WebUtility.HtmlEncode(lines[lineIndex]);
+                    exportData += WebUtility.HtmlEncode(lines[lineIndex]) + Environment.NewLine;
                 }
 
                 //Row position

@@ -43,5 +43,23 @@ namespace Solberio.Tests
                 form.Dispose();
             }
         }
+
+        /// <summary>
+        /// Chords drawn under the lyrics go on their own line of the HTML page below their lyric
+        /// line, also for lyrics typed under Mono, whose lines end in "\n" alone.
+        /// </summary>
+        [Fact]
+        public void HtmlExportPutsChordsUnderTheirLyricLine()
+        {
+            using (var core = new Core())
+            {
+                SongData song = core.NewSong("Under", "Hello world\nbye",
+                    new Chord { Note = eNote.A, Bass = eNote.A, Symbol = "m", Position = 6 });
+                song.SongViewParams.DrawChordsOverLyrics = false;
+
+                string html = nsSongData.SongDataExporterEx.ExportAsHTML(song, core.Symbols, "");
+                Assert.Contains("Hello world" + Environment.NewLine + "      <span class='note_solberio'>Am</span>" + Environment.NewLine + "bye", html);
+            }
+        }
     }
 }
