@@ -13,8 +13,8 @@ using Xunit;
 
 namespace Solberio.Tests
 {
-    /// <summary>Editing on the paper as a user does it, found while trying the jobs.</summary>
-    public class TrialBTests
+    /// <summary>Editing on the paper as a user does it: the chord and marker menus, and the paper after a zoom.</summary>
+    public class PaperEditingTests
     {
         static T Field<T>(SongViewEditor editor, string name) =>
             (T)typeof(SongViewEditor).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(editor);

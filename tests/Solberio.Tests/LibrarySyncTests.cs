@@ -4,8 +4,8 @@ using Xunit;
 
 namespace Solberio.Tests
 {
-    /// <summary>Faults found by trying the library jobs as a user.</summary>
-    public class TrialATests
+    /// <summary>Synchronising the library with the song folder.</summary>
+    public class LibrarySyncTests
     {
         /// <summary>
         /// The finder's sync button while a song is being edited: a file new to the library is

@@ -9,8 +9,8 @@ using Xunit;
 
 namespace Solberio.Tests
 {
-    /// <summary>Faults found by trying the export, import and options jobs as a user.</summary>
-    public class TrialCTests
+    /// <summary>Default sheet tags in new songs, and the HTML export of chords under the lyrics.</summary>
+    public class SheetTagAndExportTests
     {
         /// <summary>
         /// A sheet tag made on Options → Default Display (saved under sheetTags in config.xml) is
