@@ -15,11 +15,6 @@ namespace Solberio.Tests
     /// <summary>The dialogs MainForm opens, driven through their own controls without blocking.</summary>
     public class DialogTests
     {
-        static T Find<T>(Control owner, string name) where T : Control
-        {
-            return (T)owner.Controls.Find(name, true)[0];
-        }
-
         /// <summary>Program's container for the test's application folder, its settings loaded.</summary>
         static SettingsManager Start(TestEnvironment env)
         {
@@ -80,16 +75,16 @@ namespace Solberio.Tests
         {
             using (WelcomeForm welcome = ShowWelcome())
             {
-                var info = Find<SongDataInfoControl>(welcome, "songInfo");
+                var info = TestEnvironment.Find<SongDataInfoControl>(welcome, "songInfo");
                 info.Title = title;
-                Find<Button>(info, "btnAction").PerformClick();
+                TestEnvironment.Find<Button>(info, "btnAction").PerformClick();
                 return welcome.DialogResult;
             }
         }
 
         static ucStickableButton RecentRow(WelcomeForm welcome, Guid id)
         {
-            return Find<StickableListControl>(welcome, "lstRecentSongs").Controls.OfType<ucStickableButton>().SingleOrDefault(b => b.SongID == id);
+            return TestEnvironment.Find<StickableListControl>(welcome, "lstRecentSongs").Controls.OfType<ucStickableButton>().SingleOrDefault(b => b.SongID == id);
         }
 
         [Fact]
@@ -160,12 +155,12 @@ namespace Solberio.Tests
                 {
                     form.Initialize(DataMangementForm.formDataManagementState.Delete);
                     form.Show();
-                    var tree = Find<TreeView>(form, "treeViewResult");
+                    var tree = TestEnvironment.Find<TreeView>(form, "treeViewResult");
                     tree.Nodes.Find(ids[1].ToString(), true)[0].Checked = true;
                     tree.Nodes.Find(ids[2].ToString(), true)[0].Checked = true;
 
                     Func<string> confirmation = AnswerNextDialog(DialogResult.Yes);
-                    Find<Button>(form, "btnAction").PerformClick();
+                    TestEnvironment.Find<Button>(form, "btnAction").PerformClick();
                     Assert.NotNull(confirmation());
 
                     Assert.Equal(new[] { ids[0].ToString() }, tree.Nodes.Cast<TreeNode>().Select(n => n.Name).ToArray());
@@ -239,8 +234,8 @@ namespace Solberio.Tests
                 {
                     form.Initialize(license);
                     form.Show();
-                    Find<Button>(form, "btnActivate").PerformClick();
-                    Assert.Contains("refused", Find<Label>(form, "lblStatus").Text);
+                    TestEnvironment.Find<Button>(form, "btnActivate").PerformClick();
+                    Assert.Contains("refused", TestEnvironment.Find<Label>(form, "lblStatus").Text);
                 }
                 Assert.False(File.Exists(lockFile));
                 Assert.False(LockValidation.isValid(out string reason, lockFile));
@@ -256,8 +251,8 @@ namespace Solberio.Tests
                 using (var form = new SetSongFolderForm(Start(env)))
                 {
                     form.Show();
-                    Find<TextBox>(form, "txtFolder").Text = folder;
-                    Find<Button>(form, "btnOK").PerformClick();
+                    TestEnvironment.Find<TextBox>(form, "txtFolder").Text = folder;
+                    TestEnvironment.Find<Button>(form, "btnOK").PerformClick();
                     Assert.Equal(DialogResult.OK, form.DialogResult);
                 }
                 Assert.True(Directory.Exists(folder));

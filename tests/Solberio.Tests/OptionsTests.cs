@@ -20,13 +20,6 @@ namespace Solberio.Tests
     /// </summary>
     public class OptionsTests
     {
-        static T Find<T>(Control owner, string name) where T : Control
-        {
-            Control[] found = owner.Controls.Find(name, true);
-            Assert.True(found.Length > 0, name + " not found in " + owner.Name);
-            return (T)found[0];
-        }
-
         static string SymbolFile(TestEnvironment env) => Path.Combine(env.Config.AppFolder, "SymbolLibrary2.ssl");
 
         static SongData Start(TestEnvironment env)
@@ -58,17 +51,17 @@ namespace Solberio.Tests
         /// <summary>Switches tab as a click does and returns the page the tab shows.</summary>
         static Control Tab(OptionsForm form, string name)
         {
-            Find<tabButton>(form, name).Checked = true;
+            TestEnvironment.Find<tabButton>(form, name).Checked = true;
             Application.DoEvents();
             return form.Controls.Find("pnlContainer", true)[0].Controls[0];
         }
 
         static Panel Section(Control page, int index)
         {
-            Find<ListBox>(page, "lstSections").SelectedIndex = index;
+            TestEnvironment.Find<ListBox>(page, "lstSections").SelectedIndex = index;
             Application.DoEvents();
             return new[] { "pnlTitle", "pnlInfo", "pnlLyrics", "pnlChords", "pnlPage", "pnlMulti", "pnlSheetTags" }
-                .Select(n => Find<Panel>(page, n)).ElementAt(index);
+                .Select(n => TestEnvironment.Find<Panel>(page, n)).ElementAt(index);
         }
 
         /// <summary>Answers No to the shareware prompt as soon as it shows.</summary>
@@ -97,8 +90,8 @@ namespace Solberio.Tests
                 using (var form = Open())
                 {
                     Control page = Tab(form, "Default_SongDisplay");
-                    Find<NumericUpDown>(Section(page, 2), "nudLineSpacing").Value = 7;
-                    Find<Button>(form, "btnOK").PerformClick();
+                    TestEnvironment.Find<NumericUpDown>(Section(page, 2), "nudLineSpacing").Value = 7;
+                    TestEnvironment.Find<Button>(form, "btnOK").PerformClick();
                 }
 
                 var saved = new SettingsManager(env.Config);
@@ -125,11 +118,11 @@ namespace Solberio.Tests
                 var defaultsBefore = (SongViewParams)defaults.Clone();
                 using (var form = Open())
                 {
-                    Find<NumericUpDown>(Section(Tab(form, "TabButton_SongDisplay"), 2), "nudSize").Value = 30;
+                    TestEnvironment.Find<NumericUpDown>(Section(Tab(form, "TabButton_SongDisplay"), 2), "nudSize").Value = 30;
                     Assert.Equal(30f, song.SongViewParams.LyricsSize);
-                    Find<NumericUpDown>(Section(Tab(form, "Default_SongDisplay"), 0), "nudTitleSpacing").Value = 44;
+                    TestEnvironment.Find<NumericUpDown>(Section(Tab(form, "Default_SongDisplay"), 0), "nudTitleSpacing").Value = 44;
                     Assert.Equal(44, defaults.TitleSpacing);
-                    Find<Button>(form, "btnCancel").PerformClick();
+                    TestEnvironment.Find<Button>(form, "btnCancel").PerformClick();
                 }
                 Assert.True(song.SongViewParams.IsEqual(songBefore));
                 Assert.NotSame(defaults, song.SongViewParams);
@@ -149,9 +142,9 @@ namespace Solberio.Tests
                 int prompts = 0;
                 using (var form = Open())
                 {
-                    Find<CheckBox>(Section(Tab(form, "TabButton_SongDisplay"), 0), "chkShowTitle").Checked = false;
+                    TestEnvironment.Find<CheckBox>(Section(Tab(form, "TabButton_SongDisplay"), 0), "chkShowTitle").Checked = false;
                     using (AnswerNo(() => prompts++))
-                        Find<Button>(form, "btnOK").PerformClick();
+                        TestEnvironment.Find<Button>(form, "btnOK").PerformClick();
                 }
                 Assert.Equal(1, prompts);
                 Assert.True(song.SongViewParams.GetSongViewFilter(SongViewParams.eShowFilters.Title));
@@ -160,11 +153,11 @@ namespace Solberio.Tests
                 using (var form = Open())
                 {
                     Control chords = Tab(form, "Chord_Symbols");
-                    Find<ListBox>(chords, "lstSymbols").SelectedIndex = 1;
-                    Find<TextBox>(chords, "txtSymbol").Text = "min";
+                    TestEnvironment.Find<ListBox>(chords, "lstSymbols").SelectedIndex = 1;
+                    TestEnvironment.Find<TextBox>(chords, "txtSymbol").Text = "min";
                     Assert.Equal("min", symbols.GetSymbol("m").UserDrawSymbol);
                     using (AnswerNo(() => prompts++))
-                        Find<Button>(form, "btnOK").PerformClick();
+                        TestEnvironment.Find<Button>(form, "btnOK").PerformClick();
                 }
                 Assert.Equal(2, prompts);
                 Assert.Equal("m", symbols.GetSymbol("m").UserDrawSymbol);
@@ -173,12 +166,12 @@ namespace Solberio.Tests
                 Program.GetService<SongViewParams>().LineSpacing = 3;
                 using (var form = Open())
                 {
-                    Assert.False(Find<Button>(Tab(form, "Default_SongDisplay"), "btnCopy").Enabled);
+                    Assert.False(TestEnvironment.Find<Button>(Tab(form, "Default_SongDisplay"), "btnCopy").Enabled);
                     Control page = Tab(form, "TabButton_SongDisplay");
-                    Find<Button>(page, "btnCopy").PerformClick();
-                    Assert.Equal(3, Find<NumericUpDown>(Section(page, 2), "nudLineSpacing").Value);
+                    TestEnvironment.Find<Button>(page, "btnCopy").PerformClick();
+                    Assert.Equal(3, TestEnvironment.Find<NumericUpDown>(Section(page, 2), "nudLineSpacing").Value);
                     using (AnswerNo(() => prompts++))
-                        Find<Button>(form, "btnOK").PerformClick();
+                        TestEnvironment.Find<Button>(form, "btnOK").PerformClick();
                 }
                 Assert.Equal(2, prompts);
                 Assert.Equal(3, song.SongViewParams.LineSpacing);
@@ -211,41 +204,41 @@ namespace Solberio.Tests
                     SongViewParams p = song.SongViewParams;
 
                     Panel title = Section(page, 0);
-                    edit(() => Find<NumericUpDown>(title, "nudSize").Value = 25);
-                    edit(() => Find<ColorComboBox>(title, "cmbColor").SelectedColor = Color.Red);
-                    edit(() => Find<ComboBox>(title, "cmbStyle").SelectedItem = "Bold Italic");
+                    edit(() => TestEnvironment.Find<NumericUpDown>(title, "nudSize").Value = 25);
+                    edit(() => TestEnvironment.Find<ColorComboBox>(title, "cmbColor").SelectedColor = Color.Red);
+                    edit(() => TestEnvironment.Find<ComboBox>(title, "cmbStyle").SelectedItem = "Bold Italic");
                     Assert.Equal(25f, p.TitleSize);
                     Assert.Equal(Color.Red.ToArgb(), p.TitleColor.ToArgb());
                     Assert.Equal("Bold Italic", p.TitleFontStyle);
 
                     Panel info = Section(page, 1);
-                    edit(() => Find<CheckBox>(info, "chkComposer").Checked = false);
-                    edit(() => Find<TextBox>(info, "txtArtistLang").Text = "Band");
-                    edit(() => Find<NumericUpDown>(info, "nudInfoSpacing").Value = 3);
-                    edit(() => Find<NumericUpDown>(info, "nudSize").Value = 9);
+                    edit(() => TestEnvironment.Find<CheckBox>(info, "chkComposer").Checked = false);
+                    edit(() => TestEnvironment.Find<TextBox>(info, "txtArtistLang").Text = "Band");
+                    edit(() => TestEnvironment.Find<NumericUpDown>(info, "nudInfoSpacing").Value = 3);
+                    edit(() => TestEnvironment.Find<NumericUpDown>(info, "nudSize").Value = 9);
                     Assert.False(p.GetSongViewFilter(SongViewParams.eShowFilters.Composer));
                     Assert.Equal("Band", p.ArtistLang);
                     Assert.Equal(3, p.InfoSpacing);
                     Assert.Equal(9f, p.KindSize);
 
                     Panel chords = Section(page, 3);
-                    edit(() => Find<RadioButton>(chords, "radChordsUnder").Checked = true);
-                    edit(() => Find<CheckBox>(chords, "chkBackColor").Checked = true);
-                    edit(() => Find<ColorComboBox>(chords, "cmbBackColor").SelectedColor = Color.Yellow);
+                    edit(() => TestEnvironment.Find<RadioButton>(chords, "radChordsUnder").Checked = true);
+                    edit(() => TestEnvironment.Find<CheckBox>(chords, "chkBackColor").Checked = true);
+                    edit(() => TestEnvironment.Find<ColorComboBox>(chords, "cmbBackColor").SelectedColor = Color.Yellow);
                     Assert.False(p.DrawChordsOverLyrics);
                     Assert.True(p.DrawChordsBackColor);
                     Assert.Equal(Color.Yellow.ToArgb(), p.ChordsBackColor.ToArgb());
 
                     Panel paper = Section(page, 4);
-                    edit(() => Find<RadioButton>(paper, "radTwoColumns").Checked = true);
+                    edit(() => TestEnvironment.Find<RadioButton>(paper, "radTwoColumns").Checked = true);
                     Assert.True(p.HasDoublePages);
-                    Assert.False(Find<ColorSlider>(paper, "trackLeft").Enabled);
-                    edit(() => Find<CheckBox>(paper, "chkBackColor").Checked = true);
-                    edit(() => Find<ColorComboBox>(paper, "cmbColor").SelectedColor = Color.Navy);
+                    Assert.False(TestEnvironment.Find<ColorSlider>(paper, "trackLeft").Enabled);
+                    edit(() => TestEnvironment.Find<CheckBox>(paper, "chkBackColor").Checked = true);
+                    edit(() => TestEnvironment.Find<ColorComboBox>(paper, "cmbColor").SelectedColor = Color.Navy);
                     Assert.Equal(Color.Navy.ToArgb(), p.PaperColor.ToArgb());
 
                     Panel multi = Section(page, 5);
-                    var offset = Find<ColorSlider>(multi, "trackSpace");
+                    var offset = TestEnvironment.Find<ColorSlider>(multi, "trackSpace");
                     int offsetBefore = p.MultiOffset;
                     edit(() => typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic)
                         .Invoke(offset, new object[] { new KeyEventArgs(Keys.PageUp) }));
@@ -253,32 +246,32 @@ namespace Solberio.Tests
 
                     // Sheet tags are created on the defaults page, then formatted.
                     Panel sheet = Section(Tab(form, "Default_SongDisplay"), 6);
-                    Find<Button>(sheet, "btnNew").PerformClick();
-                    Find<TextBox>(sheet, "txtName").Text = "Chorus";
-                    Find<Button>(sheet, "btnOK").PerformClick();
-                    edit(() => Find<NumericUpDown>(sheet, "nudSize").Value = 14);
+                    TestEnvironment.Find<Button>(sheet, "btnNew").PerformClick();
+                    TestEnvironment.Find<TextBox>(sheet, "txtName").Text = "Chorus";
+                    TestEnvironment.Find<Button>(sheet, "btnOK").PerformClick();
+                    edit(() => TestEnvironment.Find<NumericUpDown>(sheet, "nudSize").Value = 14);
                     var tag = (SheetTagFormat)tags.Find("Chorus");
                     Assert.Equal(14f, tag.Size);
 
                     Control chordPage = Tab(form, "Chord_Symbols");
-                    Find<ListBox>(chordPage, "lstSymbols").SelectedIndex = 1;
-                    edit(() => Find<TextBox>(chordPage, "txtSymbol").Text = "-");
-                    edit(() => Find<CheckBox>(chordPage, "chkBracket").Checked = true);
-                    edit(() => Find<CheckBox>(chordPage, "chkVertical").Checked = true);
-                    edit(() => Find<ComboBox>(chordPage, "cmbPosition").SelectedIndex = 0);
+                    TestEnvironment.Find<ListBox>(chordPage, "lstSymbols").SelectedIndex = 1;
+                    edit(() => TestEnvironment.Find<TextBox>(chordPage, "txtSymbol").Text = "-");
+                    edit(() => TestEnvironment.Find<CheckBox>(chordPage, "chkBracket").Checked = true);
+                    edit(() => TestEnvironment.Find<CheckBox>(chordPage, "chkVertical").Checked = true);
+                    edit(() => TestEnvironment.Find<ComboBox>(chordPage, "cmbPosition").SelectedIndex = 0);
                     ChordSymbol minor = symbols.GetSymbol("m");
                     Assert.Equal(new object[] { "-", true, true, 1 }, new object[] { minor.UserDrawSymbol, minor.UserBracket, minor.UserDrawVertical, minor.UserDrawPosition });
                     Assert.Equal("-", symbols.GetSymbol("m7").Suffixes[0].UserDrawSymbol);
 
-                    edit(() => Find<RadioButton>(chordPage, "radCustom").Checked = true);
-                    edit(() => Find<TextBox>(chordPage, "txtNoteD").Text = "Two");
+                    edit(() => TestEnvironment.Find<RadioButton>(chordPage, "radCustom").Checked = true);
+                    edit(() => TestEnvironment.Find<TextBox>(chordPage, "txtNoteD").Text = "Two");
                     Assert.Equal(SymbolManager.eNoteSymbol.eCustom, symbols.NoteSymbol);
                     Assert.Equal("Two", symbols.CustomNoteText(eNote.D));
 
-                    edit(() => Find<Button>(chordPage, "btnRestore").PerformClick());
+                    edit(() => TestEnvironment.Find<Button>(chordPage, "btnRestore").PerformClick());
                     Assert.True(symbols.HasDefaults());
                     Assert.Equal("2", symbols.CustomNoteText(eNote.D));
-                    Assert.Equal("m", Find<TextBox>(chordPage, "txtSymbol").Text);
+                    Assert.Equal("m", TestEnvironment.Find<TextBox>(chordPage, "txtSymbol").Text);
                 }
             }
         }

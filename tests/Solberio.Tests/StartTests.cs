@@ -61,8 +61,6 @@ namespace Solberio.Tests
         static T Field<T>(MainForm form, string name) =>
             (T)typeof(MainForm).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
 
-        static T Find<T>(Control owner, string name) where T : Control => (T)owner.Controls.Find(name, true)[0];
-
         static void Pump(Func<bool> until, int ms = 15000)
         {
             DateTime end = DateTime.Now.AddMilliseconds(ms);
@@ -103,8 +101,8 @@ namespace Solberio.Tests
             using (var env = new TestEnvironment())
             using (var dialogs = new Dialogs(f =>
             {
-                Find<TextBox>(f, "txtTitle").Text = "First Light";
-                Find<Button>(f, "btnAction").PerformClick();
+                TestEnvironment.Find<TextBox>(f, "txtTitle").Text = "First Light";
+                TestEnvironment.Find<Button>(f, "btnAction").PerformClick();
             }))
             {
                 Directory.Delete(env.Config.AppFolder, true);
@@ -159,8 +157,8 @@ namespace Solberio.Tests
                 string status = null;
                 using (var dialogs = new Dialogs(f =>
                 {
-                    Find<Button>(f, "btnActivate").PerformClick();
-                    status = Find<Label>(f, "lblStatus").Text;
+                    TestEnvironment.Find<Button>(f, "btnActivate").PerformClick();
+                    status = TestEnvironment.Find<Label>(f, "lblStatus").Text;
                     f.Close();
                 }))
                 {

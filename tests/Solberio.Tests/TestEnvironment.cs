@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Reflection;
+using System.Windows.Forms;
 using Common;
 using Song.Model;
 using SongDatabase.Services;
@@ -19,6 +20,14 @@ namespace Solberio.Tests
             Directory.CreateDirectory(Path.Combine(Root, "App"));
             Directory.CreateDirectory(SongFolder);
             Config = new AppConfiguration { AppFolder = Path.Combine(Root, "App") };
+        }
+
+        /// <summary>The control of that name among the owner's controls, at any depth.</summary>
+        public static T Find<T>(Control owner, string name) where T : Control
+        {
+            Control[] found = owner.Controls.Find(name, true);
+            Xunit.Assert.True(found.Length > 0, name + " not found in " + owner.Name);
+            return (T)found[0];
         }
 
         public static string Shipped(string name) => Path.Combine(AppDomain.CurrentDomain.BaseDirectory, name);
