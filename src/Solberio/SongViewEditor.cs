@@ -727,7 +727,7 @@ using SongDrawing.PageInformation;
                     {
                         foreach (var msTest in SongData.MultiSymbols)
                         {
-                            if (GeometryHelper.PointInRectanle(new Point(e.X, e.Y), MultiSymbolPaint.GetXMultiSymbolRectangle(g, new DrawPrms(settingsManager),
+                            if (msTest.EndLine < lyricsArr.Length && GeometryHelper.PointInRectanle(new Point(e.X, e.Y), MultiSymbolPaint.GetXMultiSymbolRectangle(g, new DrawPrms(settingsManager),
                                 SongData, msTest, lineHeight, songPagesInfo).ToRectangle()))
                             {
                                 msRectangle = msTest;

@@ -117,7 +117,7 @@ namespace SongDrawing
                 foreach (MultiSymbol ms in songData.MultiSymbols)
                 {
                     int p = PageInfo.PageByLine(pages, ms.StartLine);
-                    if (p != -1)
+                    if (p != -1 && ms.EndLine < rawLines.Length)
                         MultiSymbolPaint.DrawMultiplierSymbol(g, ms, songData, drawPrms, svp, lyricsBrush, pages[p]);
                 }
             }

@@ -162,6 +162,77 @@ namespace Solberio.Tests
         }
 
         [Fact]
+        public void ShorterLyricsFromAFileLeaveAMarkerPastTheEndUndrawnAndThePaperRuns()
+        {
+            using (var env = new TestEnvironment())
+            using (var form = new Form { ClientSize = new Size(900, 700) })
+            {
+                var paper = new Panel { Dock = DockStyle.Fill };
+                form.Controls.Add(paper);
+                form.Show();
+                Start(env);
+                SongData song = OpenSong("one\ntwo\nthree\nfour", 0);
+                Assert.True(song.AddMultiSymbol(2, 2, 3));
+                string file = Path.Combine(env.Root, "lyrics.txt");
+                File.WriteAllText(file, "New one\nNew two\n");
+                var ui = Program.GetService<SongUiManager>();
+                ui.SetLyricsFromFile(file);
+                ui.SetPaper(paper, new SizeF(827, 1169));
+
+                var editor = Program.GetService<SongViewEditor>();
+                using (var bitmap = new Bitmap(827, 1169))
+                using (Graphics g = Graphics.FromImage(bitmap))
+                    editor.DrawPanel(g);
+                editor.MouseMove(paper, new MouseEventArgs(MouseButtons.None, 0, 700, 60, 0));
+                Assert.Equal(3, song.MultiSymbols.Single().EndLine);
+            }
+        }
+
+        [Fact]
+        public void TypingBeforeTheLastCharacterMovesItsChord()
+        {
+            using (var env = new TestEnvironment())
+            {
+                Start(env);
+                SongData song = OpenSong("Down by the water", 16);
+                using (var editor = new SongEditorControl())
+                {
+                    editor.Redraw();
+                    TextBox box = editor.Controls.OfType<TextBox>().Single();
+                    box.Select(16, 0);
+                    box.SelectedText = "X";
+                    Assert.Equal(17, song.Chords.Single().Position);
+                }
+            }
+        }
+
+        [Fact]
+        public void AnUnchangedLyricsBoxAfterTheLastUndoKeepsTheRedoSteps()
+        {
+            using (var env = new TestEnvironment())
+            {
+                Start(env);
+                SongData song = OpenSong("", 0);
+                using (var editor = new SongEditorControl())
+                {
+                    editor.Redraw();
+                    TextBox box = editor.Controls.OfType<TextBox>().Single();
+                    box.SelectedText = "a";
+                    box.SelectedText = "b";
+                    song.Undo();
+                    song.Undo();
+                    // The box's own Ctrl+Z finds nothing to undo, or tells of a change that is none.
+                    box.Undo();
+                    typeof(TextBox).GetMethod("OnTextChanged", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { EventArgs.Empty });
+                    song.Redo();
+                    Assert.Equal("a", song.Lyrics);
+                    song.Redo();
+                    Assert.Equal("ab", box.Text);
+                }
+            }
+        }
+
+        [Fact]
         public void CheckingATabUnchecksItsSiblingFirstAndThenTakesOver()
         {
             using (var panel = new Panel())

@@ -68,6 +68,8 @@ namespace Solberio.UserControls
                 songInfo.SetInfo("", "", "", "", "");
                 txtLyrics.Text = "";
             }
+            // The song keeps the undo steps; the box's own would undo into text it no longer holds.
+            txtLyrics.ClearUndo();
             updating = false;
         }
 
@@ -86,7 +88,7 @@ namespace Solberio.UserControls
 
         private void txtLyrics_TextChanged(object sender, EventArgs e)
         {
-            if (updating || song == null)
+            if (updating || song == null || txtLyrics.Text == song.Lyrics)
                 return;
 
             updating = true;

@@ -166,7 +166,7 @@ namespace Song.Services
 			int endLine = 0;
 			int linesChanged = 0;
 
-			for (int i = 1; i < len; i++)
+			for (int i = 1; i <= len; i++)
 			{
 				// The new text is shorter than the prefix, so everything from here to the end of
 				// the old text counts as removed.
@@ -189,7 +189,7 @@ namespace Song.Services
 				var origin = originalSpan.Slice(0, i);
 				var target = targetSpan.Slice(0, i);
 
-				if (originalSpan[i] == '\n')
+				if (i < len && originalSpan[i] == '\n')
 				{
 					startLine++;
 				}
