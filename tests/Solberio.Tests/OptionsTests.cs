@@ -275,5 +275,18 @@ namespace Solberio.Tests
                 }
             }
         }
+        [Fact]
+        public void AStoredMarginWiderThanHalfThePaperOpensTheSongPageAtTheMaximum()
+        {
+            using (var env = new TestEnvironment())
+            {
+                Start(env).SongViewParams.PaperMargins.Left = 500;
+                using (var form = Open())
+                {
+                    Panel paper = Section(Tab(form, "TabButton_SongDisplay"), 4);
+                    Assert.Equal(413, TestEnvironment.Find<ColorSlider>(paper, "trackLeft").Value);
+                }
+            }
+        }
     }
 }

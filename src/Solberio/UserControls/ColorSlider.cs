@@ -47,7 +47,7 @@ namespace Solberio.UserControls
 
         #region Range and value
         /// <summary>
-        /// Raising the minimum above the value moves the value up with it.
+        /// Raising the minimum above the value (or the maximum) moves them up with it.
         /// </summary>
         [DefaultValue(0)]
         public int Minimum
@@ -55,17 +55,14 @@ namespace Solberio.UserControls
             get { return this.minimum; }
             set
             {
-                if (value > this.maximum)
-                    throw new ArgumentOutOfRangeException("Minimum", "Minimum cannot exceed Maximum");
                 this.minimum = value;
-                if (this.value < this.minimum)
-                    this.value = this.minimum;
-                Invalidate();
+                this.maximum = Math.Max(this.maximum, value);
+                Value = this.value;
             }
         }
 
         /// <summary>
-        /// Lowering the maximum below the value moves the value down with it.
+        /// Lowering the maximum below the value (or the minimum) moves them down with it.
         /// </summary>
         [DefaultValue(100)]
         public int Maximum
@@ -73,17 +70,15 @@ namespace Solberio.UserControls
             get { return this.maximum; }
             set
             {
-                if (value < this.minimum)
-                    throw new ArgumentOutOfRangeException("Maximum", "Maximum cannot be less than Minimum");
                 this.maximum = value;
-                if (this.value > this.maximum)
-                    this.value = this.maximum;
-                Invalidate();
+                this.minimum = Math.Min(this.minimum, value);
+                Value = this.value;
             }
         }
 
         /// <summary>
-        /// As with a TrackBar, a value outside Minimum..Maximum throws.
+        /// A value outside Minimum..Maximum is taken as the nearer bound (a stored margin wider
+        /// than the paper allows is shown at the maximum).
         /// </summary>
         [DefaultValue(0)]
         public int Value
@@ -91,9 +86,7 @@ namespace Solberio.UserControls
             get { return this.value; }
             set
             {
-                if (value < this.minimum || value > this.maximum)
-                    throw new ArgumentOutOfRangeException("Value", "Value must lie between Minimum and Maximum");
-                this.value = value;
+                this.value = Math.Max(this.minimum, Math.Min(this.maximum, value));
                 Invalidate();
             }
         }
@@ -269,9 +262,6 @@ namespace Solberio.UserControls
                 g.FillPath(thumbBrush, thumbPath);
                 g.DrawPath(thumbPen, thumbPath);
             }
-
-            if (Focused)
-                ControlPaint.DrawFocusRectangle(g, ClientRectangle);
         }
 
         private static GraphicsPath RoundRect(Rectangle r, Size corner)
@@ -399,25 +389,7 @@ namespace Solberio.UserControls
                 case Keys.PageUp:
                     ScrollTo(this.value + (int)this.largeChange, ScrollEventType.LargeIncrement);
                     break;
-                case Keys.Home:
-                    ScrollTo(this.minimum, ScrollEventType.First);
-                    break;
-                case Keys.End:
-                    ScrollTo(this.maximum, ScrollEventType.Last);
-                    break;
             }
-        }
-
-        protected override void OnGotFocus(EventArgs e)
-        {
-            base.OnGotFocus(e);
-            Invalidate();
-        }
-
-        protected override void OnLostFocus(EventArgs e)
-        {
-            base.OnLostFocus(e);
-            Invalidate();
         }
 
         protected override void OnEnabledChanged(EventArgs e)
