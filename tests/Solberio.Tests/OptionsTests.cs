@@ -90,7 +90,7 @@ namespace Solberio.Tests
                 using (var form = Open())
                 {
                     Control page = Tab(form, "Default_SongDisplay");
-                    TestEnvironment.Find<NumericUpDown>(Section(page, 2), "nudLineSpacing").Value = 7;
+                    TestEnvironment.Find<NumericUpDown>(Section(page, 2), "txtLineSpacing").Value = 7;
                     TestEnvironment.Find<Button>(form, "btnOK").PerformClick();
                 }
 
@@ -118,9 +118,9 @@ namespace Solberio.Tests
                 var defaultsBefore = (SongViewParams)defaults.Clone();
                 using (var form = Open())
                 {
-                    TestEnvironment.Find<NumericUpDown>(Section(Tab(form, "TabButton_SongDisplay"), 2), "nudSize").Value = 30;
+                    TestEnvironment.Find<NumericUpDown>(Section(Tab(form, "TabButton_SongDisplay"), 2), "txtSize").Value = 30;
                     Assert.Equal(30f, song.SongViewParams.LyricsSize);
-                    TestEnvironment.Find<NumericUpDown>(Section(Tab(form, "Default_SongDisplay"), 0), "nudTitleSpacing").Value = 44;
+                    TestEnvironment.Find<NumericUpDown>(Section(Tab(form, "Default_SongDisplay"), 0), "txtTitleSpacing").Value = 44;
                     Assert.Equal(44, defaults.TitleSpacing);
                     TestEnvironment.Find<Button>(form, "btnCancel").PerformClick();
                 }
@@ -169,7 +169,7 @@ namespace Solberio.Tests
                     Assert.False(TestEnvironment.Find<Button>(Tab(form, "Default_SongDisplay"), "btnCopy").Enabled);
                     Control page = Tab(form, "TabButton_SongDisplay");
                     TestEnvironment.Find<Button>(page, "btnCopy").PerformClick();
-                    Assert.Equal(3, TestEnvironment.Find<NumericUpDown>(Section(page, 2), "nudLineSpacing").Value);
+                    Assert.Equal(3, TestEnvironment.Find<NumericUpDown>(Section(page, 2), "txtLineSpacing").Value);
                     using (AnswerNo(() => prompts++))
                         TestEnvironment.Find<Button>(form, "btnOK").PerformClick();
                 }
@@ -204,7 +204,7 @@ namespace Solberio.Tests
                     SongViewParams p = song.SongViewParams;
 
                     Panel title = Section(page, 0);
-                    edit(() => TestEnvironment.Find<NumericUpDown>(title, "nudSize").Value = 25);
+                    edit(() => TestEnvironment.Find<NumericUpDown>(title, "txtSize").Value = 25);
                     edit(() => TestEnvironment.Find<ColorComboBox>(title, "cmbColor").SelectedColor = Color.Red);
                     edit(() => TestEnvironment.Find<ComboBox>(title, "cmbStyle").SelectedItem = "Bold Italic");
                     Assert.Equal(25f, p.TitleSize);
@@ -214,15 +214,15 @@ namespace Solberio.Tests
                     Panel info = Section(page, 1);
                     edit(() => TestEnvironment.Find<CheckBox>(info, "chkComposer").Checked = false);
                     edit(() => TestEnvironment.Find<TextBox>(info, "txtArtistLang").Text = "Band");
-                    edit(() => TestEnvironment.Find<NumericUpDown>(info, "nudInfoSpacing").Value = 3);
-                    edit(() => TestEnvironment.Find<NumericUpDown>(info, "nudSize").Value = 9);
+                    edit(() => TestEnvironment.Find<NumericUpDown>(info, "txtInfoSpacing").Value = 3);
+                    edit(() => TestEnvironment.Find<NumericUpDown>(info, "txtSize").Value = 9);
                     Assert.False(p.GetSongViewFilter(SongViewParams.eShowFilters.Composer));
                     Assert.Equal("Band", p.ArtistLang);
                     Assert.Equal(3, p.InfoSpacing);
                     Assert.Equal(9f, p.KindSize);
 
                     Panel chords = Section(page, 3);
-                    edit(() => TestEnvironment.Find<RadioButton>(chords, "radChordsUnder").Checked = true);
+                    edit(() => TestEnvironment.Find<RadioButton>(chords, "radioChordsUnder").Checked = true);
                     edit(() => TestEnvironment.Find<CheckBox>(chords, "chkBackColor").Checked = true);
                     edit(() => TestEnvironment.Find<ColorComboBox>(chords, "cmbBackColor").SelectedColor = Color.Yellow);
                     Assert.False(p.DrawChordsOverLyrics);
@@ -230,7 +230,7 @@ namespace Solberio.Tests
                     Assert.Equal(Color.Yellow.ToArgb(), p.ChordsBackColor.ToArgb());
 
                     Panel paper = Section(page, 4);
-                    edit(() => TestEnvironment.Find<RadioButton>(paper, "radTwoColumns").Checked = true);
+                    edit(() => TestEnvironment.Find<RadioButton>(paper, "radioTwoColumns").Checked = true);
                     Assert.True(p.HasDoublePages);
                     Assert.False(TestEnvironment.Find<ColorSlider>(paper, "trackLeft").Enabled);
                     edit(() => TestEnvironment.Find<CheckBox>(paper, "chkBackColor").Checked = true);
@@ -249,7 +249,7 @@ namespace Solberio.Tests
                     TestEnvironment.Find<Button>(sheet, "btnNew").PerformClick();
                     TestEnvironment.Find<TextBox>(sheet, "txtName").Text = "Chorus";
                     TestEnvironment.Find<Button>(sheet, "btnOK").PerformClick();
-                    edit(() => TestEnvironment.Find<NumericUpDown>(sheet, "nudSize").Value = 14);
+                    edit(() => TestEnvironment.Find<NumericUpDown>(sheet, "txtSize").Value = 14);
                     var tag = (SheetTagFormat)tags.Find("Chorus");
                     Assert.Equal(14f, tag.Size);
 
@@ -263,7 +263,7 @@ namespace Solberio.Tests
                     Assert.Equal(new object[] { "-", true, true, 1 }, new object[] { minor.UserDrawSymbol, minor.UserBracket, minor.UserDrawVertical, minor.UserDrawPosition });
                     Assert.Equal("-", symbols.GetSymbol("m7").Suffixes[0].UserDrawSymbol);
 
-                    edit(() => TestEnvironment.Find<RadioButton>(chordPage, "radCustom").Checked = true);
+                    edit(() => TestEnvironment.Find<RadioButton>(chordPage, "radioCustom").Checked = true);
                     edit(() => TestEnvironment.Find<TextBox>(chordPage, "txtNoteD").Text = "Two");
                     Assert.Equal(SymbolManager.eNoteSymbol.eCustom, symbols.NoteSymbol);
                     Assert.Equal("Two", symbols.CustomNoteText(eNote.D));
@@ -275,6 +275,7 @@ namespace Solberio.Tests
                 }
             }
         }
+
         [Fact]
         public void AStoredMarginWiderThanHalfThePaperOpensTheSongPageAtTheMaximum()
         {

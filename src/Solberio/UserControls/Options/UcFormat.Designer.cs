@@ -20,12 +20,12 @@ namespace Solberio.UserControls.Options
             this.lblStyle = new System.Windows.Forms.Label();
             this.cmbStyle = new System.Windows.Forms.ComboBox();
             this.lblSize = new System.Windows.Forms.Label();
-            this.nudSize = new System.Windows.Forms.NumericUpDown();
+            this.txtSize = new System.Windows.Forms.NumericUpDown();
             this.lblColor = new System.Windows.Forms.Label();
             this.cmbColor = new ColorComboBox();
             this.chkBackColor = new System.Windows.Forms.CheckBox();
             this.cmbBackColor = new ColorComboBox();
-            ((System.ComponentModel.ISupportInitialize)(this.nudSize)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.txtSize)).BeginInit();
             this.SuspendLayout();
             // 
             // lblFont
@@ -76,17 +76,17 @@ namespace Solberio.UserControls.Options
             this.lblSize.TabIndex = 4;
             this.lblSize.Text = "Size:";
             // 
-            // nudSize
+            // txtSize
             // 
-            this.nudSize.DecimalPlaces = 1;
-            this.nudSize.Location = new System.Drawing.Point(206, 31);
-            this.nudSize.Maximum = new decimal(new int[] { 200, 0, 0, 0 });
-            this.nudSize.Minimum = new decimal(new int[] { 1, 0, 0, 0 });
-            this.nudSize.Name = "nudSize";
-            this.nudSize.Size = new System.Drawing.Size(55, 20);
-            this.nudSize.TabIndex = 5;
-            this.nudSize.Value = new decimal(new int[] { 10, 0, 0, 0 });
-            this.nudSize.ValueChanged += new System.EventHandler(this.FormatChanged);
+            this.txtSize.DecimalPlaces = 1;
+            this.txtSize.Location = new System.Drawing.Point(206, 31);
+            this.txtSize.Maximum = new decimal(new int[] { 200, 0, 0, 0 });
+            this.txtSize.Minimum = new decimal(new int[] { 1, 0, 0, 0 });
+            this.txtSize.Name = "txtSize";
+            this.txtSize.Size = new System.Drawing.Size(55, 20);
+            this.txtSize.TabIndex = 5;
+            this.txtSize.Value = new decimal(new int[] { 10, 0, 0, 0 });
+            this.txtSize.ValueChanged += new System.EventHandler(this.FormatChanged);
             // 
             // lblColor
             // 
@@ -139,14 +139,14 @@ namespace Solberio.UserControls.Options
             this.Controls.Add(this.lblStyle);
             this.Controls.Add(this.cmbStyle);
             this.Controls.Add(this.lblSize);
-            this.Controls.Add(this.nudSize);
+            this.Controls.Add(this.txtSize);
             this.Controls.Add(this.lblColor);
             this.Controls.Add(this.cmbColor);
             this.Controls.Add(this.chkBackColor);
             this.Controls.Add(this.cmbBackColor);
             this.Name = "UcFormat";
             this.Size = new System.Drawing.Size(266, 110);
-            ((System.ComponentModel.ISupportInitialize)(this.nudSize)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.txtSize)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
         }
@@ -156,7 +156,7 @@ namespace Solberio.UserControls.Options
         private System.Windows.Forms.Label lblStyle;
         private System.Windows.Forms.ComboBox cmbStyle;
         private System.Windows.Forms.Label lblSize;
-        private System.Windows.Forms.NumericUpDown nudSize;
+        private System.Windows.Forms.NumericUpDown txtSize;
         private System.Windows.Forms.Label lblColor;
         private ColorComboBox cmbColor;
         private System.Windows.Forms.CheckBox chkBackColor;

@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Drawing.Text;
 using System.Windows.Forms;
 using Song.Model;
 using SongDatabase.Services;
@@ -87,8 +88,11 @@ namespace Solberio.UserControls.Options
         {
             init = false;
 
-            foreach (string name in Solberio.Helpers.FontNames.InstalledFamilies())
-                cmbFont.Items.Add(name);
+            using (InstalledFontCollection fonts = new InstalledFontCollection())
+            {
+                foreach (FontFamily family in fonts.Families)
+                    cmbFont.Items.Add(family.Name);
+            }
             if (!cmbFont.Items.Contains(fontFamily))
                 cmbFont.Items.Insert(0, fontFamily);
             cmbFont.SelectedItem = fontFamily;
@@ -100,7 +104,7 @@ namespace Solberio.UserControls.Options
             cmbStyle.SelectedItem = fontStyle;
 
             decimal dSize = (decimal)size;
-            nudSize.Value = Math.Max(nudSize.Minimum, Math.Min(nudSize.Maximum, dSize));
+            txtSize.Value = Math.Max(txtSize.Minimum, Math.Min(txtSize.Maximum, dSize));
 
             cmbColor.SelectedColor = color;
 
@@ -129,7 +133,7 @@ namespace Solberio.UserControls.Options
 
             string fontFamily = (string)cmbFont.SelectedItem;
             string fontStyle = (string)cmbStyle.SelectedItem;
-            float size = (float)nudSize.Value;
+            float size = (float)txtSize.Value;
             Color color = cmbColor.SelectedColor;
 
             switch (formatKind)

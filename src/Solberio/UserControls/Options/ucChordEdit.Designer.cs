@@ -18,7 +18,7 @@ namespace Solberio.UserControls.Options
             this.lblSymbols = new System.Windows.Forms.Label();
             this.lstSymbols = new System.Windows.Forms.ListBox();
             this.btnRestore = new System.Windows.Forms.Button();
-            this.grpSymbol = new System.Windows.Forms.GroupBox();
+            this.groupSymbol = new System.Windows.Forms.GroupBox();
             this.lblText = new System.Windows.Forms.Label();
             this.txtSymbol = new System.Windows.Forms.TextBox();
             this.lblHint = new System.Windows.Forms.Label();
@@ -27,11 +27,11 @@ namespace Solberio.UserControls.Options
             this.lblPosition = new System.Windows.Forms.Label();
             this.cmbPosition = new System.Windows.Forms.ComboBox();
             this.picPreview = new System.Windows.Forms.PictureBox();
-            this.grpNotes = new System.Windows.Forms.GroupBox();
-            this.radLetters = new System.Windows.Forms.RadioButton();
-            this.radFullText = new System.Windows.Forms.RadioButton();
-            this.radRoman = new System.Windows.Forms.RadioButton();
-            this.radCustom = new System.Windows.Forms.RadioButton();
+            this.groupNotes = new System.Windows.Forms.GroupBox();
+            this.radioLetters = new System.Windows.Forms.RadioButton();
+            this.radioFullText = new System.Windows.Forms.RadioButton();
+            this.radioRoman = new System.Windows.Forms.RadioButton();
+            this.radioCustom = new System.Windows.Forms.RadioButton();
             this.lblNoteC = new System.Windows.Forms.Label();
             this.txtNoteC = new System.Windows.Forms.TextBox();
             this.lblNoteD = new System.Windows.Forms.Label();
@@ -46,8 +46,8 @@ namespace Solberio.UserControls.Options
             this.txtNoteA = new System.Windows.Forms.TextBox();
             this.lblNoteB = new System.Windows.Forms.Label();
             this.txtNoteB = new System.Windows.Forms.TextBox();
-            this.grpSymbol.SuspendLayout();
-            this.grpNotes.SuspendLayout();
+            this.groupSymbol.SuspendLayout();
+            this.groupNotes.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.picPreview)).BeginInit();
             this.SuspendLayout();
             // 
@@ -79,23 +79,23 @@ namespace Solberio.UserControls.Options
             this.btnRestore.UseVisualStyleBackColor = true;
             this.btnRestore.Click += new System.EventHandler(this.btnRestore_Click);
             // 
-            // grpSymbol
+            // groupSymbol
             // 
-            this.grpSymbol.ForeColor = System.Drawing.Color.NavajoWhite;
-            this.grpSymbol.Location = new System.Drawing.Point(180, 3);
-            this.grpSymbol.Name = "grpSymbol";
-            this.grpSymbol.Size = new System.Drawing.Size(345, 150);
-            this.grpSymbol.TabIndex = 4;
-            this.grpSymbol.TabStop = false;
-            this.grpSymbol.Text = "Symbol";
-            this.grpSymbol.Controls.Add(this.lblText);
-            this.grpSymbol.Controls.Add(this.txtSymbol);
-            this.grpSymbol.Controls.Add(this.lblHint);
-            this.grpSymbol.Controls.Add(this.chkBracket);
-            this.grpSymbol.Controls.Add(this.chkVertical);
-            this.grpSymbol.Controls.Add(this.lblPosition);
-            this.grpSymbol.Controls.Add(this.cmbPosition);
-            this.grpSymbol.Controls.Add(this.picPreview);
+            this.groupSymbol.ForeColor = System.Drawing.Color.NavajoWhite;
+            this.groupSymbol.Location = new System.Drawing.Point(180, 3);
+            this.groupSymbol.Name = "groupSymbol";
+            this.groupSymbol.Size = new System.Drawing.Size(345, 150);
+            this.groupSymbol.TabIndex = 4;
+            this.groupSymbol.TabStop = false;
+            this.groupSymbol.Text = "Symbol";
+            this.groupSymbol.Controls.Add(this.lblText);
+            this.groupSymbol.Controls.Add(this.txtSymbol);
+            this.groupSymbol.Controls.Add(this.lblHint);
+            this.groupSymbol.Controls.Add(this.chkBracket);
+            this.groupSymbol.Controls.Add(this.chkVertical);
+            this.groupSymbol.Controls.Add(this.lblPosition);
+            this.groupSymbol.Controls.Add(this.cmbPosition);
+            this.groupSymbol.Controls.Add(this.picPreview);
             // 
             // lblText
             // 
@@ -178,77 +178,77 @@ namespace Solberio.UserControls.Options
             this.picPreview.TabIndex = 12;
             this.picPreview.TabStop = false;
             // 
-            // grpNotes
+            // groupNotes
             // 
-            this.grpNotes.ForeColor = System.Drawing.Color.NavajoWhite;
-            this.grpNotes.Location = new System.Drawing.Point(180, 160);
-            this.grpNotes.Name = "grpNotes";
-            this.grpNotes.Size = new System.Drawing.Size(345, 171);
-            this.grpNotes.TabIndex = 13;
-            this.grpNotes.TabStop = false;
-            this.grpNotes.Text = "Note names";
-            this.grpNotes.Controls.Add(this.radLetters);
-            this.grpNotes.Controls.Add(this.radFullText);
-            this.grpNotes.Controls.Add(this.radRoman);
-            this.grpNotes.Controls.Add(this.radCustom);
-            this.grpNotes.Controls.Add(this.lblNoteC);
-            this.grpNotes.Controls.Add(this.txtNoteC);
-            this.grpNotes.Controls.Add(this.lblNoteD);
-            this.grpNotes.Controls.Add(this.txtNoteD);
-            this.grpNotes.Controls.Add(this.lblNoteE);
-            this.grpNotes.Controls.Add(this.txtNoteE);
-            this.grpNotes.Controls.Add(this.lblNoteF);
-            this.grpNotes.Controls.Add(this.txtNoteF);
-            this.grpNotes.Controls.Add(this.lblNoteG);
-            this.grpNotes.Controls.Add(this.txtNoteG);
-            this.grpNotes.Controls.Add(this.lblNoteA);
-            this.grpNotes.Controls.Add(this.txtNoteA);
-            this.grpNotes.Controls.Add(this.lblNoteB);
-            this.grpNotes.Controls.Add(this.txtNoteB);
+            this.groupNotes.ForeColor = System.Drawing.Color.NavajoWhite;
+            this.groupNotes.Location = new System.Drawing.Point(180, 160);
+            this.groupNotes.Name = "groupNotes";
+            this.groupNotes.Size = new System.Drawing.Size(345, 171);
+            this.groupNotes.TabIndex = 13;
+            this.groupNotes.TabStop = false;
+            this.groupNotes.Text = "Note names";
+            this.groupNotes.Controls.Add(this.radioLetters);
+            this.groupNotes.Controls.Add(this.radioFullText);
+            this.groupNotes.Controls.Add(this.radioRoman);
+            this.groupNotes.Controls.Add(this.radioCustom);
+            this.groupNotes.Controls.Add(this.lblNoteC);
+            this.groupNotes.Controls.Add(this.txtNoteC);
+            this.groupNotes.Controls.Add(this.lblNoteD);
+            this.groupNotes.Controls.Add(this.txtNoteD);
+            this.groupNotes.Controls.Add(this.lblNoteE);
+            this.groupNotes.Controls.Add(this.txtNoteE);
+            this.groupNotes.Controls.Add(this.lblNoteF);
+            this.groupNotes.Controls.Add(this.txtNoteF);
+            this.groupNotes.Controls.Add(this.lblNoteG);
+            this.groupNotes.Controls.Add(this.txtNoteG);
+            this.groupNotes.Controls.Add(this.lblNoteA);
+            this.groupNotes.Controls.Add(this.txtNoteA);
+            this.groupNotes.Controls.Add(this.lblNoteB);
+            this.groupNotes.Controls.Add(this.txtNoteB);
             // 
-            // radLetters
+            // radioLetters
             // 
-            this.radLetters.AutoSize = true;
-            this.radLetters.ForeColor = System.Drawing.Color.NavajoWhite;
-            this.radLetters.Location = new System.Drawing.Point(10, 20);
-            this.radLetters.Name = "radLetters";
-            this.radLetters.TabIndex = 14;
-            this.radLetters.Text = "Letters (C, D, E)";
-            this.radLetters.UseVisualStyleBackColor = true;
-            this.radLetters.CheckedChanged += new System.EventHandler(this.NoteSymbol_CheckedChanged);
+            this.radioLetters.AutoSize = true;
+            this.radioLetters.ForeColor = System.Drawing.Color.NavajoWhite;
+            this.radioLetters.Location = new System.Drawing.Point(10, 20);
+            this.radioLetters.Name = "radioLetters";
+            this.radioLetters.TabIndex = 14;
+            this.radioLetters.Text = "Letters (C, D, E)";
+            this.radioLetters.UseVisualStyleBackColor = true;
+            this.radioLetters.CheckedChanged += new System.EventHandler(this.NoteSymbol_CheckedChanged);
             // 
-            // radFullText
+            // radioFullText
             // 
-            this.radFullText.AutoSize = true;
-            this.radFullText.ForeColor = System.Drawing.Color.NavajoWhite;
-            this.radFullText.Location = new System.Drawing.Point(10, 43);
-            this.radFullText.Name = "radFullText";
-            this.radFullText.TabIndex = 15;
-            this.radFullText.Text = "Full text (Do, Re, Mi)";
-            this.radFullText.UseVisualStyleBackColor = true;
-            this.radFullText.CheckedChanged += new System.EventHandler(this.NoteSymbol_CheckedChanged);
+            this.radioFullText.AutoSize = true;
+            this.radioFullText.ForeColor = System.Drawing.Color.NavajoWhite;
+            this.radioFullText.Location = new System.Drawing.Point(10, 43);
+            this.radioFullText.Name = "radioFullText";
+            this.radioFullText.TabIndex = 15;
+            this.radioFullText.Text = "Full text (Do, Re, Mi)";
+            this.radioFullText.UseVisualStyleBackColor = true;
+            this.radioFullText.CheckedChanged += new System.EventHandler(this.NoteSymbol_CheckedChanged);
             // 
-            // radRoman
+            // radioRoman
             // 
-            this.radRoman.AutoSize = true;
-            this.radRoman.ForeColor = System.Drawing.Color.NavajoWhite;
-            this.radRoman.Location = new System.Drawing.Point(180, 20);
-            this.radRoman.Name = "radRoman";
-            this.radRoman.TabIndex = 16;
-            this.radRoman.Text = "Roman (I, II, III)";
-            this.radRoman.UseVisualStyleBackColor = true;
-            this.radRoman.CheckedChanged += new System.EventHandler(this.NoteSymbol_CheckedChanged);
+            this.radioRoman.AutoSize = true;
+            this.radioRoman.ForeColor = System.Drawing.Color.NavajoWhite;
+            this.radioRoman.Location = new System.Drawing.Point(180, 20);
+            this.radioRoman.Name = "radioRoman";
+            this.radioRoman.TabIndex = 16;
+            this.radioRoman.Text = "Roman (I, II, III)";
+            this.radioRoman.UseVisualStyleBackColor = true;
+            this.radioRoman.CheckedChanged += new System.EventHandler(this.NoteSymbol_CheckedChanged);
             // 
-            // radCustom
+            // radioCustom
             // 
-            this.radCustom.AutoSize = true;
-            this.radCustom.ForeColor = System.Drawing.Color.NavajoWhite;
-            this.radCustom.Location = new System.Drawing.Point(180, 43);
-            this.radCustom.Name = "radCustom";
-            this.radCustom.TabIndex = 17;
-            this.radCustom.Text = "Custom:";
-            this.radCustom.UseVisualStyleBackColor = true;
-            this.radCustom.CheckedChanged += new System.EventHandler(this.NoteSymbol_CheckedChanged);
+            this.radioCustom.AutoSize = true;
+            this.radioCustom.ForeColor = System.Drawing.Color.NavajoWhite;
+            this.radioCustom.Location = new System.Drawing.Point(180, 43);
+            this.radioCustom.Name = "radioCustom";
+            this.radioCustom.TabIndex = 17;
+            this.radioCustom.Text = "Custom:";
+            this.radioCustom.UseVisualStyleBackColor = true;
+            this.radioCustom.CheckedChanged += new System.EventHandler(this.NoteSymbol_CheckedChanged);
             // 
             // lblNoteC
             // 
@@ -384,15 +384,15 @@ namespace Solberio.UserControls.Options
             this.Controls.Add(this.lblSymbols);
             this.Controls.Add(this.lstSymbols);
             this.Controls.Add(this.btnRestore);
-            this.Controls.Add(this.grpSymbol);
-            this.Controls.Add(this.grpNotes);
+            this.Controls.Add(this.groupSymbol);
+            this.Controls.Add(this.groupNotes);
             this.Name = "ucChordEdit";
             this.Size = new System.Drawing.Size(533, 337);
             ((System.ComponentModel.ISupportInitialize)(this.picPreview)).EndInit();
-            this.grpSymbol.ResumeLayout(false);
-            this.grpSymbol.PerformLayout();
-            this.grpNotes.ResumeLayout(false);
-            this.grpNotes.PerformLayout();
+            this.groupSymbol.ResumeLayout(false);
+            this.groupSymbol.PerformLayout();
+            this.groupNotes.ResumeLayout(false);
+            this.groupNotes.PerformLayout();
             this.ResumeLayout(false);
             this.PerformLayout();
         }
@@ -400,7 +400,7 @@ namespace Solberio.UserControls.Options
         private System.Windows.Forms.Label lblSymbols;
         private System.Windows.Forms.ListBox lstSymbols;
         private System.Windows.Forms.Button btnRestore;
-        private System.Windows.Forms.GroupBox grpSymbol;
+        private System.Windows.Forms.GroupBox groupSymbol;
         private System.Windows.Forms.Label lblText;
         private System.Windows.Forms.TextBox txtSymbol;
         private System.Windows.Forms.Label lblHint;
@@ -409,11 +409,11 @@ namespace Solberio.UserControls.Options
         private System.Windows.Forms.Label lblPosition;
         private System.Windows.Forms.ComboBox cmbPosition;
         private System.Windows.Forms.PictureBox picPreview;
-        private System.Windows.Forms.GroupBox grpNotes;
-        private System.Windows.Forms.RadioButton radLetters;
-        private System.Windows.Forms.RadioButton radFullText;
-        private System.Windows.Forms.RadioButton radRoman;
-        private System.Windows.Forms.RadioButton radCustom;
+        private System.Windows.Forms.GroupBox groupNotes;
+        private System.Windows.Forms.RadioButton radioLetters;
+        private System.Windows.Forms.RadioButton radioFullText;
+        private System.Windows.Forms.RadioButton radioRoman;
+        private System.Windows.Forms.RadioButton radioCustom;
         private System.Windows.Forms.Label lblNoteC;
         private System.Windows.Forms.TextBox txtNoteC;
         private System.Windows.Forms.Label lblNoteD;

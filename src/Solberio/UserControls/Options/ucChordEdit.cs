@@ -29,7 +29,7 @@ namespace Solberio.UserControls.Options
         /// Only read: the preview draws in the song's chord colour.
         /// </summary>
         private readonly SongViewParams songViewParams;
-        private readonly ChordImage chordImage = new ChordImage();
+        private readonly ChordImage chordImage = Program.GetService<ChordImage>();
         /// <summary>
         /// The base symbols in list order; symbols made of suffixes are not edited directly.
         /// </summary>
@@ -69,14 +69,14 @@ namespace Solberio.UserControls.Options
         {
             init = false;
 
-            radLetters.Checked = symbolManager.NoteSymbol == SymbolManager.eNoteSymbol.eBasic;
-            radFullText.Checked = symbolManager.NoteSymbol == SymbolManager.eNoteSymbol.eFullText;
-            radRoman.Checked = symbolManager.NoteSymbol == SymbolManager.eNoteSymbol.eRoman;
-            radCustom.Checked = symbolManager.NoteSymbol == SymbolManager.eNoteSymbol.eCustom;
+            radioLetters.Checked = symbolManager.NoteSymbol == SymbolManager.eNoteSymbol.eBasic;
+            radioFullText.Checked = symbolManager.NoteSymbol == SymbolManager.eNoteSymbol.eFullText;
+            radioRoman.Checked = symbolManager.NoteSymbol == SymbolManager.eNoteSymbol.eRoman;
+            radioCustom.Checked = symbolManager.NoteSymbol == SymbolManager.eNoteSymbol.eCustom;
             for (int i = 0; i < customNotes.Length; i++)
             {
                 customNoteBoxes[i].Text = symbolManager.CustomNoteText(customNotes[i]);
-                customNoteBoxes[i].Enabled = radCustom.Checked;
+                customNoteBoxes[i].Enabled = radioCustom.Checked;
             }
 
             if (lstSymbols.SelectedIndex < 0 && symbols.Count > 0)
@@ -92,7 +92,7 @@ namespace Solberio.UserControls.Options
             init = false;
 
             ChordSymbol cs = SelectedSymbol;
-            grpSymbol.Enabled = cs != null;
+            groupSymbol.Enabled = cs != null;
             if (cs != null)
             {
                 txtSymbol.Text = cs.UserDrawSymbol;
@@ -158,17 +158,17 @@ namespace Solberio.UserControls.Options
             if (!init || !((RadioButton)sender).Checked)
                 return;
 
-            if (sender == radLetters)
+            if (sender == radioLetters)
                 symbolManager.NoteSymbol = SymbolManager.eNoteSymbol.eBasic;
-            else if (sender == radFullText)
+            else if (sender == radioFullText)
                 symbolManager.NoteSymbol = SymbolManager.eNoteSymbol.eFullText;
-            else if (sender == radRoman)
+            else if (sender == radioRoman)
                 symbolManager.NoteSymbol = SymbolManager.eNoteSymbol.eRoman;
             else
                 symbolManager.NoteSymbol = SymbolManager.eNoteSymbol.eCustom;
 
             foreach (TextBox box in customNoteBoxes)
-                box.Enabled = radCustom.Checked;
+                box.Enabled = radioCustom.Checked;
 
             UpdatePreview();
             FireUpdateSymbols();

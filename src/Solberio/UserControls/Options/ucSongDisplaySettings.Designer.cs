@@ -20,7 +20,7 @@ namespace Solberio.UserControls.Options
             this.pnlTitle = new System.Windows.Forms.Panel();
             this.chkShowTitle = new System.Windows.Forms.CheckBox();
             this.lblTitleSpacing = new System.Windows.Forms.Label();
-            this.nudTitleSpacing = new System.Windows.Forms.NumericUpDown();
+            this.txtTitleSpacing = new System.Windows.Forms.NumericUpDown();
             this.pnlInfo = new System.Windows.Forms.Panel();
             this.lblInfoLines = new System.Windows.Forms.Label();
             this.chkArtist = new System.Windows.Forms.CheckBox();
@@ -32,18 +32,18 @@ namespace Solberio.UserControls.Options
             this.chkKind = new System.Windows.Forms.CheckBox();
             this.txtKindLang = new System.Windows.Forms.TextBox();
             this.lblInfoSpacing = new System.Windows.Forms.Label();
-            this.nudInfoSpacing = new System.Windows.Forms.NumericUpDown();
+            this.txtInfoSpacing = new System.Windows.Forms.NumericUpDown();
             this.pnlLyrics = new System.Windows.Forms.Panel();
             this.lblLineSpacing = new System.Windows.Forms.Label();
-            this.nudLineSpacing = new System.Windows.Forms.NumericUpDown();
+            this.txtLineSpacing = new System.Windows.Forms.NumericUpDown();
             this.pnlChords = new System.Windows.Forms.Panel();
-            this.radChordsOver = new System.Windows.Forms.RadioButton();
-            this.radChordsUnder = new System.Windows.Forms.RadioButton();
+            this.radioChordsOver = new System.Windows.Forms.RadioButton();
+            this.radioChordsUnder = new System.Windows.Forms.RadioButton();
             this.lblChordSpacing = new System.Windows.Forms.Label();
-            this.nudChordSpacing = new System.Windows.Forms.NumericUpDown();
+            this.txtChordSpacing = new System.Windows.Forms.NumericUpDown();
             this.pnlPage = new System.Windows.Forms.Panel();
-            this.radOneColumn = new System.Windows.Forms.RadioButton();
-            this.radTwoColumns = new System.Windows.Forms.RadioButton();
+            this.radioOneColumn = new System.Windows.Forms.RadioButton();
+            this.radioTwoColumns = new System.Windows.Forms.RadioButton();
             this.pnlMulti = new System.Windows.Forms.Panel();
             this.pnlSheetTags = new System.Windows.Forms.Panel();
             this.pnlTitle.SuspendLayout();
@@ -53,10 +53,10 @@ namespace Solberio.UserControls.Options
             this.pnlPage.SuspendLayout();
             this.pnlMulti.SuspendLayout();
             this.pnlSheetTags.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.nudTitleSpacing)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.nudInfoSpacing)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.nudLineSpacing)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.nudChordSpacing)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.txtTitleSpacing)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.txtInfoSpacing)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.txtLineSpacing)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.txtChordSpacing)).BeginInit();
             this.SuspendLayout();
             // 
             // lstSections
@@ -95,7 +95,7 @@ namespace Solberio.UserControls.Options
             this.pnlTitle.TabIndex = 3;
             this.pnlTitle.Controls.Add(this.chkShowTitle);
             this.pnlTitle.Controls.Add(this.lblTitleSpacing);
-            this.pnlTitle.Controls.Add(this.nudTitleSpacing);
+            this.pnlTitle.Controls.Add(this.txtTitleSpacing);
             // 
             // chkShowTitle
             // 
@@ -117,15 +117,15 @@ namespace Solberio.UserControls.Options
             this.lblTitleSpacing.TabIndex = 5;
             this.lblTitleSpacing.Text = "Spacing after title:";
             // 
-            // nudTitleSpacing
+            // txtTitleSpacing
             // 
-            this.nudTitleSpacing.Location = new System.Drawing.Point(150, 144);
-            this.nudTitleSpacing.Maximum = new decimal(new int[] { 200, 0, 0, 0 });
-            this.nudTitleSpacing.Minimum = new decimal(new int[] { 100, 0, 0, -2147483648 });
-            this.nudTitleSpacing.Name = "nudTitleSpacing";
-            this.nudTitleSpacing.Size = new System.Drawing.Size(55, 20);
-            this.nudTitleSpacing.TabIndex = 6;
-            this.nudTitleSpacing.ValueChanged += new System.EventHandler(this.Spacing_ValueChanged);
+            this.txtTitleSpacing.Location = new System.Drawing.Point(150, 144);
+            this.txtTitleSpacing.Maximum = new decimal(new int[] { 200, 0, 0, 0 });
+            this.txtTitleSpacing.Minimum = new decimal(new int[] { 100, 0, 0, -2147483648 });
+            this.txtTitleSpacing.Name = "txtTitleSpacing";
+            this.txtTitleSpacing.Size = new System.Drawing.Size(55, 20);
+            this.txtTitleSpacing.TabIndex = 6;
+            this.txtTitleSpacing.ValueChanged += new System.EventHandler(this.Spacing_ValueChanged);
             // 
             // pnlInfo
             // 
@@ -145,7 +145,7 @@ namespace Solberio.UserControls.Options
             this.pnlInfo.Controls.Add(this.chkKind);
             this.pnlInfo.Controls.Add(this.txtKindLang);
             this.pnlInfo.Controls.Add(this.lblInfoSpacing);
-            this.pnlInfo.Controls.Add(this.nudInfoSpacing);
+            this.pnlInfo.Controls.Add(this.txtInfoSpacing);
             // 
             // lblInfoLines
             // 
@@ -241,15 +241,15 @@ namespace Solberio.UserControls.Options
             this.lblInfoSpacing.TabIndex = 17;
             this.lblInfoSpacing.Text = "Spacing after info:";
             // 
-            // nudInfoSpacing
+            // txtInfoSpacing
             // 
-            this.nudInfoSpacing.Location = new System.Drawing.Point(150, 244);
-            this.nudInfoSpacing.Maximum = new decimal(new int[] { 200, 0, 0, 0 });
-            this.nudInfoSpacing.Minimum = new decimal(new int[] { 100, 0, 0, -2147483648 });
-            this.nudInfoSpacing.Name = "nudInfoSpacing";
-            this.nudInfoSpacing.Size = new System.Drawing.Size(55, 20);
-            this.nudInfoSpacing.TabIndex = 18;
-            this.nudInfoSpacing.ValueChanged += new System.EventHandler(this.Spacing_ValueChanged);
+            this.txtInfoSpacing.Location = new System.Drawing.Point(150, 244);
+            this.txtInfoSpacing.Maximum = new decimal(new int[] { 200, 0, 0, 0 });
+            this.txtInfoSpacing.Minimum = new decimal(new int[] { 100, 0, 0, -2147483648 });
+            this.txtInfoSpacing.Name = "txtInfoSpacing";
+            this.txtInfoSpacing.Size = new System.Drawing.Size(55, 20);
+            this.txtInfoSpacing.TabIndex = 18;
+            this.txtInfoSpacing.ValueChanged += new System.EventHandler(this.Spacing_ValueChanged);
             // 
             // pnlLyrics
             // 
@@ -260,7 +260,7 @@ namespace Solberio.UserControls.Options
             this.pnlLyrics.TabIndex = 19;
             this.pnlLyrics.Visible = false;
             this.pnlLyrics.Controls.Add(this.lblLineSpacing);
-            this.pnlLyrics.Controls.Add(this.nudLineSpacing);
+            this.pnlLyrics.Controls.Add(this.txtLineSpacing);
             // 
             // lblLineSpacing
             // 
@@ -271,15 +271,15 @@ namespace Solberio.UserControls.Options
             this.lblLineSpacing.TabIndex = 20;
             this.lblLineSpacing.Text = "Line spacing:";
             // 
-            // nudLineSpacing
+            // txtLineSpacing
             // 
-            this.nudLineSpacing.Location = new System.Drawing.Point(150, 116);
-            this.nudLineSpacing.Maximum = new decimal(new int[] { 200, 0, 0, 0 });
-            this.nudLineSpacing.Minimum = new decimal(new int[] { 100, 0, 0, -2147483648 });
-            this.nudLineSpacing.Name = "nudLineSpacing";
-            this.nudLineSpacing.Size = new System.Drawing.Size(55, 20);
-            this.nudLineSpacing.TabIndex = 21;
-            this.nudLineSpacing.ValueChanged += new System.EventHandler(this.Spacing_ValueChanged);
+            this.txtLineSpacing.Location = new System.Drawing.Point(150, 116);
+            this.txtLineSpacing.Maximum = new decimal(new int[] { 200, 0, 0, 0 });
+            this.txtLineSpacing.Minimum = new decimal(new int[] { 100, 0, 0, -2147483648 });
+            this.txtLineSpacing.Name = "txtLineSpacing";
+            this.txtLineSpacing.Size = new System.Drawing.Size(55, 20);
+            this.txtLineSpacing.TabIndex = 21;
+            this.txtLineSpacing.ValueChanged += new System.EventHandler(this.Spacing_ValueChanged);
             // 
             // pnlChords
             // 
@@ -289,32 +289,32 @@ namespace Solberio.UserControls.Options
             this.pnlChords.Size = new System.Drawing.Size(400, 330);
             this.pnlChords.TabIndex = 22;
             this.pnlChords.Visible = false;
-            this.pnlChords.Controls.Add(this.radChordsOver);
-            this.pnlChords.Controls.Add(this.radChordsUnder);
+            this.pnlChords.Controls.Add(this.radioChordsOver);
+            this.pnlChords.Controls.Add(this.radioChordsUnder);
             this.pnlChords.Controls.Add(this.lblChordSpacing);
-            this.pnlChords.Controls.Add(this.nudChordSpacing);
+            this.pnlChords.Controls.Add(this.txtChordSpacing);
             // 
-            // radChordsOver
+            // radioChordsOver
             // 
-            this.radChordsOver.AutoSize = true;
-            this.radChordsOver.ForeColor = System.Drawing.Color.NavajoWhite;
-            this.radChordsOver.Location = new System.Drawing.Point(3, 115);
-            this.radChordsOver.Name = "radChordsOver";
-            this.radChordsOver.TabIndex = 23;
-            this.radChordsOver.Text = "Chords over lyrics";
-            this.radChordsOver.UseVisualStyleBackColor = true;
-            this.radChordsOver.CheckedChanged += new System.EventHandler(this.Radio_CheckedChanged);
+            this.radioChordsOver.AutoSize = true;
+            this.radioChordsOver.ForeColor = System.Drawing.Color.NavajoWhite;
+            this.radioChordsOver.Location = new System.Drawing.Point(3, 115);
+            this.radioChordsOver.Name = "radioChordsOver";
+            this.radioChordsOver.TabIndex = 23;
+            this.radioChordsOver.Text = "Chords over lyrics";
+            this.radioChordsOver.UseVisualStyleBackColor = true;
+            this.radioChordsOver.CheckedChanged += new System.EventHandler(this.Radio_CheckedChanged);
             // 
-            // radChordsUnder
+            // radioChordsUnder
             // 
-            this.radChordsUnder.AutoSize = true;
-            this.radChordsUnder.ForeColor = System.Drawing.Color.NavajoWhite;
-            this.radChordsUnder.Location = new System.Drawing.Point(140, 115);
-            this.radChordsUnder.Name = "radChordsUnder";
-            this.radChordsUnder.TabIndex = 24;
-            this.radChordsUnder.Text = "Chords under lyrics";
-            this.radChordsUnder.UseVisualStyleBackColor = true;
-            this.radChordsUnder.CheckedChanged += new System.EventHandler(this.Radio_CheckedChanged);
+            this.radioChordsUnder.AutoSize = true;
+            this.radioChordsUnder.ForeColor = System.Drawing.Color.NavajoWhite;
+            this.radioChordsUnder.Location = new System.Drawing.Point(140, 115);
+            this.radioChordsUnder.Name = "radioChordsUnder";
+            this.radioChordsUnder.TabIndex = 24;
+            this.radioChordsUnder.Text = "Chords under lyrics";
+            this.radioChordsUnder.UseVisualStyleBackColor = true;
+            this.radioChordsUnder.CheckedChanged += new System.EventHandler(this.Radio_CheckedChanged);
             // 
             // lblChordSpacing
             // 
@@ -325,15 +325,15 @@ namespace Solberio.UserControls.Options
             this.lblChordSpacing.TabIndex = 25;
             this.lblChordSpacing.Text = "Chord spacing:";
             // 
-            // nudChordSpacing
+            // txtChordSpacing
             // 
-            this.nudChordSpacing.Location = new System.Drawing.Point(150, 144);
-            this.nudChordSpacing.Maximum = new decimal(new int[] { 200, 0, 0, 0 });
-            this.nudChordSpacing.Minimum = new decimal(new int[] { 100, 0, 0, -2147483648 });
-            this.nudChordSpacing.Name = "nudChordSpacing";
-            this.nudChordSpacing.Size = new System.Drawing.Size(55, 20);
-            this.nudChordSpacing.TabIndex = 26;
-            this.nudChordSpacing.ValueChanged += new System.EventHandler(this.Spacing_ValueChanged);
+            this.txtChordSpacing.Location = new System.Drawing.Point(150, 144);
+            this.txtChordSpacing.Maximum = new decimal(new int[] { 200, 0, 0, 0 });
+            this.txtChordSpacing.Minimum = new decimal(new int[] { 100, 0, 0, -2147483648 });
+            this.txtChordSpacing.Name = "txtChordSpacing";
+            this.txtChordSpacing.Size = new System.Drawing.Size(55, 20);
+            this.txtChordSpacing.TabIndex = 26;
+            this.txtChordSpacing.ValueChanged += new System.EventHandler(this.Spacing_ValueChanged);
             // 
             // pnlPage
             // 
@@ -343,30 +343,30 @@ namespace Solberio.UserControls.Options
             this.pnlPage.Size = new System.Drawing.Size(400, 330);
             this.pnlPage.TabIndex = 27;
             this.pnlPage.Visible = false;
-            this.pnlPage.Controls.Add(this.radOneColumn);
-            this.pnlPage.Controls.Add(this.radTwoColumns);
+            this.pnlPage.Controls.Add(this.radioOneColumn);
+            this.pnlPage.Controls.Add(this.radioTwoColumns);
             // 
-            // radOneColumn
+            // radioOneColumn
             // 
-            this.radOneColumn.AutoSize = true;
-            this.radOneColumn.ForeColor = System.Drawing.Color.NavajoWhite;
-            this.radOneColumn.Location = new System.Drawing.Point(3, 3);
-            this.radOneColumn.Name = "radOneColumn";
-            this.radOneColumn.TabIndex = 28;
-            this.radOneColumn.Text = "One column";
-            this.radOneColumn.UseVisualStyleBackColor = true;
-            this.radOneColumn.CheckedChanged += new System.EventHandler(this.Radio_CheckedChanged);
+            this.radioOneColumn.AutoSize = true;
+            this.radioOneColumn.ForeColor = System.Drawing.Color.NavajoWhite;
+            this.radioOneColumn.Location = new System.Drawing.Point(3, 3);
+            this.radioOneColumn.Name = "radioOneColumn";
+            this.radioOneColumn.TabIndex = 28;
+            this.radioOneColumn.Text = "One column";
+            this.radioOneColumn.UseVisualStyleBackColor = true;
+            this.radioOneColumn.CheckedChanged += new System.EventHandler(this.Radio_CheckedChanged);
             // 
-            // radTwoColumns
+            // radioTwoColumns
             // 
-            this.radTwoColumns.AutoSize = true;
-            this.radTwoColumns.ForeColor = System.Drawing.Color.NavajoWhite;
-            this.radTwoColumns.Location = new System.Drawing.Point(140, 3);
-            this.radTwoColumns.Name = "radTwoColumns";
-            this.radTwoColumns.TabIndex = 29;
-            this.radTwoColumns.Text = "Two columns";
-            this.radTwoColumns.UseVisualStyleBackColor = true;
-            this.radTwoColumns.CheckedChanged += new System.EventHandler(this.Radio_CheckedChanged);
+            this.radioTwoColumns.AutoSize = true;
+            this.radioTwoColumns.ForeColor = System.Drawing.Color.NavajoWhite;
+            this.radioTwoColumns.Location = new System.Drawing.Point(140, 3);
+            this.radioTwoColumns.Name = "radioTwoColumns";
+            this.radioTwoColumns.TabIndex = 29;
+            this.radioTwoColumns.Text = "Two columns";
+            this.radioTwoColumns.UseVisualStyleBackColor = true;
+            this.radioTwoColumns.CheckedChanged += new System.EventHandler(this.Radio_CheckedChanged);
             // 
             // pnlMulti
             // 
@@ -402,10 +402,10 @@ namespace Solberio.UserControls.Options
             this.Controls.Add(this.pnlSheetTags);
             this.Name = "ucSongDisplaySettings";
             this.Size = new System.Drawing.Size(533, 337);
-            ((System.ComponentModel.ISupportInitialize)(this.nudTitleSpacing)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.nudInfoSpacing)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.nudLineSpacing)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.nudChordSpacing)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.txtTitleSpacing)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.txtInfoSpacing)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.txtLineSpacing)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.txtChordSpacing)).EndInit();
             this.pnlTitle.ResumeLayout(false);
             this.pnlTitle.PerformLayout();
             this.pnlInfo.ResumeLayout(false);
@@ -428,7 +428,7 @@ namespace Solberio.UserControls.Options
         private System.Windows.Forms.Panel pnlTitle;
         private System.Windows.Forms.CheckBox chkShowTitle;
         private System.Windows.Forms.Label lblTitleSpacing;
-        private System.Windows.Forms.NumericUpDown nudTitleSpacing;
+        private System.Windows.Forms.NumericUpDown txtTitleSpacing;
         private System.Windows.Forms.Panel pnlInfo;
         private System.Windows.Forms.Label lblInfoLines;
         private System.Windows.Forms.CheckBox chkArtist;
@@ -440,18 +440,18 @@ namespace Solberio.UserControls.Options
         private System.Windows.Forms.CheckBox chkKind;
         private System.Windows.Forms.TextBox txtKindLang;
         private System.Windows.Forms.Label lblInfoSpacing;
-        private System.Windows.Forms.NumericUpDown nudInfoSpacing;
+        private System.Windows.Forms.NumericUpDown txtInfoSpacing;
         private System.Windows.Forms.Panel pnlLyrics;
         private System.Windows.Forms.Label lblLineSpacing;
-        private System.Windows.Forms.NumericUpDown nudLineSpacing;
+        private System.Windows.Forms.NumericUpDown txtLineSpacing;
         private System.Windows.Forms.Panel pnlChords;
-        private System.Windows.Forms.RadioButton radChordsOver;
-        private System.Windows.Forms.RadioButton radChordsUnder;
+        private System.Windows.Forms.RadioButton radioChordsOver;
+        private System.Windows.Forms.RadioButton radioChordsUnder;
         private System.Windows.Forms.Label lblChordSpacing;
-        private System.Windows.Forms.NumericUpDown nudChordSpacing;
+        private System.Windows.Forms.NumericUpDown txtChordSpacing;
         private System.Windows.Forms.Panel pnlPage;
-        private System.Windows.Forms.RadioButton radOneColumn;
-        private System.Windows.Forms.RadioButton radTwoColumns;
+        private System.Windows.Forms.RadioButton radioOneColumn;
+        private System.Windows.Forms.RadioButton radioTwoColumns;
         private System.Windows.Forms.Panel pnlMulti;
         private System.Windows.Forms.Panel pnlSheetTags;
     }

@@ -87,15 +87,15 @@ namespace Solberio.UserControls.Options
             txtComposerLang.Text = p.ComposerLang;
             txtKindLang.Text = p.KindLang;
 
-            SetSpacing(nudTitleSpacing, p.TitleSpacing);
-            SetSpacing(nudInfoSpacing, p.InfoSpacing);
-            SetSpacing(nudLineSpacing, p.LineSpacing);
-            SetSpacing(nudChordSpacing, p.ChordsSpacing);
+            SetSpacing(txtTitleSpacing, p.TitleSpacing);
+            SetSpacing(txtInfoSpacing, p.InfoSpacing);
+            SetSpacing(txtLineSpacing, p.LineSpacing);
+            SetSpacing(txtChordSpacing, p.ChordsSpacing);
 
-            radChordsOver.Checked = p.DrawChordsOverLyrics;
-            radChordsUnder.Checked = !p.DrawChordsOverLyrics;
-            radOneColumn.Checked = !p.HasDoublePages;
-            radTwoColumns.Checked = p.HasDoublePages;
+            radioChordsOver.Checked = p.DrawChordsOverLyrics;
+            radioChordsUnder.Checked = !p.DrawChordsOverLyrics;
+            radioOneColumn.Checked = !p.HasDoublePages;
+            radioTwoColumns.Checked = p.HasDoublePages;
 
             ucPaperSettings paper = new ucPaperSettings(p, paperSize, !isShareware);
             paper.Location = new Point(0, 28);
@@ -202,14 +202,14 @@ namespace Solberio.UserControls.Options
             if (!init)
                 return;
 
-            if (sender == nudTitleSpacing)
-                songViewParams.TitleSpacing = (int)nudTitleSpacing.Value;
-            else if (sender == nudInfoSpacing)
-                songViewParams.InfoSpacing = (int)nudInfoSpacing.Value;
-            else if (sender == nudLineSpacing)
-                songViewParams.LineSpacing = (int)nudLineSpacing.Value;
-            else if (sender == nudChordSpacing)
-                songViewParams.ChordsSpacing = (int)nudChordSpacing.Value;
+            if (sender == txtTitleSpacing)
+                songViewParams.TitleSpacing = (int)txtTitleSpacing.Value;
+            else if (sender == txtInfoSpacing)
+                songViewParams.InfoSpacing = (int)txtInfoSpacing.Value;
+            else if (sender == txtLineSpacing)
+                songViewParams.LineSpacing = (int)txtLineSpacing.Value;
+            else if (sender == txtChordSpacing)
+                songViewParams.ChordsSpacing = (int)txtChordSpacing.Value;
 
             FireUpdateSettings();
         }
@@ -223,10 +223,10 @@ namespace Solberio.UserControls.Options
             if (!init || !((RadioButton)sender).Checked)
                 return;
 
-            if (sender == radChordsOver || sender == radChordsUnder)
-                songViewParams.DrawChordsOverLyrics = radChordsOver.Checked;
+            if (sender == radioChordsOver || sender == radioChordsUnder)
+                songViewParams.DrawChordsOverLyrics = radioChordsOver.Checked;
             else
-                songViewParams.HasDoublePages = radTwoColumns.Checked;
+                songViewParams.HasDoublePages = radioTwoColumns.Checked;
 
             FireUpdateSettings();
         }
