@@ -101,10 +101,11 @@ namespace Solberio.Forms
             StringBuilder errors = new StringBuilder();
             foreach (string id in ids)
             {
-                DataRow[] dr = songDatabase.SelectSongTable(string.Format("ID = '{0}'", new Guid(id)));
-                if (dr.Length == 0)
+                // The checked ids are the rows' own ID texts (the finder's node names).
+                DataRow row = Array.Find(songDatabase.SelectSongTable(""), r => r["ID"].ToString() == id);
+                if (row == null)
                     continue;
-                string path = dr[0]["Path"].ToString();
+                string path = row["Path"].ToString();
                 try
                 {
                     // An existing file of the same name is not overwritten.
@@ -113,7 +114,7 @@ namespace Solberio.Forms
                 }
                 catch (Exception ex)
                 {
-                    errors.AppendLine(dr[0]["Title"] + ": " + ex.Message);
+                    errors.AppendLine(row["Title"] + ": " + ex.Message);
                 }
             }
 

@@ -19,8 +19,8 @@ namespace Solberio.Forms
         }
 
         /// <summary>
-        /// Shows the message modally with the buttons asked for, in MessageBox order, and returns
-        /// the one pressed. The Details button appears only when there are details.
+        /// Shows the message modally with an OK button and returns its result. The Details button
+        /// appears only when there are details. The callers pass OK with Error or Warning.
         /// </summary>
         public static DialogResult Show(string text, string caption, string details, MessageBoxButtons buttons, MessageBoxIcon icon)
         {
@@ -30,71 +30,14 @@ namespace Solberio.Forms
                 box.lblMessage.Text = text;
                 box.txtDetails.Text = details;
                 box.btnDetails.Visible = !string.IsNullOrEmpty(details);
-                box.SetIcon(icon);
-                box.AddButtons(buttons);
-                return box.ShowDialog();
-            }
-        }
-
-        private void SetIcon(MessageBoxIcon icon)
-        {
-            // Hand, Stop and Error share one value, as do Exclamation and Warning, and Asterisk
-            // and Information.
-            switch (icon)
-            {
-                case MessageBoxIcon.Error:
-                    picIcon.Image = SystemIcons.Error.ToBitmap();
-                    break;
-                case MessageBoxIcon.Warning:
-                    picIcon.Image = SystemIcons.Warning.ToBitmap();
-                    break;
-                case MessageBoxIcon.Information:
-                    picIcon.Image = SystemIcons.Information.ToBitmap();
-                    break;
-                case MessageBoxIcon.Question:
-                    picIcon.Image = SystemIcons.Question.ToBitmap();
-                    break;
-                default:
-                    picIcon.Visible = false;
-                    break;
-            }
-        }
-
-        private void AddButtons(MessageBoxButtons buttons)
-        {
-            DialogResult[] results;
-            switch (buttons)
-            {
-                case MessageBoxButtons.OKCancel:
-                    results = new[] { DialogResult.OK, DialogResult.Cancel };
-                    break;
-                case MessageBoxButtons.AbortRetryIgnore:
-                    results = new[] { DialogResult.Abort, DialogResult.Retry, DialogResult.Ignore };
-                    break;
-                case MessageBoxButtons.YesNoCancel:
-                    results = new[] { DialogResult.Yes, DialogResult.No, DialogResult.Cancel };
-                    break;
-                case MessageBoxButtons.YesNo:
-                    results = new[] { DialogResult.Yes, DialogResult.No };
-                    break;
-                case MessageBoxButtons.RetryCancel:
-                    results = new[] { DialogResult.Retry, DialogResult.Cancel };
-                    break;
-                default:
-                    results = new[] { DialogResult.OK };
-                    break;
-            }
-
-            // The panel flows right to left, so the buttons are added last first.
-            for (int i = results.Length - 1; i >= 0; i--)
-            {
+                box.picIcon.Image = (icon == MessageBoxIcon.Error ? SystemIcons.Error : SystemIcons.Warning).ToBitmap();
                 Button button = new Button();
-                button.DialogResult = results[i];
-                button.Text = results[i].ToString();
+                button.DialogResult = DialogResult.OK;
+                button.Text = "OK";
                 button.Size = new Size(75, 25);
-                pnlButtons.Controls.Add(button);
-                if (i == 0)
-                    AcceptButton = button;
+                box.pnlButtons.Controls.Add(button);
+                box.AcceptButton = button;
+                return box.ShowDialog();
             }
         }
 

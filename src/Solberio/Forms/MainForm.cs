@@ -785,23 +785,32 @@ namespace Solberio.Forms
             {
                 return;
             }
+            CreateSong(config, settingsManager, () => songDatabase.CreateSong());
+        }
+
+        /// <summary>
+        /// Creates a song, here and on the welcome page; false when none was created.
+        /// </summary>
+        internal static bool CreateSong(Common.AppConfiguration config, SettingsManager settingsManager, Action create)
+        {
             try
             {
-                songDatabase.CreateSong();
+                create();
             }
             catch (SongFolderNotSetException)
             {
                 // Asks for a song folder and retries once. A second failure propagates.
                 SetSongFolderForm prmform = new SetSongFolderForm(settingsManager);
                 if (prmform.ShowDialog() == DialogResult.Cancel)
-                    return;
-                songDatabase.CreateSong();
+                    return false;
+                create();
             }
             catch (Song.Exceptions.SongTitleException)
             {
                 MessageBox.Show("Cannot create new song. Please specify title", config.ProjectName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
-
+                return false;
             }
+            return true;
         }
 
         private void OnSaveSong(object sender, EventArgs e)

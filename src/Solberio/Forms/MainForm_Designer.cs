@@ -117,6 +117,8 @@ namespace Solberio.Forms
         private System.Windows.Forms.ToolStripMenuItem exportChordProToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem importtoolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem importChordProToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem mnuExportSongs;
+        private System.Windows.Forms.ToolStripMenuItem mnuDeleteSongs;
 
         /// <summary>
         /// Path passed through Initialize. An empty value means no file was given. A ".license"
@@ -185,6 +187,8 @@ namespace Solberio.Forms
             this.exportChordProToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.importtoolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.importChordProToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuExportSongs = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuDeleteSongs = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuItem2 = new System.Windows.Forms.ToolStripSeparator();
             this.mnuPreview = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuPrint = new System.Windows.Forms.ToolStripMenuItem();
@@ -489,8 +493,8 @@ namespace Solberio.Forms
             this.mnuSave,
             this.exportAsToolStripMenuItem,
             this.importtoolStripMenuItem,
-            new System.Windows.Forms.ToolStripMenuItem("Export songs...", null, this.OnExport, "mnuExportSongs"),
-            new System.Windows.Forms.ToolStripMenuItem("Delete songs...", null, this.OnDelete, "mnuDeleteSongs"),
+            this.mnuExportSongs,
+            this.mnuDeleteSongs,
             this.toolStripMenuItem2,
             this.mnuPreview,
             this.mnuPrint,
@@ -572,6 +576,20 @@ namespace Solberio.Forms
             this.importChordProToolStripMenuItem.Size = new System.Drawing.Size(163, 26);
             this.importChordProToolStripMenuItem.Text = "ChordPro...";
             this.importChordProToolStripMenuItem.Click += new System.EventHandler(this.importFromChordProFormat_Click);
+            // 
+            // mnuExportSongs
+            // 
+            this.mnuExportSongs.Name = "mnuExportSongs";
+            this.mnuExportSongs.Size = new System.Drawing.Size(182, 26);
+            this.mnuExportSongs.Text = "Export songs...";
+            this.mnuExportSongs.Click += new System.EventHandler(this.OnExport);
+            // 
+            // mnuDeleteSongs
+            // 
+            this.mnuDeleteSongs.Name = "mnuDeleteSongs";
+            this.mnuDeleteSongs.Size = new System.Drawing.Size(182, 26);
+            this.mnuDeleteSongs.Text = "Delete songs...";
+            this.mnuDeleteSongs.Click += new System.EventHandler(this.OnDelete);
             // 
             // toolStripMenuItem2
             // 

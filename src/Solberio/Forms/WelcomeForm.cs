@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Common;
 using Solberio.UserControls;
-using Song.Exceptions;
 using SongDatabase.Services;
 
 namespace Solberio.Forms
@@ -72,28 +71,10 @@ namespace Solberio.Forms
 
         private void songInfo_OnChangeInfo(object sender, string title, string artist, string author, string composer, string kind)
         {
-            // The same shareware rule as MainForm.OnNewSong.
-            if (MainForm.SongCapReached(config, songDatabase))
-                return;
-
-            try
-            {
-                songDatabase.CreateSong(title, artist, author, composer, kind);
-            }
-            catch (SongFolderNotSetException)
-            {
-                // As in MainForm.OnNewSong: asks for a song folder and retries once.
-                SetSongFolderForm prmform = new SetSongFolderForm(settingsManager);
-                if (prmform.ShowDialog(this) == DialogResult.Cancel)
-                    return;
-                songDatabase.CreateSong(title, artist, author, composer, kind);
-            }
-            catch (SongTitleException)
-            {
-                MessageBox.Show("Cannot create new song. Please specify title", config.ProjectName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                return;
-            }
-            DialogResult = DialogResult.OK;
+            // The same shareware rule and creation as MainForm.OnNewSong.
+            if (!MainForm.SongCapReached(config, songDatabase) &&
+                MainForm.CreateSong(config, settingsManager, () => songDatabase.CreateSong(title, artist, author, composer, kind)))
+                DialogResult = DialogResult.OK;
         }
     }
 }

@@ -8,7 +8,7 @@ namespace Solberio.Properties
 
         /// <summary>The product page.</summary>
         [ApplicationScopedSetting]
-        [DefaultSettingValue("https://www.solberio.com/")]
+        [DefaultSettingValue("http://www.songeditor.example/")]
         public string EasyChordWeb_url => (string)this["EasyChordWeb_url"];
 
         /// <summary>Base address of the tab site searched by NetSongManager.</summary>
