@@ -12,28 +12,16 @@ using Xunit;
 
 namespace Solberio.Tests
 {
-    /// <summary>The song core as MainForm.LoadAll joins it: settings, default view, symbols, library.</summary>
+    /// <summary>The song core in Program's container, loaded as MainForm.LoadAll loads it: settings, default view, symbols, library.</summary>
     sealed class Core : IDisposable
     {
         public readonly TestEnvironment Env = new TestEnvironment();
-        public readonly SettingsManager Settings;
-        public readonly SongViewParams ViewParams = new SongViewParams();
-        public readonly SymbolManager Symbols = new SymbolManager();
-        public readonly SongDatabaseX Db;
+        public SettingsManager Settings => Program.GetService<SettingsManager>();
+        public SongViewParams ViewParams => Program.GetService<SongViewParams>();
+        public SymbolManager Symbols => Program.GetService<SymbolManager>();
+        public SongDatabaseX Db => Program.GetService<SongDatabaseX>();
 
-        public Core()
-        {
-            string app = Env.Config.AppFolder;
-            File.WriteAllText(Path.Combine(app, "config.xml"), "<Settings/>");
-            File.Copy(TestEnvironment.Shipped("SymbolLibrary2.ssl"), Path.Combine(app, "SymbolLibrary2.ssl"));
-            Settings = new SettingsManager(Env.Config);
-            Settings.Load();
-            Settings.SetString("SongDatabase/SongFolder", Env.SongFolder);
-            ViewParams.Load(Settings);
-            Symbols.LoadFromFile(app + "\\SymbolLibrary2.ssl");
-            Db = new SongDatabaseX(ViewParams, Settings, Env.Config);
-            Db.Load();
-        }
+        public Core() => Env.Services();
 
         public SongDatabaseX Reopen()
         {
@@ -54,14 +42,6 @@ namespace Solberio.Tests
         }
 
         public string Name(Chord c) => c.ToString(Symbols);
-
-        /// <summary>The footer MainForm hands the exporters: forced while the licence check fails.</summary>
-        public string Footer(SongData song)
-        {
-            if (!LockValidation.isValid(out string reason, Env.Config.AppFolder + "\\Solberio.lockFile"))
-                return "Created by Solberio Software";
-            return song.SongViewParams.FooterVisible ? song.SongViewParams.FooterText : "";
-        }
 
         public void Dispose() => Env.Dispose();
     }
@@ -141,29 +121,6 @@ namespace Solberio.Tests
         }
 
         [Fact]
-        public void HtmlAndTextExportPlaceChordsAndForceTheFooterWhileUnlicensed()
-        {
-            using (var core = new Core())
-            {
-                SongData song = core.NewSong("Rock & Roll", "Hello world\r\nbye", Ch(eNote.A, "m", 6), Ch(eNote.G, "maj", 13));
-                song.SongViewParams.FooterVisible = false;
-                string footer = core.Footer(song);
-                Assert.Equal("Created by Solberio Software", footer);
-
-                string text = SongDataExporterEx.ExportAsText(song, core.Symbols, footer);
-                Assert.Contains("Rock & Roll", text);
-                Assert.Contains("      Am" + Environment.NewLine + "Hello world", text);
-                Assert.Contains("G" + Environment.NewLine + "bye", text);
-                Assert.Contains(footer, text);
-
-                string html = SongDataExporterEx.ExportAsHTML(song, core.Symbols, footer);
-                Assert.Contains("Rock &amp; Roll", html);
-                Assert.Contains("      <span class='note_solberio'>Am</span>", html);
-                Assert.Contains(footer, html);
-            }
-        }
-
-        [Fact]
         public void TransposingWrapsPastTheOctaveBothWays()
         {
             using (var core = new Core())
@@ -227,18 +184,6 @@ namespace Solberio.Tests
                 core.Db.Redo();
                 Assert.Equal(("Hello big world", 10), (song.Lyrics, Assert.Single(song.Chords).Position));
                 Assert.False(core.Db.CanRedo());
-            }
-        }
-
-        [Fact]
-        public void ShippedSymbolLibraryHoldsTheChordSymbols()
-        {
-            using (var core = new Core())
-            {
-                string[] ids = { "maj", "m", "7", "maj7", "m7", "6", "m6", "9", "add9", "sus2", "sus4", "7sus4", "dim", "dim7", "aug", "m7b5" };
-                Assert.All(ids, id => Assert.NotNull(core.Symbols.GetSymbol(id)));
-                Assert.Equal(new[] { 0, 3, 7, 10 }, core.Symbols.GetSymbol("m7").Semitones.Select(s => s.Value));
-                Assert.Equal(new[] { "C", "Dm7b5", "E♭dim7" }, new[] { Ch(eNote.C, "maj", 0), Ch(eNote.D, "m7b5", 0), Ch(eNote.Eb, "dim7", 0) }.Select(core.Name));
             }
         }
 

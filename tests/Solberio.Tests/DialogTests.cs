@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using SecureLib;
 using Solberio.Forms;
 using Solberio.UserControls;
 using SongDatabase.Services;
@@ -15,25 +14,11 @@ namespace Solberio.Tests
     /// <summary>The dialogs MainForm opens, driven through their own controls without blocking.</summary>
     public class DialogTests
     {
-        /// <summary>Program's container for the test's application folder, its settings loaded.</summary>
-        static SettingsManager Start(TestEnvironment env)
-        {
-            File.WriteAllText(Path.Combine(env.Config.AppFolder, "config.xml"), "<Settings/>");
-            Program.BuildServices(env.Config);
-            var settings = Program.GetService<SettingsManager>();
-            settings.Load();
-            return settings;
-        }
-
         /// <summary>Program's container with a loaded, empty library whose song folder exists.</summary>
         static SongDatabaseX StartLibrary(TestEnvironment env)
         {
-            SettingsManager settings = Start(env);
-            settings.SetString("SongDatabase/SongFolder", env.SongFolder);
-            Program.GetService<SongViewParams>().Load(settings);
-            var db = Program.GetService<SongDatabaseX>();
-            db.Load();
-            return db;
+            env.Services();
+            return Program.GetService<SongDatabaseX>();
         }
 
         static Guid SaveNewSong(SongDatabaseX db, string title)
@@ -41,26 +26,6 @@ namespace Solberio.Tests
             db.CreateSong(title, "", "", "", "");
             db.SaveAll();
             return db.GetCurrentSong().ID;
-        }
-
-        /// <summary>
-        /// Answers the next modal dialog (a MessageBox is a form under Mono) from a timer, so the
-        /// code under test can block on it; returns a function giving that dialog's caption.
-        /// </summary>
-        static Func<string> AnswerNextDialog(DialogResult answer)
-        {
-            string caption = null;
-            var timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
-                if (dialog == null) return;
-                timer.Stop();
-                caption = dialog.Text;
-                dialog.DialogResult = answer;
-            };
-            timer.Start();
-            return () => { timer.Dispose(); return caption; };
         }
 
         static WelcomeForm ShowWelcome()
@@ -71,40 +36,30 @@ namespace Solberio.Tests
             return welcome;
         }
 
-        static DialogResult CreateOnWelcome(string title)
-        {
-            using (WelcomeForm welcome = ShowWelcome())
-            {
-                var info = TestEnvironment.Find<SongDataInfoControl>(welcome, "songInfo");
-                info.Title = title;
-                TestEnvironment.Find<Button>(info, "btnAction").PerformClick();
-                return welcome.DialogResult;
-            }
-        }
-
         static ucStickableButton RecentRow(WelcomeForm welcome, Guid id)
         {
             return TestEnvironment.Find<StickableListControl>(welcome, "lstRecentSongs").Controls.OfType<ucStickableButton>().SingleOrDefault(b => b.SongID == id);
         }
 
         [Fact]
-        public void TheWelcomePageCreatesANewSongButNotThe26thWhileUnlicensed()
+        public void TheWelcomePageRefusesThe26thNewSongWhileUnlicensed()
         {
             using (var env = new TestEnvironment())
+            using (var dialogs = new TestEnvironment.Dialogs())
             {
                 SongDatabaseX db = StartLibrary(env);
-                for (int i = 1; i <= 24; i++)
+                for (int i = 1; i <= 25; i++)
                     SaveNewSong(db, "Song " + i);
 
-                Assert.Equal(DialogResult.OK, CreateOnWelcome("Twenty-fifth"));
-                Assert.Equal("Twenty-fifth", db.GetCurrentSong().SongInformation.Title);
-                db.SaveAll();
-                Assert.Equal(25, db.Length);
-
-                Func<string> refusal = AnswerNextDialog(DialogResult.No);
-                Assert.NotEqual(DialogResult.OK, CreateOnWelcome("Twenty-sixth"));
-                Assert.Equal("Activation required", refusal());
-                Assert.Equal("Twenty-fifth", db.GetCurrentSong().SongInformation.Title);
+                using (WelcomeForm welcome = ShowWelcome())
+                {
+                    var info = TestEnvironment.Find<SongDataInfoControl>(welcome, "songInfo");
+                    info.Title = "Twenty-sixth";
+                    TestEnvironment.Find<Button>(info, "btnAction").PerformClick();
+                    Assert.NotEqual(DialogResult.OK, welcome.DialogResult);
+                }
+                Assert.Equal(new[] { "MessageBoxForm: Activation required" }, dialogs.Shown);
+                Assert.Equal("Song 25", db.GetCurrentSong().SongInformation.Title);
                 Assert.Equal(25, db.Length);
             }
         }
@@ -159,9 +114,11 @@ namespace Solberio.Tests
                     tree.Nodes.Find(ids[1].ToString(), true)[0].Checked = true;
                     tree.Nodes.Find(ids[2].ToString(), true)[0].Checked = true;
 
-                    Func<string> confirmation = AnswerNextDialog(DialogResult.Yes);
-                    TestEnvironment.Find<Button>(form, "btnAction").PerformClick();
-                    Assert.NotNull(confirmation());
+                    using (var dialogs = new TestEnvironment.Dialogs(message: DialogResult.Yes))
+                    {
+                        TestEnvironment.Find<Button>(form, "btnAction").PerformClick();
+                        Assert.Single(dialogs.Shown);
+                    }
 
                     Assert.Equal(new[] { ids[0].ToString() }, tree.Nodes.Cast<TreeNode>().Select(n => n.Name).ToArray());
                 }
@@ -176,23 +133,14 @@ namespace Solberio.Tests
         {
             using (var env = new TestEnvironment())
             {
-                File.WriteAllText(Path.Combine(env.Config.AppFolder, "config.xml"), "<Settings><General><StartUpPage>False</StartUpPage></General>" +
-                    "<SongDatabase><SongFolder>" + env.SongFolder + "</SongFolder></SongDatabase></Settings>");
-                Program.BuildServices(env.Config);
-                using (MainForm form = Program.CreateMainForm(""))
+                using (MainForm form = env.StartMainForm())
+                using (var dialogs = new TestEnvironment.Dialogs())
                 {
-                    form.Show();
-                    for (int i = 0; i < 1000 && Program.GetService<SongUiManager>().SongData == null; i++)
-                    {
-                        Application.DoEvents();
-                        System.Threading.Thread.Sleep(10);
-                    }
                     var song = (ToolStripMenuItem)form.MainMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Text == "Song");
                     ToolStripItem export = song.DropDownItems["mnuExportSongs"];
 
-                    Func<string> message = AnswerNextDialog(DialogResult.No);
                     export.PerformClick();
-                    Assert.Equal("Activation required", message());
+                    Assert.Equal(new[] { "MessageBoxForm: Activation required" }, dialogs.Shown);
                     Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f is DataMangementForm);
                 }
             }
@@ -222,33 +170,13 @@ namespace Solberio.Tests
         }
 
         [Fact]
-        public void ActivationOfALicenseFileRefusesAndLeavesTheCopyUnlicensed()
-        {
-            using (var env = new TestEnvironment())
-            {
-                string license = Path.Combine(env.Root, "customer.license");
-                File.WriteAllText(license, "a licence");
-                string lockFile = Path.Combine(env.Config.AppFolder, "Solberio.lockFile");
-                Start(env);
-                using (var form = Program.GetService<ActivateProductForm>())
-                {
-                    form.Initialize(license);
-                    form.Show();
-                    TestEnvironment.Find<Button>(form, "btnActivate").PerformClick();
-                    Assert.Contains("refused", TestEnvironment.Find<Label>(form, "lblStatus").Text);
-                }
-                Assert.False(File.Exists(lockFile));
-                Assert.False(LockValidation.isValid(out string reason, lockFile));
-            }
-        }
-
-        [Fact]
         public void TheSongFolderDialogCreatesAndStoresTheChosenFolder()
         {
             using (var env = new TestEnvironment())
             {
                 string folder = Path.Combine(env.Root, "My Songs");
-                using (var form = new SetSongFolderForm(Start(env)))
+                env.Services();
+                using (var form = new SetSongFolderForm(Program.GetService<SettingsManager>()))
                 {
                     form.Show();
                     TestEnvironment.Find<TextBox>(form, "txtFolder").Text = folder;

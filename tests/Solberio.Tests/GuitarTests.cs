@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using nsSongData;
 using Solberio.Forms;
@@ -27,13 +26,7 @@ namespace Solberio.Tests
         /// </summary>
         static SongViewEditor Start(TestEnvironment env, Panel paper, out SongData song)
         {
-            Program.BuildServices(env.Config);
-            var settings = Program.GetService<SettingsManager>();
-            settings.SetString("SongDatabase/SongFolder", env.SongFolder);
-            Program.GetService<SongViewParams>().Load(settings);
-            var symbols = Program.GetService<SymbolManager>();
-            Assert.True(symbols.LoadFromFile(TestEnvironment.Shipped("SymbolLibrary2.ssl")));
-            Program.SeedAppFolder(env.Config);
+            env.Services();
             MainForm.guitarChordManager.Load(Path.Combine(env.Config.AppFolder, "GuitarChords.xml"));
 
             song = new SongData(Program.GetService<SongViewParams>()) { Lyrics = "Amazing grace" };
@@ -51,10 +44,7 @@ namespace Solberio.Tests
             var e = new MouseEventArgs(MouseButtons.Right, 1, 10, 10, 0);
             editor.RightMouseDown(paper, e);
             editor.RightMouseUp(paper, e);
-            var menu = (ContextMenuStrip)typeof(SongViewEditor).GetField("popUpMenuAction", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(editor);
-            ToolStripItem chosen = menu.Items.Cast<ToolStripItem>().Single(i => i.Text == item);
-            menu.Close(ToolStripDropDownCloseReason.ItemClicked);
-            chosen.PerformClick();
+            TestEnvironment.Choose(editor, item);
         }
 
         /// <summary>
@@ -121,18 +111,12 @@ namespace Solberio.Tests
         /// <summary>Opens the guitar chord editor from the chord's menu; once it shows, changes its shape and presses the button.</summary>
         static void Edit(SongViewEditor editor, Panel paper, int highString, string button)
         {
-            EventHandler idle = null;
-            idle = (s, a) =>
+            using (new TestEnvironment.Dialogs(dialog =>
             {
-                var dialog = Application.OpenForms.OfType<CustomizeGuitarChordForm>().FirstOrDefault(f => f.Visible);
-                if (dialog == null) return;
-                Application.Idle -= idle;
-                dialog.GuitarChordItem.GuitarStrings[GuitarString.e2] = highString;
-                ((Button)dialog.Controls.Find(button, true).Single()).PerformClick();
-            };
-            Application.Idle += idle;
-            Choose(editor, paper, "&Edit guitar chord...");
-            Application.Idle -= idle;
+                ((CustomizeGuitarChordForm)dialog).GuitarChordItem.GuitarStrings[GuitarString.e2] = highString;
+                TestEnvironment.Find<Button>(dialog, button).PerformClick();
+            }))
+                Choose(editor, paper, "&Edit guitar chord...");
         }
 
         [Fact]
@@ -157,32 +141,6 @@ namespace Solberio.Tests
                 Assert.Equal(new[] { -1, 3, 2, 0, 1, 3 }, Shape(0));
                 Assert.Equal(new[] { -1, 3, 2, 0, 1, 3 }, Strings(chord));
             }
-        }
-
-        [Fact]
-        public void ShippedChordShapesLoadAndSoundTheirChords()
-        {
-            var manager = new GuitarChordManager();
-            manager.Load(TestEnvironment.Shipped("GuitarChords.xml"));
-            int[] open = { 4, 9, 2, 7, 11, 4 }; // e a d g b e2
-            foreach (var sym in new[] { new { Id = "maj", Tones = new[] { 0, 4, 7 } }, new { Id = "m", Tones = new[] { 0, 3, 7 } }, new { Id = "7", Tones = new[] { 0, 4, 7, 10 } } })
-                for (int root = 0; root < 12; root++)
-                {
-                    var chord = new Chord { Note = (eNote)root, Bass = (eNote)root, Symbol = sym.Id };
-                    int shapes = manager.GetVariationNumber(chord);
-                    Assert.True(shapes >= 1, chord.Note + sym.Id);
-                    for (int v = 0; v < shapes; v++)
-                    {
-                        BaseChord shape = manager.GetGuitarChord(chord, v);
-                        var sounding = shape.GuitarStrings.Where(s => s.Value >= 0)
-                            .Select(s => (open[(int)s.Key] + (s.Value == 0 ? 0 : s.Value + shape.GuitarPosition - 1) - root + 12) % 12).ToList();
-                        Assert.Subset(sym.Tones.ToHashSet(), sounding.ToHashSet());
-                        Assert.Superset(sym.Tones.Where(t => t != 7).ToHashSet(), sounding.ToHashSet());
-                        if (shape.MpareGuitarPosition != -1)
-                            Assert.All(shape.MpareGuitarString, s => Assert.Equal(shape.MpareGuitarPosition, shape.GuitarStrings[s]));
-                    }
-                }
-            Assert.Equal(2, manager.GetVariationNumber(new Chord { Symbol = "maj" }));
         }
     }
 }

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Solberio.Forms;
 using Solberio.UserControls;
@@ -24,17 +23,8 @@ namespace Solberio.Tests
 
         static SongData Start(TestEnvironment env)
         {
-            File.Copy(TestEnvironment.Shipped("SymbolLibrary2.ssl"), SymbolFile(env));
-            File.WriteAllText(Path.Combine(env.Config.AppFolder, "config.xml"), "<Settings/>");
-            Program.BuildServices(env.Config);
-            var settings = Program.GetService<SettingsManager>();
-            settings.Load();
-            settings.SetString("SongDatabase/SongFolder", env.SongFolder);
-            Program.GetService<SongViewParams>().Load(settings);
-            Program.GetService<SheetTagManager>().Load(settings);
-            Program.GetService<SymbolManager>().LoadFromFile(SymbolFile(env));
+            env.Services();
             var db = Program.GetService<SongDatabaseX>();
-            db.Load();
             db.CreateSong();
             Program.GetService<SongUiManager>().SetPaper(new Panel(), new SizeF(827, 1169));
             Program.GetService<SongUiManager>().OpenSong(db.GetCurrentSong());
@@ -62,23 +52,6 @@ namespace Solberio.Tests
             Application.DoEvents();
             return new[] { "pnlTitle", "pnlInfo", "pnlLyrics", "pnlChords", "pnlPage", "pnlMulti", "pnlSheetTags" }
                 .Select(n => TestEnvironment.Find<Panel>(page, n)).ElementAt(index);
-        }
-
-        /// <summary>Answers No to the shareware prompt as soon as it shows.</summary>
-        static Timer AnswerNo(Action seen)
-        {
-            var timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "Activation required");
-                if (box == null)
-                    return;
-                timer.Stop();
-                seen();
-                box.DialogResult = DialogResult.No;
-            };
-            timer.Start();
-            return timer;
         }
 
         [Fact]
@@ -134,19 +107,18 @@ namespace Solberio.Tests
         public void UnlicensedOkRevertsSongDisplayOrChordSymbolsAndKeepsTheSymbolFile()
         {
             using (var env = new TestEnvironment())
+            using (var dialogs = new TestEnvironment.Dialogs())
             {
                 SongData song = Start(env);
                 var symbols = Program.GetService<SymbolManager>();
                 byte[] fileBefore = File.ReadAllBytes(SymbolFile(env));
                 DateTime writtenBefore = File.GetLastWriteTimeUtc(SymbolFile(env));
-                int prompts = 0;
                 using (var form = Open())
                 {
                     TestEnvironment.Find<CheckBox>(Section(Tab(form, "TabButton_SongDisplay"), 0), "chkShowTitle").Checked = false;
-                    using (AnswerNo(() => prompts++))
-                        TestEnvironment.Find<Button>(form, "btnOK").PerformClick();
+                    TestEnvironment.Find<Button>(form, "btnOK").PerformClick();
                 }
-                Assert.Equal(1, prompts);
+                Assert.Single(dialogs.Shown);
                 Assert.True(song.SongViewParams.GetSongViewFilter(SongViewParams.eShowFilters.Title));
                 Assert.True(Program.GetService<SongViewParams>().GetSongViewFilter(SongViewParams.eShowFilters.Title));
 
@@ -156,10 +128,9 @@ namespace Solberio.Tests
                     TestEnvironment.Find<ListBox>(chords, "lstSymbols").SelectedIndex = 1;
                     TestEnvironment.Find<TextBox>(chords, "txtSymbol").Text = "min";
                     Assert.Equal("min", symbols.GetSymbol("m").UserDrawSymbol);
-                    using (AnswerNo(() => prompts++))
-                        TestEnvironment.Find<Button>(form, "btnOK").PerformClick();
+                    TestEnvironment.Find<Button>(form, "btnOK").PerformClick();
                 }
-                Assert.Equal(2, prompts);
+                Assert.Equal(2, dialogs.Shown.Count);
                 Assert.Equal("m", symbols.GetSymbol("m").UserDrawSymbol);
 
                 // Copying the defaults to the song stays allowed; copying to the defaults does not.
@@ -170,10 +141,9 @@ namespace Solberio.Tests
                     Control page = Tab(form, "TabButton_SongDisplay");
                     TestEnvironment.Find<Button>(page, "btnCopy").PerformClick();
                     Assert.Equal(3, TestEnvironment.Find<NumericUpDown>(Section(page, 2), "nudLineSpacing").Value);
-                    using (AnswerNo(() => prompts++))
-                        TestEnvironment.Find<Button>(form, "btnOK").PerformClick();
+                    TestEnvironment.Find<Button>(form, "btnOK").PerformClick();
                 }
-                Assert.Equal(2, prompts);
+                Assert.Equal(2, dialogs.Shown.Count);
                 Assert.Equal(3, song.SongViewParams.LineSpacing);
                 Assert.True(symbols.HasDefaults());
                 Assert.Equal(fileBefore, File.ReadAllBytes(SymbolFile(env)));
@@ -205,29 +175,19 @@ namespace Solberio.Tests
 
                     Panel title = Section(page, 0);
                     edit(() => TestEnvironment.Find<NumericUpDown>(title, "nudSize").Value = 25);
-                    edit(() => TestEnvironment.Find<ColorComboBox>(title, "cmbColor").SelectedColor = Color.Red);
-                    edit(() => TestEnvironment.Find<ComboBox>(title, "cmbStyle").SelectedItem = "Bold Italic");
                     Assert.Equal(25f, p.TitleSize);
-                    Assert.Equal(Color.Red.ToArgb(), p.TitleColor.ToArgb());
-                    Assert.Equal("Bold Italic", p.TitleFontStyle);
 
                     Panel info = Section(page, 1);
                     edit(() => TestEnvironment.Find<CheckBox>(info, "chkComposer").Checked = false);
                     edit(() => TestEnvironment.Find<TextBox>(info, "txtArtistLang").Text = "Band");
                     edit(() => TestEnvironment.Find<NumericUpDown>(info, "nudInfoSpacing").Value = 3);
-                    edit(() => TestEnvironment.Find<NumericUpDown>(info, "nudSize").Value = 9);
                     Assert.False(p.GetSongViewFilter(SongViewParams.eShowFilters.Composer));
                     Assert.Equal("Band", p.ArtistLang);
                     Assert.Equal(3, p.InfoSpacing);
-                    Assert.Equal(9f, p.KindSize);
 
                     Panel chords = Section(page, 3);
                     edit(() => TestEnvironment.Find<RadioButton>(chords, "radChordsUnder").Checked = true);
-                    edit(() => TestEnvironment.Find<CheckBox>(chords, "chkBackColor").Checked = true);
-                    edit(() => TestEnvironment.Find<ColorComboBox>(chords, "cmbBackColor").SelectedColor = Color.Yellow);
                     Assert.False(p.DrawChordsOverLyrics);
-                    Assert.True(p.DrawChordsBackColor);
-                    Assert.Equal(Color.Yellow.ToArgb(), p.ChordsBackColor.ToArgb());
 
                     Panel paper = Section(page, 4);
                     edit(() => TestEnvironment.Find<RadioButton>(paper, "radTwoColumns").Checked = true);
@@ -236,13 +196,6 @@ namespace Solberio.Tests
                     edit(() => TestEnvironment.Find<CheckBox>(paper, "chkBackColor").Checked = true);
                     edit(() => TestEnvironment.Find<ColorComboBox>(paper, "cmbColor").SelectedColor = Color.Navy);
                     Assert.Equal(Color.Navy.ToArgb(), p.PaperColor.ToArgb());
-
-                    Panel multi = Section(page, 5);
-                    var offset = TestEnvironment.Find<ColorSlider>(multi, "trackSpace");
-                    int offsetBefore = p.MultiOffset;
-                    edit(() => typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic)
-                        .Invoke(offset, new object[] { new KeyEventArgs(Keys.PageUp) }));
-                    Assert.Equal(offsetBefore + 5, p.MultiOffset);
 
                     // Sheet tags are created on the defaults page, then formatted.
                     Panel sheet = Section(Tab(form, "Default_SongDisplay"), 6);

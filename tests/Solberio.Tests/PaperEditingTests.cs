@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using System.Drawing;
-using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Solberio.Forms;
 using Song.Model;
@@ -13,22 +11,88 @@ using Xunit;
 
 namespace Solberio.Tests
 {
-    /// <summary>Editing on the paper as a user does it: the chord and marker menus, and the paper after a zoom.</summary>
+    /// <summary>Editing on the paper as a user does it: chords and markers by mouse and menu, and the paper after a zoom.</summary>
     public class PaperEditingTests
     {
-        static T Field<T>(SongViewEditor editor, string name) =>
-            (T)typeof(SongViewEditor).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(editor);
-
         static MouseEventArgs At(MouseButtons button, Point p) => new MouseEventArgs(button, button == MouseButtons.None ? 0 : 1, p.X, p.Y, 0);
 
-        /// <summary>Clicks the item of the editor's open menu, as the user does.</summary>
-        static void Choose(SongViewEditor editor, string item)
+        /// <summary>Lays the paper out as its paint does: the mouse handlers hit-test what the last paint laid out.</summary>
+        static void Paint(SongViewEditor editor)
         {
-            var menu = Field<ContextMenuStrip>(editor, "popUpMenuAction");
-            Assert.True(menu.Visible);
-            ToolStripItem chosen = menu.Items.Cast<ToolStripItem>().Single(i => i.Text == item);
-            chosen.PerformClick();
-            menu.Close(ToolStripDropDownCloseReason.ItemClicked);
+            using (var bitmap = new Bitmap(827, 1169))
+            using (Graphics g = Graphics.FromImage(bitmap))
+                editor.DrawPanel(g);
+        }
+
+        /// <summary>A shown paper with a song whose chord C stands at its start, painted once.</summary>
+        static SongViewEditor Open(TestEnvironment env, Form form, out Panel paper, out SongData song)
+        {
+            paper = new Panel { Dock = DockStyle.Fill };
+            form.Controls.Add(paper);
+            form.Show();
+            env.Services();
+            song = new SongData(Program.GetService<SongViewParams>()) { Lyrics = "Amazing grace\nhow sweet the sound\nthat saved a wretch" };
+            song.AddChord(new Chord { Symbol = "maj", Position = 0 }, false);
+            var ui = Program.GetService<SongUiManager>();
+            ui.OpenSong(song);
+            ui.SetPaper(paper, new SizeF(827, 1169));
+            var editor = Program.GetService<SongViewEditor>();
+            Paint(editor);
+            return editor;
+        }
+
+        static string[] Chords(SongData song) => song.GetChordsInOrder().Select(c => c.Note + c.Symbol + "@" + c.Position).ToArray();
+
+        static List<RectangleF> Lines(SongViewEditor editor) => TestEnvironment.Field<List<PageInfo>>(editor, "songPagesInfo")[0].LinesRegion;
+
+        /// <summary>A point over the first character of the line's lyrics.</summary>
+        static Point LineStart(SongViewEditor editor, int line)
+        {
+            RectangleF r = Lines(editor)[line];
+            return new Point((int)r.X + 2, (int)r.Bottom - 5);
+        }
+
+        [Fact]
+        public void ALeftClickOnALyricAddsThePalettesChordThere()
+        {
+            using (var env = new TestEnvironment())
+            using (var form = new Form { ClientSize = new Size(900, 700) })
+            {
+                SongViewEditor editor = Open(env, form, out Panel paper, out SongData song);
+                Chord palette = Program.GetService<SongUiManager>().CurAccord;
+                palette.Note = eNote.E;
+                palette.Symbol = "m7";
+
+                editor.MouseMove(paper, At(MouseButtons.None, LineStart(editor, 1)));
+                editor.LeftMouseDown(paper, At(MouseButtons.Left, LineStart(editor, 1)));
+                editor.LeftMouseUp(paper, At(MouseButtons.Left, LineStart(editor, 1)));
+                Assert.Equal(new[] { "Cmaj@0", "Em7@14" }, Chords(song));
+                Assert.NotSame(palette, song.GetChordFromPosition(14));
+            }
+        }
+
+        [Fact]
+        public void AChordRightDraggedToALyricIsMovedOrCopiedThere()
+        {
+            using (var env = new TestEnvironment())
+            using (var form = new Form { ClientSize = new Size(900, 700) })
+            {
+                SongViewEditor editor = Open(env, form, out Panel paper, out SongData song);
+                void Drag(int fromLine, int toLine, string item)
+                {
+                    editor.MouseMove(paper, At(MouseButtons.None, LineStart(editor, fromLine)));
+                    editor.RightMouseDown(paper, At(MouseButtons.Right, LineStart(editor, fromLine)));
+                    editor.MouseMove(paper, At(MouseButtons.Right, LineStart(editor, toLine)));
+                    editor.RightMouseUp(paper, At(MouseButtons.Right, LineStart(editor, toLine)));
+                    TestEnvironment.Choose(editor, item);
+                    Paint(editor);
+                }
+
+                Drag(0, 1, "&Move");
+                Assert.Equal(new[] { "Cmaj@14" }, Chords(song));
+                Drag(1, 2, "&Copy");
+                Assert.Equal(new[] { "Cmaj@14", "Cmaj@34" }, Chords(song));
+            }
         }
 
         [Fact]
@@ -37,41 +101,26 @@ namespace Solberio.Tests
             using (var env = new TestEnvironment())
             using (var form = new Form { ClientSize = new Size(900, 700) })
             {
-                var paper = new Panel { Dock = DockStyle.Fill };
-                form.Controls.Add(paper);
-                form.Show();
-                Program.BuildServices(env.Config);
-                var settings = Program.GetService<SettingsManager>();
-                settings.SetString("SongDatabase/SongFolder", env.SongFolder);
-                Program.GetService<SongViewParams>().Load(settings);
-                Assert.True(Program.GetService<SymbolManager>().LoadFromFile(TestEnvironment.Shipped("SymbolLibrary2.ssl")));
-                var song = new SongData(Program.GetService<SongViewParams>()) { Lyrics = "Amazing grace\nhow sweet the sound\nthat saved a wretch" };
-                song.AddChord(new Chord { Symbol = "maj", Position = 0 }, false);
-                var ui = Program.GetService<SongUiManager>();
-                ui.OpenSong(song);
-                ui.SetPaper(paper, new SizeF(827, 1169));
-                var editor = Program.GetService<SongViewEditor>();
-                using (var bitmap = new Bitmap(827, 1169))
-                using (Graphics g = Graphics.FromImage(bitmap))
-                    editor.DrawPanel(g);
-                List<RectangleF> lines = Field<List<PageInfo>>(editor, "songPagesInfo")[0].LinesRegion;
+                SongViewEditor editor = Open(env, form, out Panel paper, out SongData song);
+                List<RectangleF> lines = Lines(editor);
                 Point RightOf(int line) => new Point((int)lines[line].Right - 5, (int)(lines[line].Top + lines[line].Height / 2));
 
-                RectangleF hit = Field<List<ChordDrawingInformation>>(editor, "chordDrawingInformations").Single().Location;
+                RectangleF hit = TestEnvironment.Field<List<ChordDrawingInformation>>(editor, "chordDrawingInformations").Single().Location;
                 Point chord = new Point((int)(hit.X + hit.Width / 2), (int)(hit.Y + hit.Height / 2));
                 editor.MouseMove(paper, At(MouseButtons.None, chord));
                 // Escape closes the chord's menu: a click on the paper inserts the palette's chord again.
+                var ui = Program.GetService<SongUiManager>();
                 Chord palette = ui.CurAccord;
                 editor.RightMouseDown(paper, At(MouseButtons.Right, chord));
                 editor.RightMouseUp(paper, At(MouseButtons.Right, chord));
-                Field<ContextMenuStrip>(editor, "popUpMenuAction").Close(ToolStripDropDownCloseReason.Keyboard);
+                TestEnvironment.Field<ContextMenuStrip>(editor, "popUpMenuAction").Close(ToolStripDropDownCloseReason.Keyboard);
                 Assert.Same(palette, ui.CurAccord);
 
                 // Right press and release on the chord gives Delete; the mouse then crosses "grace".
                 editor.RightMouseDown(paper, At(MouseButtons.Right, chord));
                 editor.RightMouseUp(paper, At(MouseButtons.Right, chord));
                 editor.MouseMove(paper, At(MouseButtons.None, new Point((int)lines[0].X + 60, (int)lines[0].Bottom - 5)));
-                Choose(editor, "&Delete");
+                TestEnvironment.Choose(editor, "&Delete");
                 Assert.Empty(song.Chords);
 
                 // A marker dragged down over three lines; the mouse then moves on to the menu.
@@ -80,7 +129,7 @@ namespace Solberio.Tests
                 editor.MouseMove(paper, At(MouseButtons.Left, RightOf(2)));
                 editor.LeftMouseUp(paper, At(MouseButtons.Left, RightOf(2)));
                 editor.MouseMove(paper, At(MouseButtons.None, RightOf(2) + new Size(10, 0)));
-                Choose(editor, "x2");
+                TestEnvironment.Choose(editor, "x2");
                 MultiSymbol marker = song.MultiSymbols.Single();
                 Assert.Equal(new[] { 0, 2, 2 }, new[] { marker.StartLine, marker.EndLine, marker.Value });
             }
@@ -91,13 +140,8 @@ namespace Solberio.Tests
         {
             using (var env = new TestEnvironment())
             {
-                File.WriteAllText(Path.Combine(env.Config.AppFolder, "config.xml"), "<Settings><General><StartUpPage>False</StartUpPage></General>" +
-                    "<SongDatabase><SongFolder>" + env.SongFolder + "</SongFolder></SongDatabase></Settings>");
-                Program.BuildServices(env.Config);
-                MainForm form = Program.CreateMainForm("");
-                T Get<T>(string name) => (T)typeof(MainForm).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
-                Get<Timer>("timerSharewareRemind").Enabled = false;
-                form.Show();
+                MainForm form = env.StartMainForm();
+                T Get<T>(string name) => TestEnvironment.Field<T>(form, name);
                 Panel paper = Get<Panel>("pnlPaper"), template = Get<Panel>("pnlTemplate");
                 foreach (string zoom in new[] { "50%", "100%" })
                 {

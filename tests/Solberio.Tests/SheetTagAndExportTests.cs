@@ -1,15 +1,14 @@
 using System;
 using System.IO;
-using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using Solberio.Forms;
 using Song.Model;
+using SongDatabase.Services;
 using Xunit;
 
 namespace Solberio.Tests
 {
-    /// <summary>Default sheet tags in new songs, and the HTML export of chords under the lyrics.</summary>
+    /// <summary>Default sheet tags in new songs, and the HTML and text export of chords with the lyrics.</summary>
     public class SheetTagAndExportTests
     {
         /// <summary>
@@ -21,25 +20,60 @@ namespace Solberio.Tests
         {
             using (var env = new TestEnvironment())
             {
-                File.WriteAllText(Path.Combine(env.Config.AppFolder, "config.xml"),
-                    "<Settings><General><StartUpPage>False</StartUpPage></General><SongDatabase><SongFolder>" + env.SongFolder +
-                    "</SongFolder></SongDatabase><sheetTags><Chorus type=\"eFormat\"><fontFamily>Courier New</fontFamily><fontStyle>Bold</fontStyle>" +
+                MainForm form = env.StartMainForm(settings: "<sheetTags><Chorus type=\"eFormat\"><fontFamily>Courier New</fontFamily><fontStyle>Bold</fontStyle>" +
                     "<size>10</size><color><R>0</R><G>0</G><B>255</B></color><drawBackColor>False</drawBackColor>" +
-                    "<backColor><R>255</R><G>255</G><B>255</B></backColor></Chorus></sheetTags></Settings>");
-                Program.BuildServices(env.Config);
-                MainForm form = Program.CreateMainForm("");
-                form.Show();
+                    "<backColor><R>255</R><G>255</G><B>255</B></backColor></Chorus></sheetTags>");
                 var ui = Program.GetService<SongUiManager>();
-                for (DateTime end = DateTime.Now.AddSeconds(15); ui.SongData == null && DateTime.Now < end; Thread.Sleep(10))
-                    Application.DoEvents();
 
-                var mnuNew = (ToolStripMenuItem)typeof(MainForm).GetField("mnuNew", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
-                mnuNew.PerformClick();
+                TestEnvironment.Field<ToolStripMenuItem>(form, "mnuNew").PerformClick();
 
                 var tag = Assert.IsType<SheetTagFormat>(ui.SongData.SheetTagManager.Find("Chorus"));
                 Assert.Equal("Bold", tag.FontStyle);
                 Assert.NotSame(Program.GetService<SheetTagManager>().Find("Chorus"), tag);
                 form.Close();
+                form.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Song → Export as → Text and HTML, the file named in the save dialog: the chords go over their
+        /// lyrics, and while unlicensed the credit footer is written though the song hides its footer.
+        /// </summary>
+        [Fact]
+        public void HtmlAndTextExportPlaceChordsAndForceTheFooterWhileUnlicensed()
+        {
+            using (var env = new TestEnvironment())
+            {
+                MainForm form = env.StartMainForm();
+                Program.GetService<SongDatabaseX>().CreateSong("Rock & Roll", "The Band", "", "", "");
+                SongData song = Program.GetService<SongUiManager>().SongData;
+                song.Lyrics = "Hello world\r\nbye";
+                song.AddChord(new Chord { Note = eNote.A, Bass = eNote.A, Symbol = "m", Position = 6 }, false);
+                song.AddChord(new Chord { Note = eNote.G, Bass = eNote.G, Symbol = "maj", Position = 13 }, false);
+                song.SongViewParams.FooterVisible = false;
+                string Export(string item, string name)
+                {
+                    string file = Path.Combine(env.Root, name);
+                    using (new TestEnvironment.Dialogs(f =>
+                    {
+                        var dialog = TestEnvironment.Field<FileDialog>(f, "owner");
+                        TestEnvironment.Field<ComboBox>(dialog, "fileNameComboBox").Text = file;
+                        TestEnvironment.Field<Button>(dialog, "openSaveButton").PerformClick();
+                    }))
+                        TestEnvironment.Field<ToolStripMenuItem>(form, item).PerformClick();
+                    return File.ReadAllText(file);
+                }
+
+                string text = Export("textToolStripMenuItem", "song.txt");
+                Assert.Contains("Rock & Roll", text);
+                Assert.Contains("      Am" + Environment.NewLine + "Hello world", text);
+                Assert.Contains("G" + Environment.NewLine + "bye", text);
+                Assert.Contains("Created by Solberio Software", text);
+
+                string html = Export("hTMLToolStripMenuItem", "song.html");
+                Assert.Contains("Rock &amp; Roll", html);
+                Assert.Contains("      <span class='note_solberio'>Am</span>", html);
+                Assert.Contains("Created by Solberio Software", html);
                 form.Dispose();
             }
         }

@@ -1,10 +1,7 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Text.RegularExpressions;
-using System.Threading;
 using System.Windows.Forms;
 using Solberio.Forms;
 using Song.Model;
@@ -16,79 +13,6 @@ namespace Solberio.Tests
     /// <summary>The program as it starts: Program's container, the main window and its menus.</summary>
     public class StartTests
     {
-        /// <summary>
-        /// Answers every dialog that opens while the main window runs, by the dialog's type or
-        /// caption, each once; MessageBoxes get No.
-        /// </summary>
-        sealed class Dialogs : IDisposable
-        {
-            readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
-            readonly HashSet<Form> seen = new HashSet<Form>();
-            public readonly List<string> Shown = new List<string>();
-
-            public Dialogs(Action<Form> answer)
-            {
-                timer.Tick += (s, e) =>
-                {
-                    Form[] open;
-                    try
-                    {
-                        open = Application.OpenForms.Cast<Form>().ToArray();
-                    }
-                    catch (InvalidOperationException)
-                    {
-                        return; // the splash thread changed the list meanwhile
-                    }
-                    foreach (Form f in open)
-                    {
-                        if (f is MainForm || f is SplashScreen || !f.Visible || !seen.Add(f))
-                            continue;
-                        Shown.Add(f.GetType().Name + ": " + f.Text);
-                        if (f is SharewareRemindForm)
-                            f.DialogResult = DialogResult.Cancel;
-                        else if (f.GetType().Name == "MessageBoxForm")
-                            f.DialogResult = DialogResult.No;
-                        else
-                            answer(f);
-                    }
-                };
-                timer.Start();
-            }
-
-            public void Dispose() => timer.Dispose();
-        }
-
-        static T Field<T>(MainForm form, string name) =>
-            (T)typeof(MainForm).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
-
-        static void Pump(Func<bool> until, int ms = 15000)
-        {
-            DateTime end = DateTime.Now.AddMilliseconds(ms);
-            while (!until() && DateTime.Now < end)
-            {
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
-        }
-
-        /// <summary>An application folder whose settings skip the welcome page and name the song folder.</summary>
-        static void Configure(TestEnvironment env)
-        {
-            File.WriteAllText(Path.Combine(env.Config.AppFolder, "config.xml"),
-                "<Settings><General><StartUpPage>False</StartUpPage></General><SongDatabase><SongFolder>" + env.SongFolder + "</SongFolder></SongDatabase></Settings>");
-        }
-
-        /// <summary>The main window as Program.Main makes it, shown until it shows a song.</summary>
-        static MainForm Show(TestEnvironment env, string file)
-        {
-            Program.BuildServices(env.Config);
-            MainForm form = Program.CreateMainForm(file);
-            form.Show();
-            Pump(() => Program.GetService<SongUiManager>().SongData != null);
-            Pump(() => false, 300);
-            return form;
-        }
-
         static void Close(MainForm form)
         {
             form.Close();
@@ -99,7 +23,7 @@ namespace Solberio.Tests
         public void StartsOnAnEmptyApplicationFolderSeedsItAndShowsTheNewSongOfTheWelcomePage()
         {
             using (var env = new TestEnvironment())
-            using (var dialogs = new Dialogs(f =>
+            using (var dialogs = new TestEnvironment.Dialogs(f =>
             {
                 TestEnvironment.Find<TextBox>(f, "txtTitle").Text = "First Light";
                 TestEnvironment.Find<Button>(f, "btnAction").PerformClick();
@@ -114,7 +38,7 @@ namespace Solberio.Tests
                 Program.GetService<SettingsManager>().SetString("SongDatabase/SongFolder", env.SongFolder);
 
                 form.Show();
-                Pump(() => Program.GetService<SongUiManager>().SongData != null);
+                TestEnvironment.Pump(() => Program.GetService<SongUiManager>().SongData != null);
                 Assert.Equal(new[] { "WelcomeForm: Solberio" }, dialogs.Shown.Where(d => !d.StartsWith("SharewareRemindForm")));
                 Assert.Equal("First Light", Program.GetService<SongUiManager>().SongData.SongInformation.Title);
                 Assert.Equal("Solberio [First Light]", form.Text);
@@ -126,10 +50,9 @@ namespace Solberio.Tests
         public void StartingWithASongFileOpensIt()
         {
             using (var env = new TestEnvironment())
-            using (new Dialogs(f => { }))
+            using (new TestEnvironment.Dialogs())
             {
-                Configure(env);
-                MainForm first = Show(env, "");
+                MainForm first = env.StartMainForm();
                 var db = Program.GetService<SongDatabaseX>();
                 db.CreateSong("Road Home", "", "", "", "");
                 db.GetCurrentSong().Lyrics = "Down the road";
@@ -138,7 +61,7 @@ namespace Solberio.Tests
                 db.CreateSong("Other", "", "", "", "");
                 Close(first);
 
-                MainForm form = Show(env, path);
+                MainForm form = env.StartMainForm(path);
                 SongData song = Program.GetService<SongUiManager>().SongData;
                 Assert.Equal("Road Home", song.SongInformation.Title);
                 Assert.Equal("Down the road", song.Lyrics);
@@ -151,18 +74,17 @@ namespace Solberio.Tests
         {
             using (var env = new TestEnvironment())
             {
-                Configure(env);
                 string license = Path.Combine(env.Root, "key.license");
                 File.WriteAllText(license, "licence");
                 string status = null;
-                using (var dialogs = new Dialogs(f =>
+                using (var dialogs = new TestEnvironment.Dialogs(f =>
                 {
                     TestEnvironment.Find<Button>(f, "btnActivate").PerformClick();
                     status = TestEnvironment.Find<Label>(f, "lblStatus").Text;
                     f.Close();
                 }))
                 {
-                    MainForm form = Show(env, license);
+                    MainForm form = env.StartMainForm(license);
                     Assert.Contains("ActivateProductForm", dialogs.Shown[0]);
                     Assert.Contains("refused", status);
                     Assert.True(Program.GetService<SongUiManager>().IsShareware);
@@ -177,10 +99,9 @@ namespace Solberio.Tests
         public void MenuAndToolbarHandlersChangeTheSongAndTheSettings()
         {
             using (var env = new TestEnvironment())
-            using (new Dialogs(f => { }))
+            using (new TestEnvironment.Dialogs())
             {
-                Configure(env);
-                MainForm form = Show(env, "");
+                MainForm form = env.StartMainForm();
                 var ui = Program.GetService<SongUiManager>();
                 var settings = Program.GetService<SettingsManager>();
                 var db = Program.GetService<SongDatabaseX>();
@@ -188,31 +109,31 @@ namespace Solberio.Tests
                 song.Lyrics = "Hello world";
                 song.AddChord(new Chord { Position = 0, Note = eNote.C }, false);
 
-                Field<ToolStripMenuItem>(form, "mnuSave").PerformClick();
+                TestEnvironment.Field<ToolStripMenuItem>(form, "mnuSave").PerformClick();
                 Assert.True(File.Exists(song.SongFilePath));
                 Assert.False(song.IsDirty);
 
-                Field<ToolStripMenuItem>(form, "transpositionToolStripMenuItem1").PerformClick();
+                TestEnvironment.Field<ToolStripMenuItem>(form, "transpositionToolStripMenuItem1").PerformClick();
                 Assert.Equal(1, song.Transposition);
-                Assert.Equal("Transposition : +1", Field<ToolStripLabel>(form, "toolLblTransposition").Text);
-                Field<ToolStripMenuItem>(form, "transpositionToolStripMenuItem").PerformClick();
+                Assert.Equal("Transposition : +1", TestEnvironment.Field<ToolStripLabel>(form, "toolLblTransposition").Text);
+                TestEnvironment.Field<ToolStripMenuItem>(form, "transpositionToolStripMenuItem").PerformClick();
                 Assert.Equal(0, song.Transposition);
 
-                Field<ToolStripMenuItem>(form, "hideToolStripMenuItem").PerformClick();
+                TestEnvironment.Field<ToolStripMenuItem>(form, "hideToolStripMenuItem").PerformClick();
                 Assert.True(settings.GetBool("DrawPrms/HideChord", false));
-                Assert.True(Field<ToolStripButton>(form, "toolHideChords").Checked);
+                Assert.True(TestEnvironment.Field<ToolStripButton>(form, "toolHideChords").Checked);
 
-                Field<ToolStripComboBox>(form, "toolZoom").SelectedItem = "150%";
+                TestEnvironment.Field<ToolStripComboBox>(form, "toolZoom").SelectedItem = "150%";
                 Assert.Equal(1.5f, settings.GetFloat("DrawPrms/Zoom", 1));
 
-                Field<ToolStripButton>(form, "toolTwoPage").PerformClick();
+                TestEnvironment.Field<ToolStripButton>(form, "toolTwoPage").PerformClick();
                 Assert.True(song.SongViewParams.HasDoublePages);
-                Field<ToolStripMenuItem>(form, "mnuUndo").PerformClick();
+                TestEnvironment.Field<ToolStripMenuItem>(form, "mnuUndo").PerformClick();
                 Assert.False(ui.SongData.SongViewParams.HasDoublePages);
-                Field<ToolStripMenuItem>(form, "mnuRedo").PerformClick();
+                TestEnvironment.Field<ToolStripMenuItem>(form, "mnuRedo").PerformClick();
                 Assert.True(ui.SongData.SongViewParams.HasDoublePages);
 
-                Field<ToolStripMenuItem>(form, "mnuNew").PerformClick();
+                TestEnvironment.Field<ToolStripMenuItem>(form, "mnuNew").PerformClick();
                 Assert.NotEqual(song.ID, ui.SongData.ID);
                 Assert.StartsWith("Untitled", ui.SongData.SongInformation.Title);
                 Close(form);
@@ -223,10 +144,9 @@ namespace Solberio.Tests
         public void The26thNewSongIsRefusedWhileUnlicensed()
         {
             using (var env = new TestEnvironment())
-            using (var dialogs = new Dialogs(f => { }))
+            using (var dialogs = new TestEnvironment.Dialogs())
             {
-                Configure(env);
-                MainForm form = Show(env, "");
+                MainForm form = env.StartMainForm();
                 var db = Program.GetService<SongDatabaseX>();
                 while (db.Length < 25)
                 {
@@ -234,7 +154,7 @@ namespace Solberio.Tests
                     db.SaveAll();
                 }
 
-                Field<ToolStripMenuItem>(form, "mnuNew").PerformClick();
+                TestEnvironment.Field<ToolStripMenuItem>(form, "mnuNew").PerformClick();
                 Assert.Equal(25, db.Length);
                 Assert.Contains("MessageBoxForm: Activation required", dialogs.Shown);
                 Close(form);
@@ -248,19 +168,18 @@ namespace Solberio.Tests
             Directory.CreateDirectory(output);
             string[] before = Directory.GetFiles(output);
             using (var env = new TestEnvironment())
-            using (var dialogs = new Dialogs(f => { }))
+            using (var dialogs = new TestEnvironment.Dialogs())
             {
-                Configure(env);
-                MainForm form = Show(env, "");
+                MainForm form = env.StartMainForm();
                 SongData song = Program.GetService<SongUiManager>().SongData;
                 song.Lyrics = string.Join("\n", Enumerable.Range(1, 40).Select(i => "Line " + i));
 
-                Field<ToolStripMenuItem>(form, "mnuPrint").PerformClick();
+                TestEnvironment.Field<ToolStripMenuItem>(form, "mnuPrint").PerformClick();
                 Assert.Contains(dialogs.Shown, d => d.StartsWith("SharewareRemindForm"));
                 string pdf = null;
-                Pump(() => (pdf = Directory.GetFiles(output).Except(before).FirstOrDefault()) != null && new FileInfo(pdf).Length > 0, 60000);
+                TestEnvironment.Pump(() => (pdf = Directory.GetFiles(output).Except(before).FirstOrDefault()) != null && new FileInfo(pdf).Length > 0, 60000);
                 Assert.NotNull(pdf);
-                Pump(() => false, 1000);
+                TestEnvironment.Pump(() => false, 1000);
                 try
                 {
                     string text = File.ReadAllText(pdf, System.Text.Encoding.GetEncoding("ISO-8859-1"));

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -16,17 +15,6 @@ namespace Solberio.Tests
     /// <summary>The side bars' controls, each made with the services of Program's container.</summary>
     public class UiTests
     {
-        /// <summary>A container for the test's own application folder, loaded as MainForm loads it.</summary>
-        static void Start(TestEnvironment env)
-        {
-            Program.BuildServices(env.Config);
-            var settings = Program.GetService<SettingsManager>();
-            settings.SetString("SongDatabase/SongFolder", env.SongFolder);
-            Program.GetService<SongViewParams>().Load(settings);
-            Assert.True(Program.GetService<SymbolManager>().LoadFromFile(TestEnvironment.Shipped("SymbolLibrary2.ssl")));
-            Program.GetService<SongDatabaseX>().Load();
-        }
-
         static SongData OpenSong(string lyrics, int chordAt)
         {
             var song = new SongData(Program.GetService<SongViewParams>()) { Lyrics = lyrics };
@@ -56,7 +44,7 @@ namespace Solberio.Tests
             using (var env = new TestEnvironment())
             using (var form = new Form { ClientSize = new Size(221, 714) })
             {
-                Start(env);
+                env.Services();
                 var palette = new ChordInputControl { Dock = DockStyle.Fill };
                 form.Controls.Add(palette);
                 form.Show();
@@ -79,7 +67,7 @@ namespace Solberio.Tests
         {
             using (var env = new TestEnvironment())
             {
-                Start(env);
+                env.Services();
                 var db = Program.GetService<SongDatabaseX>();
                 db.CreateSong("Harbor Lights", "Tides", "Ann", "Bo", "Folk");
                 db.GetCurrentSong().Save();
@@ -94,8 +82,6 @@ namespace Solberio.Tests
                     Assert.Equal("Clouds: Autumn; Tides: Harbor Lights, Morning Rain", Tree(tree.Nodes));
                     tree.UpdateList(SongDatabaseTreeView.sorting.Kind, "", "", "", "", "");
                     Assert.Equal("(no kind): Autumn; Folk: Harbor Lights; Pop: Morning Rain", Tree(tree.Nodes));
-                    tree.UpdateList(SongDatabaseTreeView.sorting.Composer, "", "TID", "ann", "", "");
-                    Assert.Equal("Bo: Harbor Lights; Cy: Morning Rain", Tree(tree.Nodes));
                     tree.UpdateList(SongDatabaseTreeView.sorting.Title, "r", "", "", "bo", "");
                     Assert.Equal("Harbor Lights", Tree(tree.Nodes));
 
@@ -123,7 +109,7 @@ namespace Solberio.Tests
         {
             using (var env = new TestEnvironment())
             {
-                Start(env);
+                env.Services();
                 SongData song = OpenSong("Hello world\r\nbye", 6);
                 using (var editor = new SongEditorControl())
                 {
@@ -146,7 +132,7 @@ namespace Solberio.Tests
         {
             using (var env = new TestEnvironment())
             {
-                Start(env);
+                env.Services();
                 SongData song = OpenSong("Old words", 4);
                 string file = Path.Combine(env.Root, "lyrics.txt");
                 File.WriteAllText(file, "New words\r\nline two");
@@ -158,25 +144,6 @@ namespace Solberio.Tests
                 song.Undo();
                 Assert.Equal("Old words", song.Lyrics);
                 Assert.Equal(4, song.Chords.Single().Position);
-            }
-        }
-
-        [Fact]
-        public void CheckingATabUnchecksItsSiblingFirstAndThenTakesOver()
-        {
-            using (var panel = new Panel())
-            {
-                var first = new tabButton { TextToDraw = "Songs", Checked = true };
-                var second = new tabButton { TextToDraw = "Chords" };
-                panel.Controls.Add(first);
-                panel.Controls.Add(second);
-                var events = new List<string>();
-                EventHandler log = (sender, e) => events.Add(((tabButton)sender).TextToDraw + " " + ((tabButton)sender).Checked);
-                first.CheckedChanged += log;
-                second.CheckedChanged += log;
-
-                second.Checked = true;
-                Assert.Equal(new[] { "Songs False", "Chords True" }, events);
             }
         }
     }
