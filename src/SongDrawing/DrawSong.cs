@@ -57,7 +57,8 @@ namespace SongDrawing
             string[] rawLines = songData.Lyrics.Split('\n');
             SortedDictionary<int, SheetDrawData> sheetData = new SortedDictionary<int, SheetDrawData>();
             string[] cleanLines = SheetDrawData.extractSheetData(songData.Lyrics, songData.SheetTagManager, ref sheetData);
-            List<string> tagNames = songData.SheetTagManager.GetNames();
+            // The tag marks as SheetDrawData.extractSheetData removes them from the lyrics.
+            List<string> marks = songData.SheetTagManager.GetNames().SelectMany(n => new[] { string.Format("<{0}>", n), string.Format("<\\{0}>", n) }).ToList();
 
             SizeF sheetSize = new SizeF(paperSize.Width * zoom, paperSize.Height * zoom);
             RectangleF area = new RectangleF(layout.X * zoom, layout.Y * zoom, layout.Width * zoom, layout.Height * zoom);
@@ -73,10 +74,11 @@ namespace SongDrawing
             float y = 0;
             int pos = 0;
             int cleanPos = 0;
+            bool[] guitarLines = new bool[rawLines.Length];
             for (int line = 0; line < rawLines.Length; line++)
             {
-                bool guitarLine = songData.GetChordsByLine(line).Any(ch => ch.ChordDisplayType == eChordDisplayType.GuitarChord);
-                float h = LineHeight(svp, zoom, lyricsHeight, chordBand, guitarLine);
+                guitarLines[line] = songData.GetChordsByLine(line).Any(ch => ch.ChordDisplayType == eChordDisplayType.GuitarChord);
+                float h = LineHeight(svp, zoom, lyricsHeight, chordBand, guitarLines[line]);
                 float? top = page == null ? null : LineTop(page.SongBounds, y, h, songData.WritingSystem);
                 // A line that does not fit goes to the next column or sheet; an empty page takes
                 // its first line even when it is too tall for it.
@@ -106,7 +108,7 @@ namespace SongDrawing
                 RectangleF lineRect = new RectangleF(page.SongBounds.StartingRect.X, top ?? y, page.SongBounds.StartingRect.Width, h);
                 page.LinesRegion.Add(lineRect);
                 float lyricsTop = lineRect.Y + (svp.DrawChordsOverLyrics ? h - lyricsHeight : 0);
-                DrawLyricsLine(g, lineRect, lyricsTop, rawLines[line], cleanLines[line], cleanPos, sheetData, tagNames, lyricsFont, lyricsBrush, format, svp, zoom, rtl);
+                DrawLyricsLine(g, lineRect, lyricsTop, rawLines[line], cleanLines[line], cleanPos, sheetData, marks, lyricsFont, lyricsBrush, format, svp, zoom, rtl);
                 y = lineRect.Bottom;
                 pos += rawLines[line].Length + 1;
                 cleanPos += cleanLines[line].Length + 1;
@@ -137,8 +139,9 @@ namespace SongDrawing
 
                     RectangleF lineRect;
                     float charX, charWidth;
-                    bool guitarLine;
-                    CharacterCell(g, songData, chordPage, chord.Position, lyricsFont, format, out lineRect, out charX, out charWidth, out guitarLine);
+                    int line;
+                    CharacterCell(g, songData, chordPage, chord.Position, lyricsFont, format, out lineRect, out charX, out charWidth, out line);
+                    bool guitarLine = guitarLines[line];
                     // The chord's axis as ChordPaint.PaintChord places it.
                     float axis = lineRect.Y + 20 * zoom + (svp.DrawChordsOverLyrics
                         ? (svp.LineSpacing + (guitarLine ? svp.GuitarLineHeight : 0)) * zoom
@@ -293,12 +296,10 @@ namespace SongDrawing
         /// with the origin at the passage. Right-to-left lines end at the line's right edge.
         /// </summary>
         private static void DrawLyricsLine(Graphics g, RectangleF lineRect, float lyricsTop, string rawLine, string line, int lineStart,
-            SortedDictionary<int, SheetDrawData> sheetData, List<string> tagNames, Font lyricsFont, Brush lyricsBrush, StringFormat format,
+            SortedDictionary<int, SheetDrawData> sheetData, List<string> marks, Font lyricsFont, Brush lyricsBrush, StringFormat format,
             SongViewParams svp, float zoom, bool rtl)
         {
-            // Index in the line with marks of every character of the line without them, removing
-            // the marks as SheetDrawData.extractSheetData does.
-            List<string> marks = tagNames.SelectMany(n => new[] { string.Format("<{0}>", n), string.Format("<\\{0}>", n) }).ToList();
+            // Index in the line with marks of every character of the line without them.
             int[] rawOf = new int[line.Length];
             int k = 0;
             for (int r = 0; r < rawLine.Length && k < line.Length;)
@@ -356,10 +357,10 @@ namespace SongDrawing
 
         /// <summary>
         /// Line rectangle, x and width of a lyrics character on its page, measured on the lyrics
-        /// text as ChordPaint.PaintChord measures it, and whether the line holds guitar chords.
+        /// text as ChordPaint.PaintChord measures it, and the song line it stands in.
         /// </summary>
         private static void CharacterCell(Graphics g, SongData songData, PageInfo page, int position, Font lyricsFont, StringFormat format,
-            out RectangleF lineRect, out float charX, out float charWidth, out bool guitarLine)
+            out RectangleF lineRect, out float charX, out float charWidth, out int line)
         {
             string lyrics = songData.Lyrics;
             int lineStart = lyrics.LastIndexOf('\n', position) + 1;
@@ -367,7 +368,7 @@ namespace SongDrawing
             string text = lyrics.Substring(lineStart, (lineEnd < 0 ? lyrics.Length : lineEnd) - lineStart);
             int pageLine = lyrics.Substring(page.StartingPos, lineStart - page.StartingPos).Count(c => c == '\n');
             lineRect = page.LinesRegion[pageLine];
-            guitarLine = songData.GetChordsByLine(page.StartingLine + pageLine).Any(ch => ch.ChordDisplayType == eChordDisplayType.GuitarChord);
+            line = page.StartingLine + pageLine;
             float lineX = songData.WritingSystem == eLyricsWritingSystem.LeftToRight
                 ? lineRect.X
                 : lineRect.Right - g.MeasureString(text, lyricsFont, PointF.Empty, format).Width;
