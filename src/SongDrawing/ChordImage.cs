@@ -31,7 +31,7 @@ namespace SongDrawing
             svPrms.ChordsSize = gpc;
             DrawPrms drawPrms = new DrawPrms(1, false);
 
-           RectangleF size = SongDrawing.ElementPaint.ChordPaint.Paint(Graphics.FromImage(bm), drawPrms, PointF.Empty, chord, symbolManager, svPrms, null);
+           RectangleF size = SongDrawing.ElementPaint.ChordPaint.Paint(gp, drawPrms, PointF.Empty, chord, symbolManager, svPrms, null);
 
             // An empty rectangle from Paint stops the loop, for example when nothing is drawn.
             // Otherwise the size keeps dropping until the text fits, with no lower bound.
@@ -39,7 +39,7 @@ namespace SongDrawing
             {
                 //Zoom out
                 svPrms.ChordsSize--;
-                size = SongDrawing.ElementPaint.ChordPaint.Paint(Graphics.FromImage(bm), drawPrms, PointF.Empty, chord, symbolManager, svPrms, null);
+                size = SongDrawing.ElementPaint.ChordPaint.Paint(gp, drawPrms, PointF.Empty, chord, symbolManager, svPrms, null);
             }
             // The measured rectangle can start below its origin; subtracting size.Y moves the
             // visible text itself to the vertical centre.
@@ -52,8 +52,9 @@ namespace SongDrawing
             chordPointShadow.Y = chordPointShadow.Y + 3;
 
             //Draw Chord
-            bm = new Bitmap(width, height);
-            SongDrawing.ElementPaint.ChordPaint.Paint(Graphics.FromImage(bm), drawPrms, chordPoint, chord, symbolManager, svPrms, null);
+            gp.Clear(Color.Transparent);
+            SongDrawing.ElementPaint.ChordPaint.Paint(gp, drawPrms, chordPoint, chord, symbolManager, svPrms, null);
+            gp.Dispose();
             return bm;
         }
 
@@ -73,7 +74,10 @@ namespace SongDrawing
             sf.Alignment = StringAlignment.Center;
 
             gp.DrawLine(Pens.Black, 0, 0, width, 0);
-            gp.DrawString("Cancel", new Font(svPrms.ChordsFontFamily, 12), Brushes.Black, new RectangleF(0, 7, width, height), sf);
+            using (Font font = new Font(svPrms.ChordsFontFamily, 12))
+                gp.DrawString("Cancel", font, Brushes.Black, new RectangleF(0, 7, width, height), sf);
+            sf.Dispose();
+            gp.Dispose();
 
             return bm;
         }
@@ -84,7 +88,9 @@ namespace SongDrawing
         public Image GetSeperator(int width, int height)
         {
             Bitmap bm = new Bitmap(width, height);
-            Graphics.FromImage(bm).DrawLine(new Pen(Brushes.Black, 2), new PointF(0, height/2), new PointF(width, height / 2));
+            using (Graphics g = Graphics.FromImage(bm))
+            using (Pen pen = new Pen(Brushes.Black, 2))
+                g.DrawLine(pen, new PointF(0, height/2), new PointF(width, height / 2));
             return bm;
         }
     }

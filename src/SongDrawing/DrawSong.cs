@@ -211,7 +211,8 @@ namespace SongDrawing
                         return -1;
                     for (int c = 0; c < text.Length; c++)
                     {
-                        if (point.X < lineX + g.MeasureString(text.Substring(0, c + 1), font, PointF.Empty, format).Width)
+                        float width = g.MeasureString(text.Substring(0, c + 1), font, PointF.Empty, format).Width;
+                        if (songData.WritingSystem == eLyricsWritingSystem.LeftToRight ? point.X < lineX + width : point.X >= lineRect.Right - width)
                             return start + c;
                     }
                     return -1;
@@ -293,7 +294,7 @@ namespace SongDrawing
         /// lyrics with the marks (the place ChordPaint.PaintChord and ChordPositionByCursor give
         /// it, so chords stay on their characters); the marks leave gaps. Passages of a sheet tag
         /// are drawn in the tag's format on the line's baseline and handed to the tag's own Draw
-        /// with the origin at the passage. Right-to-left lines end at the line's right edge.
+        /// with the origin at the passage. Right-to-left lines run leftwards from the line's right edge.
         /// </summary>
         private static void DrawLyricsLine(Graphics g, RectangleF lineRect, float lyricsTop, string rawLine, string line, int lineStart,
             SortedDictionary<int, SheetDrawData> sheetData, List<string> marks, Font lyricsFont, Brush lyricsBrush, StringFormat format,
@@ -321,7 +322,6 @@ namespace SongDrawing
                     tagOf[i] = sd.SheetTag;
             }
 
-            float lineX = rtl ? lineRect.Right - g.MeasureString(rawLine, lyricsFont, PointF.Empty, format).Width : lineRect.X;
             float baseline = lyricsTop + Ascent(lyricsFont);
             for (int start = 0, end; start < line.Length; start = end)
             {
@@ -329,7 +329,8 @@ namespace SongDrawing
                 while (end < line.Length && rawOf[end] == rawOf[end - 1] + 1 && tagOf[end] == tagOf[start])
                     end++;
                 string text = line.Substring(start, end - start);
-                float x = lineX + (rawOf[start] == 0 ? 0 : g.MeasureString(rawLine.Substring(0, rawOf[start]), lyricsFont, PointF.Empty, format).Width);
+                float x = rtl ? lineRect.Right - g.MeasureString(rawLine.Substring(0, rawOf[end - 1] + 1), lyricsFont, PointF.Empty, format).Width
+                    : lineRect.X + (rawOf[start] == 0 ? 0 : g.MeasureString(rawLine.Substring(0, rawOf[start]), lyricsFont, PointF.Empty, format).Width);
                 Font font = lyricsFont;
                 Brush brush = lyricsBrush;
                 SheetTagFormat tagFormat = tagOf[start] as SheetTagFormat;
@@ -375,6 +376,9 @@ namespace SongDrawing
             int c0 = position - lineStart;
             charX = lineX + (c0 == 0 ? 0 : g.MeasureString(text.Substring(0, c0), lyricsFont, PointF.Empty, format).Width);
             charWidth = g.MeasureString(text.Substring(c0, 1), lyricsFont, PointF.Empty, format).Width;
+            // Right-to-left characters run leftwards from the line's right side.
+            if (songData.WritingSystem == eLyricsWritingSystem.RightToLeft)
+                charX = lineRect.Right - (charX - lineX) - charWidth;
         }
 
         /// <summary>

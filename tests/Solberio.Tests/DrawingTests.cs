@@ -102,6 +102,28 @@ namespace Solberio.Tests
         }
 
         [Fact]
+        public void RightToLeftLyricsStartAtTheRightEdgeWithTheirChords()
+        {
+            // Hebrew runs right to left: its first letter is drawn at the line's right end.
+            SongData song = Song("\u05D0\u05D1\u05D2 <F>ab<\\F>");
+            song.WritingSystem = eLyricsWritingSystem.RightToLeft;
+            song.SheetTagManager.Add(new SheetTagFormat("F", "DejaVu Sans", "Bold", 18, Color.Red, Color.Yellow, true));
+            AddChord(song, eNote.C, "maj", 0);
+            using (var bitmap = new Bitmap(827, 1169))
+            {
+                Draw(bitmap, song, new DrawPrms(1, false), false, out var pages, out var hits, out float lineHeight);
+                RectangleF line = pages[0].LinesRegion[0];
+                RectangleF rightEnd = new RectangleF(line.Right - 6, line.Y, 6, line.Height);
+                Assert.True(Pixels(bitmap, rightEnd, c => c.R < 100 && c.G < 100 && c.B < 100) > 0);
+                Assert.True(Pixels(bitmap, rightEnd, Purple) > 0);
+                RectangleF hit = hits.Single().Location;
+                Assert.True(Pixels(bitmap, hit, Purple) > 0);
+                using (Graphics g = Graphics.FromImage(bitmap))
+                    Assert.Equal(0, DrawSong.ChordPositionByCursor(g, new Point((int)line.Right - 2, (int)(hit.Top + hit.Height / 2)), song, lineHeight, pages));
+            }
+        }
+
+        [Fact]
         public void LongSongFlowsOverPagesAndTwoColumnsHoldMoreLines()
         {
             SongData song = Song(string.Join("\n", Enumerable.Range(0, 80).Select(i => "line number " + i)));

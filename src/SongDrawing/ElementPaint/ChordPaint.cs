@@ -32,9 +32,11 @@ namespace SongDrawing.ElementPaint {
             float zoom = drawPrms.Zoom;
             if (lyricsFont.FontFamily.Name != songViewParams.LyricsFontFamily || lyricsFont.Size != songViewParams.LyricsSize * zoom ||
                 lyricsFont.Style != songViewParams.GetFontStyle(songViewParams.LyricsFontStyle)) {
+                lyricsFont.Dispose();
                 lyricsFont = new Font(songViewParams.LyricsFontFamily, songViewParams.LyricsSize * zoom, songViewParams.GetFontStyle(songViewParams.LyricsFontStyle), GraphicsUnit.Pixel);
             }
             if (chordsFont.FontFamily.Name != songViewParams.ChordsFontFamily || chordsFont.Size != songViewParams.ChordsSize * zoom) {
+                chordsFont.Dispose();
                 chordsFont = new Font(songViewParams.ChordsFontFamily, songViewParams.ChordsSize * zoom, GraphicsUnit.Pixel);
             }
             lyricsBrush.Color = Color.FromArgb(songViewParams.LyricsColor.R, songViewParams.LyricsColor.G, songViewParams.LyricsColor.B);
@@ -105,6 +107,8 @@ namespace SongDrawing.ElementPaint {
                     RectangleF rc6 = DrawNote(g, drawPrms, ref startingPos, MainAxis, FNote.Transport(chord.Bass, chord.Transposition), songViewParams, symbolManager, brush);
                     totalRect = GeometryHelper.RectangleFBounds(totalRect, rc6);
                 }
+                fontChord.Dispose();
+                brush.Dispose();
             }
             // The background needs the chord's bounds, so the chord is first painted once, then
             // the box is filled and the chord painted again on top. The flag is turned off during
@@ -116,8 +120,8 @@ namespace SongDrawing.ElementPaint {
                 totalRect.Inflate(2, 2);
                 totalRect.X -= 2;
                 totalRect.Y -= 2;
-                var brush = new SolidBrush(songViewParams.ChordsBackColor);
-                g.FillRectangle(brush, totalRect);
+                using (var brush = new SolidBrush(songViewParams.ChordsBackColor))
+                    g.FillRectangle(brush, totalRect);
 
                 totalRect = Paint(g, drawPrms, ChordsStartingPos, chord, symbolManager, songViewParams, speciaColor);
                 songViewParams.DrawChordsBackColor = true;
@@ -171,11 +175,15 @@ namespace SongDrawing.ElementPaint {
                 ? (viewParams.LineSpacing + (hasGuitarChords ? viewParams.GuitarLineHeight : 0)) * drawPrms.Zoom
                 : lyricsHeight + viewParams.ChordsSpacing * drawPrms.Zoom);
             // In right-to-left text the line is right-aligned, so its left edge is the line's
-            // right side minus the measured width.
+            // right side minus the measured width, and its characters run leftwards from the right
+            // side: the chord's character ends where the text before it begins.
             float lineX = songData.WritingSystem == eLyricsWritingSystem.LeftToRight ? lineRect.X : lineRect.Right - lineSize.Width;
             float textWidth = string.IsNullOrEmpty(textBefore) ? 0 : g.MeasureString(textBefore, lyricsFont, Point.Empty, format).Width;
+            if (songData.WritingSystem == eLyricsWritingSystem.RightToLeft)
+                textWidth = lineSize.Width - textWidth - g.MeasureString(songData.Lyrics.Substring(chord.Position, 1), lyricsFont, PointF.Empty, format).Width;
             chordPos.X = lineX + textWidth;
             Paint(g, drawPrms, chordPos, chord, symbolManager, viewParams, specialColor);
+            format.Dispose();
         }
         /// <summary>
         /// Draws the note on the MainAxis (in the right font). The function starts at the startingPos and the end position is returned in
@@ -250,7 +258,10 @@ namespace SongDrawing.ElementPaint {
                         , MainAxis - size.Height / 2, format);
                 }
                 size.Width += sizeString.Width;
+                fontNote.Dispose();
             }
+            font.Dispose();
+            format.Dispose();
             startingPos.X += size.Width;
             return rect;
         }
@@ -267,13 +278,16 @@ namespace SongDrawing.ElementPaint {
             RectangleF rect = new RectangleF(new PointF(startingPos.X, MainAxis - size.Height / 2), size);
 
             g.DrawString(noteSeperator, font, brush, startingPos.X, MainAxis - size.Height / 2, format);
+            font.Dispose();
+            format.Dispose();
             startingPos.X += size.Width;
             return rect;
         }
 
         /// <summary>
         /// A symbol marked for brackets or vertical stacking is only queued, and an empty rect is
-        /// returned. A queue is flushed and drawn when the next symbol does not belong to it.
+        /// returned, or a vertical one returns the bracket group it flushed. A queue is flushed and
+        /// drawn when the next symbol does not belong to it.
         /// bMindParenthesis is false inside brackets so the symbols there are not queued again.
         /// </summary>
         static RectangleF PaintChordSymbol(Graphics g, DrawPrms drawPrms, ref PointF startingPos, Font fontChord, float MainAxis, float charActualHeightPersentage,
@@ -297,7 +311,7 @@ namespace SongDrawing.ElementPaint {
             }
             else if (cs.UserDrawVertical) {
                 chordSymbolsOnlyHor.Add(cs);
-                return new RectangleF();
+                return prc;
             }
 
             StringFormat format = new StringFormat(StringFormat.GenericTypographic);
@@ -315,6 +329,7 @@ namespace SongDrawing.ElementPaint {
             rect.Y = cs.UserDrawPosition > 0 ? MainAxis - rect.Height : cs.UserDrawPosition < 0 ? MainAxis - fairyPointForFonts * 2 : MainAxis - rect.Height / 2;
             rect.Y -= fairyPointForFonts;
             g.DrawString(cs.UserDrawSymbol, fontChord, brush, rect.X, rect.Y, format);
+            format.Dispose();
 
             startingPos.X += rect.Width;
             return GeometryHelper.RectangleFBounds(rect, prc);
@@ -360,6 +375,7 @@ namespace SongDrawing.ElementPaint {
                 startingPos.X += pW;
                 rect.Width += pW;
             }
+            format.Dispose();
             return rect;
         }
         /// <summary>
@@ -400,6 +416,7 @@ namespace SongDrawing.ElementPaint {
                 }
 
             }
+            format.Dispose();
             startingPos.X += rect.Width;
             return rect;
         }

@@ -25,6 +25,7 @@ namespace SongDrawing.ElementPaint
             {
                 try
                 {
+                    oxFont?.Dispose();
                     oxFont = new System.Drawing.Font("Arial", radius / 2);
                 }
                 catch
@@ -44,6 +45,7 @@ namespace SongDrawing.ElementPaint
             {
                 try
                 {
+                    positionFont?.Dispose();
                     positionFont = new System.Drawing.Font("Arial", 2 * radius / 3);
                 }
                 catch
@@ -181,7 +183,7 @@ namespace SongDrawing.ElementPaint
             Rectangle guitarRect = new Rectangle(guitarChord.Rectangle.X + margin, guitarChord.Rectangle.Y + margin, guitarChord.Rectangle.Width - 2 * margin, guitarChord.Rectangle.Height - 2 * margin);
             int height = guitarRect.Height;
             radius = height / 9;
-            int guitarWidth = (int)g.MeasureString("O", GetOXFont(radius)).Height;
+            int guitarWidth = GetOXFont(radius) == null ? 0 : (int)g.MeasureString("O", GetOXFont(radius)).Height;
 
             int positionExtraWidth = 0;
             if (guitarChord.GuitarPosition > 1)
@@ -312,6 +314,7 @@ namespace SongDrawing.ElementPaint
                 rect.Y += radius / 10;
                 path.AddArc(rect, 0, -180);
                 g.FillPath(color, path);
+                path.Dispose();
             }
         }
     }

@@ -55,12 +55,18 @@ namespace SongDrawing.ElementPaint
             if (titleFont.FontFamily.Name != songViewParams.TitleFontFamily
                     || titleFont.Size != songViewParams.TitleSize * zoom
                     || titleFont.Style != songViewParams.GetFontStyle(songViewParams.TitleFontStyle))
+            {
+                titleFont.Dispose();
                 titleFont = new System.Drawing.Font(songViewParams.TitleFontFamily, songViewParams.TitleSize * zoom, songViewParams.GetFontStyle(songViewParams.TitleFontStyle), GraphicsUnit.Pixel);
+            }
 
             if (kindFont.FontFamily.Name != songViewParams.KindFontFamily
                     || kindFont.Size != songViewParams.KindSize * zoom
                     || kindFont.Style != songViewParams.GetFontStyle(songViewParams.KindFontStyle))
+            {
+                kindFont.Dispose();
                 kindFont = new System.Drawing.Font(songViewParams.KindFontFamily, songViewParams.KindSize * zoom, songViewParams.GetFontStyle(songViewParams.KindFontStyle), GraphicsUnit.Pixel);
+            }
             // Alpha is dropped here, so the title and kind colors are always drawn opaque.
             titleBrush.Color = Color.FromArgb(songViewParams.TitleColor.R, songViewParams.TitleColor.G, songViewParams.TitleColor.B);
             kindBrush.Color = Color.FromArgb(songViewParams.KindColor.R, songViewParams.KindColor.G, songViewParams.KindColor.B);
@@ -68,12 +74,18 @@ namespace SongDrawing.ElementPaint
             if (lyricsFont.FontFamily.Name != songViewParams.LyricsFontFamily
                     || lyricsFont.Size != songViewParams.LyricsSize * zoom
                     || lyricsFont.Style != songViewParams.GetFontStyle(songViewParams.LyricsFontStyle))
+            {
+                lyricsFont.Dispose();
                 lyricsFont = new System.Drawing.Font(songViewParams.LyricsFontFamily, songViewParams.LyricsSize * zoom, songViewParams.GetFontStyle(songViewParams.LyricsFontStyle), GraphicsUnit.Pixel);
+            }
             // The chords font ignores the configured style and is built with the regular style, so
             // a style-only change never rebuilds it.
             if (chordsFont.FontFamily.Name != songViewParams.ChordsFontFamily
                     || chordsFont.Size != songViewParams.ChordsSize * zoom)
+            {
+                chordsFont.Dispose();
                 chordsFont = new System.Drawing.Font(songViewParams.ChordsFontFamily, songViewParams.ChordsSize * zoom, GraphicsUnit.Pixel);
+            }
             // Only the lyrics brush color is refreshed; chordsBrush keeps its initial violet.
             lyricsBrush.Color = Color.FromArgb(songViewParams.LyricsColor.R, songViewParams.LyricsColor.G, songViewParams.LyricsColor.B);
         }
@@ -96,7 +108,7 @@ namespace SongDrawing.ElementPaint
             float x = 0;
             // Converts the song line number to an index within this page's regions.
             int lNo = startLine - pgInfo.StartingLine;
-            if (pgInfo.LinesRegion.Count <= lNo)
+            if (lNo < 0 || pgInfo.LinesRegion.Count <= lNo)
                 return PointF.Empty;
             // Sets the baseline to 65% down the first line, e.g. a region at Y 100 with height 20
             // gives y 113.
@@ -148,6 +160,7 @@ namespace SongDrawing.ElementPaint
                         x = Math.Max(x, pgInfo.SongBounds.StartingRect.Left + multipliersRightPagePadding + lyricsHorPageMargin);
                 }
             }
+            stringFormat.Dispose();
 
             return new PointF(x, y);
         }
@@ -184,6 +197,8 @@ namespace SongDrawing.ElementPaint
             // adding 8 on the left and keeping 4 on the right.
             bounds.Inflate(4, 10);
             bounds.X -= 4;
+            bounds.Width += 4;
+            gp.Dispose();
             return bounds;
         }
 
@@ -259,6 +274,7 @@ namespace SongDrawing.ElementPaint
             // together with the bar.
             x.AddString(string.Format("x{0}", (multiNo == -1) ? "?" : multiNo.ToString()), lyricsFont.FontFamily, (int)FontStyle.Regular, lyricsFont.Size,
                     textPoint, stringFormat);
+            stringFormat.Dispose();
 
             return x;
         }
@@ -278,10 +294,13 @@ namespace SongDrawing.ElementPaint
 
             // Clips to the path bounds while filling, then restores the caller's clip. Without the
             // restore, later drawing on g would be cut to the marker.
-            g.Clip = new Region(x.GetBounds());
+            using (Region clip = new Region(x.GetBounds()))
+                g.Clip = clip;
             g.FillPath(brush == null ? lyricsBrush : brush, x);
 
             g.Clip = origClip;
+            origClip.Dispose();
+            x.Dispose();
         }
 
         /// <summary>
@@ -306,6 +325,8 @@ namespace SongDrawing.ElementPaint
             float lineHeight = size.Height;
 
             PointF point = GetStartPointOfMultiplierSymbol(g, drawPrms, multiSumb.StartLine, multiSumb.EndLine, songData, pageInfo);
+            if (point == PointF.Empty)
+                return;
             float x = point.X;
 
             GraphicsPath gp = new GraphicsPath(FillMode.Winding);
@@ -374,10 +395,14 @@ namespace SongDrawing.ElementPaint
 
             Region origClip = g.Clip;
 
-            g.Clip = new Region(gp.GetBounds());
+            using (Region clip = new Region(gp.GetBounds()))
+                g.Clip = clip;
             g.FillPath(lyricsBrush, gp);
 
             g.Clip = origClip;
+            origClip.Dispose();
+            gp.Dispose();
+            stringFormat.Dispose();
         }
     }
 }
