@@ -106,11 +106,12 @@ namespace Solberio.Tests
                 Guid[] ids = new[] { "Keep", "Drop A", "Drop B" }.Select(t => SaveNewSong(db, t)).ToArray();
                 string[] paths = ids.Select(id => (string)db.SelectSongTable("ID = '" + id + "'")[0]["Path"]).ToArray();
 
+                TreeView tree;
                 using (var form = Program.GetService<DataMangementForm>())
                 {
                     form.Initialize(DataMangementForm.formDataManagementState.Delete);
                     form.Show();
-                    var tree = TestEnvironment.Find<TreeView>(form, "treeViewResult");
+                    tree = TestEnvironment.Find<TreeView>(form, "treeViewResult");
                     tree.Nodes.Find(ids[1].ToString(), true)[0].Checked = true;
                     tree.Nodes.Find(ids[2].ToString(), true)[0].Checked = true;
 
@@ -125,6 +126,10 @@ namespace Solberio.Tests
                 Assert.Equal(new[] { true, false, false }, ids.Select(db.SongExists).ToArray());
                 Assert.Equal(new[] { true, false, false }, paths.Select(File.Exists).ToArray());
                 Assert.Equal(1, db.Length);
+
+                // The closed window's finder no longer follows the library.
+                SaveNewSong(db, "Later");
+                Assert.Single(tree.Nodes);
             }
         }
 

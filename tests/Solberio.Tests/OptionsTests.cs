@@ -199,6 +199,10 @@ namespace Solberio.Tests
 
                     // Sheet tags are created on the defaults page, then formatted.
                     Panel sheet = Section(Tab(form, "Default_SongDisplay"), 6);
+                    // A new tag cancelled while there is none leaves nothing to rename or delete.
+                    TestEnvironment.Find<Button>(sheet, "btnNew").PerformClick();
+                    TestEnvironment.Find<Button>(sheet, "btnCancel").PerformClick();
+                    Assert.False(TestEnvironment.Find<Button>(sheet, "btnEdit").Enabled || TestEnvironment.Find<Button>(sheet, "btnDelete").Enabled);
                     TestEnvironment.Find<Button>(sheet, "btnNew").PerformClick();
                     TestEnvironment.Find<TextBox>(sheet, "txtName").Text = "Chorus";
                     TestEnvironment.Find<Button>(sheet, "btnOK").PerformClick();

@@ -62,6 +62,34 @@ namespace Solberio.Tests
             }
         }
 
+        /// <summary>
+        /// A keyboard of the palette's size turned on its side and drawn, read 25 and 50 pixels in from
+        /// the left by its top and by its bottom border: B for a black key, W for a white one, - for neither.
+        /// </summary>
+        static string SidewaysKeys(PanelKeyBoard.eRotate rotate)
+        {
+            using (var keyboard = new PanelKeyBoard { Size = new Size(221, 76), Rotate = rotate })
+            using (var bitmap = new Bitmap(keyboard.Width, keyboard.Height))
+            {
+                keyboard.DrawToBitmap(bitmap, new Rectangle(Point.Empty, bitmap.Size));
+                return string.Concat(new[] { new Point(25, 40), new Point(50, 40), new Point(25, 216), new Point(50, 216) }
+                    .Select(p => bitmap.GetPixel(p.X, p.Y)).Select(c => c.GetBrightness() < 0.2f ? 'B' : c.ToArgb() == Color.White.ToArgb() ? 'W' : '-'));
+            }
+        }
+
+        [Fact]
+        public void AKeyboardOnItsSideSpansItsHeightWithTheBlackKeysOnTheSideItTurnedTo()
+        {
+            using (var env = new TestEnvironment())
+            {
+                env.Services();
+                // Turned right, C is at the top and the black keys lie along the right edge; turned
+                // left, C is at the bottom down to the border and the black keys lie along the left.
+                Assert.Equal("WB--", SidewaysKeys(PanelKeyBoard.eRotate.eRight));
+                Assert.Equal("BWWW", SidewaysKeys(PanelKeyBoard.eRotate.eLeft));
+            }
+        }
+
         [Fact]
         public void LibraryTreeListsFiltersGroupsAndOpensTheChosenSong()
         {

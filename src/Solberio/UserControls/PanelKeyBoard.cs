@@ -173,15 +173,20 @@ namespace Solberio.UserControls
 				 cursel = bass ? curChord.Bass : curChord.Note;
 			
 			float ratio = (float)rect0.Width / rect0.Height;
+			// Sideways, the keyboard's length runs along the height, so the ratio is held between the
+			// inverse limits.
+			bool sideways = rotate == eRotate.eLeft || rotate == eRotate.eRight;
+			float max = sideways ? 1 / minRatio : maxRatio;
+			float min = sideways ? 1 / maxRatio : minRatio;
 
-			if (ratio > maxRatio)
+			if (ratio > max)
 			{
-				rect0.Width = (int)(rect0.Height * maxRatio);
+				rect0.Width = (int)(rect0.Height * max);
 				rect0.X = (this.Width - rect0.Width) / 2;
 			}
-			else if (ratio < minRatio)
+			else if (ratio < min)
 			{
-				rect0.Height = (int)(rect0.Width / minRatio);
+				rect0.Height = (int)(rect0.Width / min);
 				rect0.Y = (this.Height - rect0.Height) / 2;
 			}
 
@@ -207,7 +212,7 @@ namespace Solberio.UserControls
 				bHeight = wHeight * 13 / 20;
 				if (rotate == eRotate.eLeft)
 				{
-					recty = rect0.Height - wWidth;
+					recty = rect0.Y + rect0.Height - wWidth;
 				}
 				
 					// Font size is a quarter of the key width; below 4 pixels no font is created.
@@ -302,7 +307,9 @@ namespace Solberio.UserControls
 			KeyNote[] bKeyNotes = new KeyNote[5];
 			for (int i = 0; i < 5; i++)
 			{ 
-				rectx = rect0.X;
+				// Turned right, the black keys keep the start set above, along the right edge.
+				if (rotate != eRotate.eRight)
+					rectx = rect0.X;
 				recty = rect0.Y;
 				bool selected = (curChord != null && (bass ? curChord.Bass == secondgroup[i] : curChord.Note == secondgroup[i]));
 				// Black keys skip the gap between E and F: indexes 0-1 sit after white keys 1-2,
@@ -408,6 +415,8 @@ namespace Solberio.UserControls
 				bKeyNotes[i].Font = font;
 				bKeyNotes[i].Draw(e.Graphics);
 			}
+			if (font != null)
+				font.Dispose();
 
 			// A click is consumed by one paint; later repaints fall back to the chord's own note.
 			selectedPoint = nullPoint;

@@ -15,7 +15,7 @@ namespace Solberio.UserControls
     public bool ChangeOnTheFly { get => changeOnTheFly; set => changeOnTheFly = value; }
 
     [Browsable(true)]
-    [DefaultValue(true)]
+    [DefaultValue(UcInfoAction.Create)]
     public UcInfoAction Action
     {
       get => action;

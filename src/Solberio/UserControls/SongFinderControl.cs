@@ -304,6 +304,8 @@ namespace Solberio.UserControls
             {
                 components.Dispose();
             }
+            if (disposing)
+                SongDatabaseX.OnSongEvent -= songDatabase_OnSongEvent;
             base.Dispose(disposing);
         }
 

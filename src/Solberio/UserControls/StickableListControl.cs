@@ -59,7 +59,9 @@ namespace Solberio.UserControls
 
 
                 }
-            // Reset so AddItem counts from zero again.
+            // The removed buttons are released. Reset so AddItem counts from zero again.
+            foreach (ucStickableButton uc in this.ucList)
+                uc.Dispose();
             this.ucList.Clear();
         }
 

@@ -174,17 +174,22 @@ namespace Solberio.UserControls
 				return;
 			}
 			Point[] roundedRectangle = GeometryHelper.GetRoundedRectangle(pevent.Graphics, base.ClientRectangle, 15, 5);
-			pevent.Graphics.DrawPolygon(new Pen(this.baseColor, 1f), roundedRectangle);
+			using (Pen pen = new Pen(this.baseColor, 1f))
+				pevent.Graphics.DrawPolygon(pen, roundedRectangle);
 			// The rounded shape is filled in two halves, one at alpha 30 and one at alpha 60,
 			// which gives the two-tone look.
 			Region region = GeometryHelper.RemoveOutBoundRect(GeometryHelper.ToPointsF(roundedRectangle), GeometryHelper.Move(base.ClientRectangle, new Point(0, base.Height / 2)));
-			this.baseColor = Color.FromArgb(30, this.baseColor.R, this.baseColor.G, this.baseColor.B);
-			SolidBrush solidBrush = new SolidBrush(this.baseColor);
+			Color color = Color.FromArgb(30, this.baseColor.R, this.baseColor.G, this.baseColor.B);
+			SolidBrush solidBrush = new SolidBrush(color);
 			pevent.Graphics.FillRegion(solidBrush, region);
+			solidBrush.Dispose();
+			region.Dispose();
 			Region region2 = GeometryHelper.RemoveOutBoundRect(GeometryHelper.ToPointsF(roundedRectangle), GeometryHelper.Move(base.ClientRectangle, new Point(0, -(base.Height / 2) - 1)));
-			this.baseColor = Color.FromArgb(60, this.baseColor.R, this.baseColor.G, this.baseColor.B);
-			solidBrush = new SolidBrush(this.baseColor);
+			color = Color.FromArgb(60, this.baseColor.R, this.baseColor.G, this.baseColor.B);
+			solidBrush = new SolidBrush(color);
 			pevent.Graphics.FillRegion(solidBrush, region2);
+			solidBrush.Dispose();
+			region2.Dispose();
 		}
 	}
 }

@@ -242,7 +242,7 @@ namespace Solberio.UserControls
             this.mDragging = this.IsOnGrip(sender, e.Location);
             this.mDragPos = e.Location;
 
-            Point p = this.PointToScreen(this.Location);
+            Point p = this.Parent.PointToScreen(this.Location);
             sizeSymbol.Show();
             sizeSymbol.BringToFront();
 
@@ -354,7 +354,10 @@ namespace Solberio.UserControls
                 System.Drawing.Brush bOutside = new System.Drawing.Drawing2D.LinearGradientBrush(innerRect, Color.FromArgb(60, 255, 255, 255), Color.FromArgb(150, 255, 255, 255), System.Drawing.Drawing2D.LinearGradientMode.Vertical);
                 e.Graphics.FillPath(bBackround, rActiveBackground);
                 e.Graphics.FillPath(bOutside, rActiveBackground);
+                bBackround.Dispose();
+                bOutside.Dispose();
             }
+            rActiveBackground.Dispose();
         }
 
         /// <summary>
@@ -387,6 +390,10 @@ namespace Solberio.UserControls
             {
                 components.Dispose();
             }
+            // Views not shown at the time are no children, so they are disposed here.
+            if (disposing)
+                foreach (Control c in hashControls.Values)
+                    c.Dispose();
             base.Dispose(disposing);
         }
 

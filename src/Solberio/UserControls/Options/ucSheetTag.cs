@@ -54,6 +54,7 @@ namespace Solberio.UserControls.Options
             // one is added, and nothing is shown when there is no selection.
             if (curPropertiesControl != null)
                 pnlTagProperties.Controls.Remove(curPropertiesControl);
+            curPropertiesControl?.Dispose();
 
             int i = cmbTagSheets.SelectedIndex;
             if (i < 0)
@@ -83,6 +84,7 @@ namespace Solberio.UserControls.Options
             else
             {
                 pnlTagProperties.Controls.Remove(curPropertiesControl);
+                curPropertiesControl?.Dispose();
                 curPropertiesControl = new Label();
                 curPropertiesControl.Text = "No sheet tags exist.";
                 curPropertiesControl.ForeColor = Color.NavajoWhite;
@@ -105,6 +107,7 @@ namespace Solberio.UserControls.Options
             // cannot change under it; OnCreateNew or OnRename re-enables them.
             EnableManagingControls(false);
             pnlTagProperties.Controls.Remove(curPropertiesControl);
+            curPropertiesControl?.Dispose();
             curPropertiesControl = new ucNameSet("Sheet tag name:", "");
             ((ucNameSet)curPropertiesControl).OnUpdateName += OnCreateNew;
             pnlTagProperties.Controls.Add(curPropertiesControl);
@@ -114,7 +117,8 @@ namespace Solberio.UserControls.Options
         {
             pnlTagProperties.Controls.Remove(curPropertiesControl);
 
-            // An empty name cancels and restores the editor for the current selection.
+            // An empty name cancels and restores the editor for the current selection, or the
+            // placeholder when there is none.
             if (name != String.Empty)
             {
                 // Add returns false for a duplicate name; the list is still rebuilt, and selecting
@@ -125,6 +129,8 @@ namespace Solberio.UserControls.Options
                 // The combo is sorted, so the new tag is found by name rather than index.
                 cmbTagSheets.SelectedItem = name;
             }
+            else if (cmbTagSheets.Items.Count == 0)
+                InitializeCombo();
             else
                 cmbTagSheets_SelectedIndexChanged(null, null);
 
@@ -135,6 +141,7 @@ namespace Solberio.UserControls.Options
         {
             EnableManagingControls(false);
             pnlTagProperties.Controls.Remove(curPropertiesControl);
+            curPropertiesControl?.Dispose();
             curPropertiesControl = new ucNameSet("Sheet tag name:", cmbTagSheets.SelectedItem.ToString());
             ((ucNameSet)curPropertiesControl).OnUpdateName += OnRename;
             pnlTagProperties.Controls.Add(curPropertiesControl);
@@ -163,8 +170,8 @@ namespace Solberio.UserControls.Options
         {
             cmbTagSheets.Enabled = bEnable;
             btnNew.Enabled = bEnable;
-            btnEdit.Enabled = bEnable;
-            btnDelete.Enabled = bEnable;
+            btnEdit.Enabled = bEnable && cmbTagSheets.SelectedIndex >= 0;
+            btnDelete.Enabled = bEnable && cmbTagSheets.SelectedIndex >= 0;
         }
     }
 }
