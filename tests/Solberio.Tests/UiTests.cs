@@ -184,6 +184,39 @@ namespace Solberio.Tests
         }
 
         [Fact]
+        public void EditsAtLineBreaksKeepARepeatMarkerOnItsLines()
+        {
+            using (var env = new TestEnvironment())
+            {
+                env.Services();
+                // Lines typed under Mono end in \n alone.
+                SongData song = OpenSong("first line\nsecond line\nthird line\nfourth line", 0);
+                Assert.True(song.AddMultiSymbol(2, 1, 2));
+                (int, int) Marker() => (song.MultiSymbols.Single().StartLine, song.MultiSymbols.Single().EndLine);
+                using (var editor = new SongEditorControl())
+                {
+                    editor.Redraw();
+                    TextBox box = editor.Controls.OfType<TextBox>().Single();
+                    box.Select(10, 0);
+                    box.SelectedText = "X";
+                    Assert.Equal((1, 2), Marker());
+                    box.Select(10, 1);
+                    box.SelectedText = "";
+                    Assert.Equal((1, 2), Marker());
+                    // Enter at the end of the marker's first line.
+                    box.Select(22, 0);
+                    box.SelectedText = "\n";
+                    Assert.Equal((1, 3), Marker());
+                    // From the middle of its first line to the middle of its last one.
+                    box.Select(14, 13);
+                    box.SelectedText = "";
+                    Assert.Equal("first line\nsecrd line\nfourth line", song.Lyrics);
+                    Assert.Equal((1, 1), Marker());
+                }
+            }
+        }
+
+        [Fact]
         public void AnUnchangedLyricsBoxAfterTheLastUndoKeepsTheRedoSteps()
         {
             using (var env = new TestEnvironment())

@@ -135,7 +135,7 @@ namespace Song.Services
 			{
 				foreach (var multiSymbol in song.multiSymbols)
 				{
-					if (multiSymbol.StartLine < changeRange.startLine && multiSymbol.EndLine > changeRange.endLine)
+					if (multiSymbol.StartLine < changeRange.startLine && multiSymbol.EndLine >= changeRange.startLine)
 					{
 						multiSymbol.LinesCount += changeRange.linesChanged;
 					}
@@ -189,12 +189,6 @@ namespace Song.Services
 				var origin = originalSpan.Slice(0, i);
 				var target = targetSpan.Slice(0, i);
 
-				if (i < len && originalSpan[i] == '\n')
-				{
-					startLine++;
-				}
-
-
 				if (!origin.SequenceEqual(target))
 				{
 					startChar = endChar = i - 1;
@@ -207,15 +201,15 @@ namespace Song.Services
 						// tail. The newlines passed on the way are the lines added.
 						for (; targetSpan.Length > endChar; endChar++)
 						{
-							if (targetSpan[endChar] == '\n')
-							{
-								linesChanged++;
-							}
-
 							var z = targetSpan.Slice(endChar);
 							if (originalChanged.SequenceEqual(z))
 							{
 								break;
+							}
+
+							if (targetSpan[endChar] == '\n')
+							{
+								linesChanged++;
 							}
 						}
 						endLine = startLine + linesChanged - 1;
@@ -226,18 +220,25 @@ namespace Song.Services
 						var target2 = targetSpan.Slice(endChar);
 						for (; originalSpan.Length > endChar; endChar++)
 						{
-							if (originalSpan[endChar] == '\n')
-							{
-								linesChanged++;
-							}
 							if (originalSpan.Slice(endChar).SequenceEqual(target2))
 							{
 								break;
+							}
+							if (originalSpan[endChar] == '\n')
+							{
+								linesChanged++;
 							}
 						}
 						endLine = startLine + linesChanged - 1;
 					}
 					break;
+				}
+
+				// Each line that begins before the change is counted, so startLine is the first
+				// line that begins at or after it.
+				if (i == 1 || originalSpan[i - 2] == '\n')
+				{
+					startLine++;
 				}
 			}
 
