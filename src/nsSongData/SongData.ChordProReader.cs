@@ -40,8 +40,8 @@ namespace nsSongData {
 
             try {
                 using (StreamReader sr = new StreamReader(path)) {
-                    // Starting these at empty strings lets SongInformation.IsEmpty work, since it
-                    // compares against "" and the fields are otherwise null.
+                    // These start at empty strings; the artist, writer and composer are otherwise
+                    // null.
                     songData.SongInformation.Artist = "";
                     songData.SongInformation.Writer = "";
                     songData.SongInformation.Composer = "";

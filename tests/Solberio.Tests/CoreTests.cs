@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Xml;
@@ -162,6 +163,7 @@ namespace Solberio.Tests
             using (var core = new Core())
             {
                 SongData song = core.NewSong("Undo", "Hello world");
+                song.AddGuitarChordItem(new GuitarChord { Rectangle = new Rectangle(40, 60, 90, 120) });
                 song.TakeSnap();
                 song.AddChord(Ch(eNote.A, "m", 6), false);
                 song.TakeSnap();
@@ -171,6 +173,7 @@ namespace Solberio.Tests
 
                 core.Db.Undo();
                 Assert.Equal(("Hello world", 6), (song.Lyrics, Assert.Single(song.Chords).Position));
+                Assert.Equal(new Rectangle(40, 60, 90, 120), Assert.Single(song.GuitarChords).Rectangle);
                 Assert.NotNull(song.SheetTagManager.Find("Chorus"));
                 core.Db.Undo();
                 Assert.Null(song.SheetTagManager.Find("Chorus"));

@@ -21,11 +21,15 @@ namespace Song.Model
 		{ }
 
 		private GuitarChord(GuitarChord guitarChord) : base(guitarChord)
-		{ }
+		{
+			this.minSize = guitarChord.minSize;
+			this.maxSize = guitarChord.maxSize;
+			this.Rectangle = guitarChord.Rectangle;
+		}
 
 		/// <summary>
-		/// The copy is made through the private constructor, which copies only what the base
-		/// constructor copies.
+		/// The copy is made through the private constructor, which copies what the base
+		/// constructor copies and the place and size limits on the page.
 		/// </summary>
 		public override object Clone()
 		{

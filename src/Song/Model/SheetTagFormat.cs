@@ -116,11 +116,11 @@ namespace Song.Model
             // current value.
             drawBackColor = x == null ? false : Boolean.Parse(x.InnerText);
             x = root.SelectSingleNode("backColor/R");
-            red = x == null ? color.R : Int32.Parse(x.InnerText);
+            red = x == null ? backColor.R : Int32.Parse(x.InnerText);
             x = root.SelectSingleNode("backColor/G");
-            green = x == null ? color.G : Int32.Parse(x.InnerText);
+            green = x == null ? backColor.G : Int32.Parse(x.InnerText);
             x = root.SelectSingleNode("backColor/B");
-            blue = x == null ? color.B : Int32.Parse(x.InnerText);
+            blue = x == null ? backColor.B : Int32.Parse(x.InnerText);
             backColor = Color.FromArgb(red, green, blue);
         }
 
@@ -135,8 +135,8 @@ namespace Song.Model
                 fontFamily == sheetTagFormat.fontFamily &&
                 fontStyle == sheetTagFormat.fontStyle &&
                 size == sheetTagFormat.size &&
-                color == sheetTagFormat.color &&
-                backColor == sheetTagFormat.backColor &&
+                color.ToArgb() == sheetTagFormat.color.ToArgb() &&
+                backColor.ToArgb() == sheetTagFormat.backColor.ToArgb() &&
                 drawBackColor == sheetTagFormat.drawBackColor;
         }
 

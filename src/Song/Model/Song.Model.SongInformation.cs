@@ -103,9 +103,9 @@ namespace Song.Model {
 
 		public bool IsEmpty() {
 			return	Title == ""			&&
-					Artist == ""        &&
-					Composer == ""      &&
-					Writer == ""		&&
+					string.IsNullOrEmpty(Artist)        &&
+					string.IsNullOrEmpty(Composer)      &&
+					string.IsNullOrEmpty(Writer)		&&
                     Kind == "";
 		}
 
