@@ -239,9 +239,8 @@ namespace Solberio
                     else // Get type of tabs
                           if (netSong.title != "" && line.Contains("strong"))
                     {
-                        // The length is computed from the end of the line, so this assumes
-                        // "</strong>" is followed by exactly one character.
-                        netSong.type = line.Substring(line.IndexOf("<strong>") + 8, line.Length - line.IndexOf("</strong>") - 9);
+                        // The type is the text between "<strong>" and "</strong>".
+                        netSong.type = line.Substring(line.IndexOf("<strong>") + 8, line.IndexOf("</strong>") - line.IndexOf("<strong>") - 8);
 
                         // Only entries whose type is exactly "chords" are kept; every other type
                         // is dropped and the builder is reset.
@@ -379,6 +378,10 @@ namespace Solberio
             catch
             {
                 return "";
+            }
+            finally
+            {
+                client.Dispose();
             }
         }
 

@@ -94,6 +94,7 @@ using SongDrawing.PageInformation;
                 {
                     if (lyricsFont.FontFamily.Name != SongData.SongViewParams.LyricsFontFamily || lyricsFont.Size != SongData.SongViewParams.LyricsSize)
                     {
+                        lyricsFont.Dispose();
                         lyricsFont = new Font(SongData.SongViewParams.LyricsFontFamily, SongData.SongViewParams.LyricsSize);
                     }
                 }
@@ -101,6 +102,7 @@ using SongDrawing.PageInformation;
                 {
                     if (accordsFont.FontFamily.Name != SongData.SongViewParams.ChordsFontFamily || accordsFont.Size != SongData.SongViewParams.ChordsSize)
                     {
+                        accordsFont.Dispose();
                         accordsFont = new Font(SongData.SongViewParams.ChordsFontFamily, SongData.SongViewParams.ChordsSize);
                     }
                 }
@@ -378,9 +380,10 @@ using SongDrawing.PageInformation;
                     case InsertState.eMultiSymbol:
                         if (msRectangle != null)
                         {
+                            Graphics g = System.Drawing.Graphics.FromHwnd(((Panel)sender).Handle);
                             // Releasing over the selected symbol's own rectangle offers Delete;
                             // elsewhere Copy or Move is offered for the line under the cursor.
-                            if (GeometryHelper.PointInRectanle(new Point(e.X, e.Y), MultiSymbolPaint.GetXMultiSymbolRectangle(System.Drawing.Graphics.FromHwnd(((Panel)sender).Handle),
+                            if (GeometryHelper.PointInRectanle(new Point(e.X, e.Y), MultiSymbolPaint.GetXMultiSymbolRectangle(g,
                                 new DrawPrms(settingsManager), SongData, msRectangle, lineHeight, songPagesInfo).ToRectangle()))
                             {
                                 foreach (ToolStripItem tsi in popUpMenuAction.Items)
@@ -424,6 +427,7 @@ using SongDrawing.PageInformation;
                                     popUpMenuAction.Items[i++].Click += popUpMenu_Cancel;
                                 }
                             }
+                            g.Dispose();
                             popUpMenuAction.Show((Panel)sender, new Point(e.X + 20, e.Y));
                         }
                         break;
@@ -628,6 +632,7 @@ using SongDrawing.PageInformation;
                     }
                 }
 
+                g.Dispose();
                 drawPanel.Invalidate();
                 return mvContainerState;
             }
@@ -890,6 +895,7 @@ using SongDrawing.PageInformation;
                     Pen pen = new Pen(Brushes.Gray);
                     pen.DashPattern = new float[4] { 10F, 3F, 3F, 3F };
                     g.DrawRectangle(pen, MultiSymbolPaint.GetXMultiSymbolRectangle(g, dpSettings, SongData, msRectangle, lineHeight, this.songPagesInfo).ToRectangle());
+                    pen.Dispose();
                 }
                 lyricsListMutex.WaitOne();
                 // songPagesInfo is replaced as a whole list rather than filled in place, so it

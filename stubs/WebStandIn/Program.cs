@@ -121,7 +121,7 @@ static class Program
                 page.Append("<td></td>\r\n");
             lastArtist = tab.Artist;
             page.Append("<td>\r\n<a href=\"" + site + "tabs/" + tab.Id + "\" class=\"song\"><b>" + tab.Title + "</b></a>\r\n</td>\r\n");
-            page.Append("<td><strong>" + tab.Type + "</strong></td>\r\n</tr>\r\n");
+            page.Append("<td><strong>" + tab.Type + "</strong></td></tr>\r\n");
         }
         return page.Append("</table>\r\n</body>\r\n</html>\r\n").ToString();
     }

@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using nsSongData;
 using Solberio.Forms;
@@ -108,15 +109,32 @@ namespace Solberio.Tests
             }
         }
 
-        /// <summary>Opens the guitar chord editor from the chord's menu; once it shows, changes its shape and presses the button.</summary>
-        static void Edit(SongViewEditor editor, Panel paper, int highString, string button)
+        /// <summary>
+        /// Opens the guitar chord editor from the chord's menu; once it shows, changes its shape, does what else is
+        /// given and presses the button.
+        /// </summary>
+        static void Edit(SongViewEditor editor, Panel paper, int highString, string button, Action<Form> more = null)
         {
             using (new TestEnvironment.Dialogs(dialog =>
             {
                 ((CustomizeGuitarChordForm)dialog).GuitarChordItem.GuitarStrings[GuitarString.e2] = highString;
+                more?.Invoke(dialog);
                 TestEnvironment.Find<Button>(dialog, button).PerformClick();
             }))
                 Choose(editor, paper, "&Edit guitar chord...");
+        }
+
+        /// <summary>Moves the mouse onto the string at the fret (0: above the nut) of the editor's drawn diagram and clicks there.</summary>
+        static void Click(Form dialog, GuitarString guitarString, int fret)
+        {
+            Control panel = TestEnvironment.Find<Control>(dialog, "pnlDraw");
+            panel.Refresh();
+            PointF start = TestEnvironment.Field<PointF>(dialog, "StartingPoint");
+            int fretHeight = TestEnvironment.Field<SongViewParams>(dialog, "sv").GuitarLineHeight / 5;
+            var e = new MouseEventArgs(MouseButtons.Left, 1, (int)start.X + 4 * fretHeight / 5 * (int)guitarString,
+                (int)start.Y + fretHeight * (fret - 1) + fretHeight / 2, 0);
+            foreach (string raise in new[] { "OnMouseMove", "OnMouseClick" })
+                typeof(Control).GetMethod(raise, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(panel, new object[] { e });
         }
 
         [Fact]
@@ -131,10 +149,21 @@ namespace Solberio.Tests
                 SongViewEditor editor = Start(env, paper, out SongData song);
                 Chord chord = song.GetChordFromPosition(0);
 
-                Edit(editor, paper, 3, "btnOK");
+                // With a barre from a to e2 on the third fret; a click above the nut begins no other barre, the next
+                // click begins one on the first fret of b.
+                Edit(editor, paper, 3, "btnOK", dialog =>
+                {
+                    TestEnvironment.Field<ToolStripButton>(dialog, "toolMpare").PerformClick();
+                    Click(dialog, GuitarString.a, 3);
+                    Click(dialog, GuitarString.e2, 3);
+                    Click(dialog, GuitarString.a, 0);
+                    Click(dialog, GuitarString.b, 1);
+                });
                 var saved = new GuitarChordManager();
                 saved.Load(Path.Combine(env.Config.AppFolder, "GuitarChords.xml"));
-                Assert.Equal(new[] { -1, 3, 2, 0, 1, 3 }, Strings(saved.GetGuitarChord(new Chord { Symbol = "maj" }, 0)));
+                BaseChord shape = saved.GetGuitarChord(new Chord { Symbol = "maj" }, 0);
+                Assert.Equal(new[] { -1, 3, 2, 0, 1, 3 }, Strings(shape));
+                Assert.Equal(new object[] { 3, GuitarString.a, GuitarString.e2 }, new object[] { shape.MpareGuitarPosition, shape.MpareGuitarString[0], shape.MpareGuitarString[1] });
                 Assert.Equal(new[] { -1, 3, 2, 0, 1, 3 }, Strings(chord));
 
                 Edit(editor, paper, 5, "btnCancel");

@@ -225,6 +225,12 @@ namespace Solberio.Tests
                     Assert.True(symbols.HasDefaults());
                     Assert.Equal("2", symbols.CustomNoteText(eNote.D));
                     Assert.Equal("m", TestEnvironment.Find<TextBox>(chordPage, "txtSymbol").Text);
+
+                    // The General page, shown again, holds one page of settings, written as they change.
+                    Control general = Tab(form, "TabButton_General");
+                    Assert.Single(general.Controls);
+                    TestEnvironment.Find<CheckBox>(general, "chkShowStartup").Checked = false;
+                    Assert.False(Program.GetService<SettingsManager>().GetBool("General/StartUpPage", true));
                 }
             }
         }

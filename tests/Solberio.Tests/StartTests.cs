@@ -47,6 +47,21 @@ namespace Solberio.Tests
         }
 
         [Fact]
+        public void StartingWithoutTheSongFolderAsksForItAndShowsANewSongThere()
+        {
+            using (var env = new TestEnvironment())
+            using (var dialogs = new TestEnvironment.Dialogs(f => TestEnvironment.Find<Button>(f, "btnOK").PerformClick()))
+            {
+                Directory.Delete(env.SongFolder);
+                MainForm form = env.StartMainForm();
+                Assert.Equal(new[] { "SetSongFolderForm: Song folder" }, dialogs.Shown.Where(d => !d.StartsWith("SharewareRemindForm")));
+                Assert.True(Directory.Exists(env.SongFolder));
+                Assert.Equal("Solberio [" + Program.GetService<SongUiManager>().SongData.SongInformation.Title + "]", form.Text);
+                Close(form);
+            }
+        }
+
+        [Fact]
         public void StartingWithASongFileOpensIt()
         {
             using (var env = new TestEnvironment())

@@ -155,11 +155,13 @@ namespace Solberio.Forms
 
       // This uses sv.GuitarLineHeight from the last paint, so the hit areas line up with what is
       // on screen.
+      Graphics g = Graphics.FromHwnd(this.pnlDraw.Handle);
       GuitarChordPaint.GetDrawingConstants(
-          this.curGuitarChord, Graphics.FromHwnd(this.pnlDraw.Handle),
+          this.curGuitarChord, g,
           this.StartingPoint,
           this.sv.GuitarLineHeight,
           out rectFretboard, out sw, out sh, out BorderX);
+      g.Dispose();
 
       // The hover is reset on every move. Clicks use these fields, not the click position, so a
       // pointer outside every hit area leaves -1 and a note or O/X click does nothing.
@@ -257,18 +259,18 @@ namespace Solberio.Forms
         else if(this.guitarChordAction == GuitarChordAction.eMpare)
         { // Barre
           // A value of 0 means no barre is in progress. The first click stores the fret and start
-          // string. The second click sets only the end string, commits the barre at the first
-          // fret, and resets this to 0.
+          // string; off the frets it leaves 0. The second click sets only the end string, commits
+          // a copy of both ends at the first fret, and resets this to 0.
           if(this.mouseMparePosition == 0)
           {   
-            this.mouseMparePosition = this.mouseGuitarPosition;
+            this.mouseMparePosition = Math.Max(this.mouseGuitarPosition, 0);
             this.mouseMpareNotes[0] = this.mouseGuitarNote;
           }
           else
           {
             mouseMpareNotes[1] = mouseGuitarNote;
             this.curGuitarChord.MpareGuitarPosition = this.mouseMparePosition;
-            this.curGuitarChord.MpareGuitarString = mouseMpareNotes;
+            this.curGuitarChord.MpareGuitarString = (Song.Model.GuitarString[])mouseMpareNotes.Clone();
             this.mouseMparePosition = 0;
           }
         }
@@ -415,7 +417,7 @@ namespace Solberio.Forms
           save.FileName = "MyChord.bmp";
           if(save.ShowDialog() == DialogResult.OK)
           {
-            temp.Save(save.FileName);
+            temp.Save(save.FileName, System.Drawing.Imaging.ImageFormat.Bmp);
           }
         }
       }

@@ -322,6 +322,7 @@ namespace Solberio.Forms
                         {
                             MessageBox.Show("Can not set song working folder and terminating");
                             Close();
+                            return;
                         }
                     }
                     else
@@ -338,7 +339,10 @@ namespace Solberio.Forms
             // DPI above 100 or below 90 on either axis triggers a warning. The normal 96 DPI falls
             // between the two limits. Answering Yes stores the suppression flag, so the warning is
             // not shown again.
-            if (this.CreateGraphics().DpiX > 100 || this.CreateGraphics().DpiY > 100)
+            SizeF dpi;
+            using (Graphics g = this.CreateGraphics())
+                dpi = new SizeF(g.DpiX, g.DpiY);
+            if (dpi.Width > 100 || dpi.Height > 100)
             {
                 if (!settingsManager.GetBool("General/SuppressDPIWarning", false))
                 {
@@ -350,7 +354,7 @@ namespace Solberio.Forms
                     return;
                 }
             }
-            if (this.CreateGraphics().DpiX < 90 || this.CreateGraphics().DpiY < 90)
+            if (dpi.Width < 90 || dpi.Height < 90)
             {
                 if (!settingsManager.GetBool("General/SuppressDPIWarning", false))
                 {

@@ -176,8 +176,12 @@ namespace Solberio.Forms
 
         private void UpdateUI(string selectedTab)
         {
-            // Each tab builds a new control and re-subscribes its events. Clearing drops the
-            // previous tab's control.
+            // Each tab builds a new control and re-subscribes its events. The previous tab's
+            // control is disposed, which takes it out of its panel; the General container is
+            // kept and only cleared from the page.
+            foreach (Control old in pnlContainer.Controls.Cast<Control>().Concat(pnlGeneralContainer.Controls.Cast<Control>()).ToArray())
+                if (old != pnlGeneralContainer)
+                    old.Dispose();
             pnlContainer.Controls.Clear();
             this.selectedTab = selectedTab;
             toolTipDefaultPrms.RemoveAll();
