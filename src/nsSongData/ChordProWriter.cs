@@ -58,7 +58,7 @@ namespace nsSongData
                 String chordStr = "[" + chord.ToString(symbolManager) + "]";
 
                 int insertIndex = chord.Position + shiftedIndex;
-                if (insertIndex >= 0 && insertIndex < lyrics.Length)
+                if (insertIndex >= 0 && insertIndex <= lyrics.Length)
                 {
                     lyrics = lyrics.Insert(chord.Position + shiftedIndex, chordStr);
                     shiftedIndex += chordStr.Length;

@@ -91,15 +91,16 @@ namespace nsSongData
         }
 
         /// <summary>
-        /// Unlike the other lookups this one uses ch as the key without ChordKey, so a Dd or Ad
-        /// chord will not match its stored flat entry and false is returned. Returns false also
-        /// when index is not below the variation count.
+        /// Like the other lookups this one goes through ChordKey, so a Dd or Ad chord, or one
+        /// placed in a song, finds its stored entry. Returns false when the chord has no entry or
+        /// index is not below the variation count.
         /// </summary>
         public bool SetGuitarChord(Song.Model.Chord ch, int index, BaseChord gch)
         {
-            if (guitarChords.ContainsKey(ch))
+            Chord chordKey = this.ChordKey(ch);
+            if (guitarChords.ContainsKey(chordKey))
             {
-                List<Song.Model.BaseChord> list = (List<Song.Model.BaseChord>)guitarChords[ch];
+                List<Song.Model.BaseChord> list = (List<Song.Model.BaseChord>)guitarChords[chordKey];
                 if (list.Count > index)
                 {
                     list[index] = gch;
@@ -319,6 +320,7 @@ namespace nsSongData
 
                 noteNumber++;
             }
+            wc.Dispose();
         }
 
         /// <summary>

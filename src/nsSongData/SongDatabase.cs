@@ -6,6 +6,7 @@ using System.Data;
 using Song.Model;
 using System.IO;
 using Song.Exceptions;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using SongDatabase.Services;
 
@@ -153,7 +154,25 @@ namespace nsSongData
         public void Load(MemoryStream ms)
         {
             BinaryFormatter bf = new BinaryFormatter();
+            bf.Binder = new SongDatabaseBinder();
             this.Encaptulate((SongDatabase)bf.Deserialize(ms));
+        }
+
+        /// <summary>
+        /// Admits only the types the database file holds: this class, its DataSet (with Version),
+        /// the nullable fields, strings and primitives; any other type stops the load with a
+        /// SerializationException.
+        /// </summary>
+        private sealed class SongDatabaseBinder : SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type type = Type.GetType(typeName + ", " + assemblyName, false);
+                if (type == null || !(type == typeof(SongDatabase) || type == typeof(KeyValuePair<int, String>) || type == typeof(KeyValuePair<int, String>?) || type == typeof(bool?)
+                    || type.Assembly == typeof(DataSet).Assembly || type == typeof(Version) || type == typeof(String) || type.IsPrimitive))
+                    throw new SerializationException("Unexpected type in song database: " + typeName);
+                return type;
+            }
         }
 
         public bool CustomActionForSong(out String error)
@@ -237,6 +256,8 @@ namespace nsSongData
             }
             catch (Exception e)
             {
+                if (outfile != null)
+                    outfile.Close();
                 error = e.Message;
                 return false;
             }
@@ -437,7 +458,7 @@ namespace nsSongData
 
         public bool DeleteSong(int ID)
         {
-            if (currentOpennedSong.Value.Key == ID)
+            if (currentOpennedSong != null && currentOpennedSong.Value.Key == ID)
                 return false;
 
             DataRow[] drChs = dsSongDB.Tables["Accord"].Select(String.Format("SongID = {0}", ID));
@@ -526,7 +547,7 @@ namespace nsSongData
                 });
 
                 int songID = (int)dr1["ID"];
-                DataRow[] drAcs = dsSongDB.Tables["Accord"].Select(String.Format("SongID = {0} and IsTemporary = 0", dr["ID"]));
+                DataRow[] drAcs = dsSongDB.Tables["Accord"].Select(String.Format("SongID = {0} and IsNull(IsTemporary, false) = false", dr["ID"]));
                 foreach (DataRow dr2 in drAcs)
                 {
                     ds.Tables["Accord"].Rows.Add(new object[]

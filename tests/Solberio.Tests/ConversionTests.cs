@@ -37,6 +37,9 @@ namespace Solberio.Tests
                 var old = new nsSongData.SongDatabase(new SettingsManager(env.Config)) { FilePath = oldPath };
                 old.AddSong(OldSong(svp, "Grace", "Amazing grace\r\nhow sweet", eNote.G, 3, 2));
                 old.AddSong(OldSong(svp, "River", "Down to the river\r\nto pray", eNote.Bb, 5, 4));
+                old.AddSong(OldSong(svp, "Gone", "Gone away", eNote.C, 0, 2));
+                Assert.True(old.DeleteSong(old.GetAllSongTitles()[2].Key));
+                Assert.Equal(2, old.ExportSongs(old.GetAllSongTitles().Select(t => t.Key.ToString()).ToList()).Tables["Accord"].Rows.Count);
                 old.OpenSongData(old.GetAllSongTitles()[0].Key);
                 Assert.True(old.SaveFile(out string saveError), saveError);
 

@@ -218,5 +218,18 @@ namespace Solberio.Tests
                 Assert.Empty(Directory.GetFiles(core.Env.SongFolder));
             }
         }
+
+        [Fact]
+        public void ARetitledSongWhoseNewFileCannotBeWrittenKeepsItsOldFile()
+        {
+            using (var core = new Core())
+            {
+                core.NewSong("Either Or", "la la");
+                core.Db.SaveAll();
+                core.Db.GetCurrentSong().SongInformation.Title = "Either/Or";
+                Assert.ThrowsAny<IOException>(() => core.Db.SaveAll());
+                Assert.Equal("la la", new SongData(Path.Combine(core.Env.SongFolder, "Either Or.chd")).Lyrics);
+            }
+        }
     }
 }

@@ -84,6 +84,9 @@ namespace Solberio.Tests
 
                 // A sixth song pushes the oldest unpinned one out of the full list.
                 db.OpenSongData(ids[5]);
+                // A start without a file opens the song opened last again.
+                db.CustomActionForSong();
+                Assert.Equal(ids[5], db.GetCurrentSong().ID);
                 using (WelcomeForm welcome = ShowWelcome())
                 {
                     Assert.Null(RecentRow(welcome, ids[1]));

@@ -69,6 +69,8 @@ namespace Solberio.Tests
                 Assert.Equal(new[] { at("Lights") + " Db/Db maj", at("are") + " Gb/Bb maj", at("Boats") + " Ab/Ab 7",
                         at("slowly") + " Dd/Dd m", at("Over") + " Ad/Ad m7", at("the water") + " A/Cd sus4", at("\r\nNobody") + " E/E maj" },
                     song.GetChordsInOrder().Select(c => c.Position + " " + c.Note + "/" + c.Bass + " " + c.Symbol));
+                // The song, on display parameters read from no file, can be written.
+                Assert.NotEmpty(song.ToBytes());
             }
         }
 
@@ -89,6 +91,10 @@ namespace Solberio.Tests
             Assert.Equal(new[] { -1, 1, 3, 3, 3, 1 }, frets(dSharp));
             Assert.Equal(new[] { 6, 1 }, new[] { dSharp.GuitarPosition, dSharp.MpareGuitarPosition });
             Assert.Equal(new[] { GuitarString.a, GuitarString.e2 }, dSharp.MpareGuitarString);
+            // A shape set through the sharp name, from a chord placed in a song, replaces the stored flat entry's.
+            var shape = new BaseChord();
+            Assert.True(manager.SetGuitarChord(new Chord { Note = eNote.Dd, Bass = eNote.Dd, Position = 4 }, 0, shape));
+            Assert.Same(shape, manager.GetGuitarChord(new Chord { Note = eNote.Eb, Bass = eNote.Eb }, 0));
 
             manager.LoadFromApi();
             Assert.All(roots, note => Assert.Equal(new[] { 1, 1 }, new[] { count(note, "maj"), count(note, "m") }));

@@ -324,6 +324,9 @@ namespace SongDatabase.Services
             }
             catch
             {
+                // A path the query cannot read, such as one ending in '/', would not be found after
+                // creating it either, so the error goes to the caller instead of recursing.
+                throw;
             }
 
             // A missing node is created and then set through another call to Set.
@@ -346,7 +349,7 @@ namespace SongDatabase.Services
         {
             // Strips one leading slash so the path stays relative to BASE_XPATH; a lone "/" is
             // left unchanged.
-            if ((xpath.Length > 1) & (xpath[0] == '/'))
+            if ((xpath.Length > 1) && (xpath[0] == '/'))
             {
                 xpath = xpath.Remove(0, 1);
             }

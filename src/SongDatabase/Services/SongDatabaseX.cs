@@ -237,9 +237,15 @@ namespace SongDatabase.Services
             Save(ref ms);
             byte[] FileData = SecureLib.EncHelper.Encrypt(ms.ToArray());
             FileStream fs = new FileStream(filePath, FileMode.Create, FileAccess.Write);
-            fs.Write(FileData, 0, FileData.Length);
-            fs.Close();
-            fs.Dispose();
+            try
+            {
+                fs.Write(FileData, 0, FileData.Length);
+            }
+            finally
+            {
+                fs.Close();
+                fs.Dispose();
+            }
             ms.Close();
             ms.Dispose();
             GC.Collect(0);
@@ -266,14 +272,15 @@ namespace SongDatabase.Services
             if (curSongData is null)
                 return;
 
-            // When the file name no longer starts with the title, the old file is deleted and a
-            // new path is chosen. The new path is only assigned here; the file is written by the
-            // Save that SaveAll calls next.
+            // When the file name no longer starts with the title, a new path is chosen and the old
+            // file is moved there, so its data stays on disk if the write fails. The file is
+            // written by the Save that SaveAll calls next.
             if (!Path.GetFileName(curSongData.SongFilePath).StartsWith(curSongData.SongInformation.Title))
             {
+                string newPath = GetSongFileNameForTitle(settingsManager.GetString("SongDatabase/SongFolder", Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\Solberio Songs"), curSongData.SongInformation.Title);
                 if (File.Exists(curSongData.SongFilePath))
-                    File.Delete(curSongData.SongFilePath);
-                curSongData.SongFilePath = GetSongFileNameForTitle(settingsManager.GetString("SongDatabase/SongFolder", Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\Solberio Songs"), curSongData.SongInformation.Title);
+                    File.Move(curSongData.SongFilePath, newPath);
+                curSongData.SongFilePath = newPath;
             }
         }
 
@@ -514,8 +521,8 @@ namespace SongDatabase.Services
             if (kvp.Count == 0)
                 throw new Exception("No songs in database");
 
-            // The first entry in the list is taken as the last song.
-            KeyValuePair<Guid, string> wkvp = kvp[0];
+            // New ids are appended, so the last entry in the list is the song opened last.
+            KeyValuePair<Guid, string> wkvp = kvp[kvp.Count - 1];
             Guid id = wkvp.Key;
             DataRow[] dr = dsSongDB.Tables["Song"].Select(string.Format("ID = '{0}'", id));
 

@@ -311,9 +311,14 @@ namespace SongDatabase.Services
             xmlChordsColorNode.AppendChild(xmlDocument.CreateElement("G")).InnerText = this.chordsColor.G.ToString();
             xmlChordsColorNode.AppendChild(xmlDocument.CreateElement("B")).InnerText = this.chordsColor.B.ToString();
             XmlNode xmlChordsBackColorNode = xmlChordsNode.AppendChild(xmlDocument.CreateElement("BackColor"));
-            xmlChordsBackColorNode.AppendChild(xmlDocument.CreateElement("R")).InnerText = this.chordsBackColor.R.ToString();
-            xmlChordsBackColorNode.AppendChild(xmlDocument.CreateElement("G")).InnerText = this.chordsBackColor.G.ToString();
-            xmlChordsBackColorNode.AppendChild(xmlDocument.CreateElement("B")).InnerText = this.chordsBackColor.B.ToString();
+            // A transparent back colour is written without its parts, which ReadXml reads back as
+            // Color.Transparent.
+            if (this.chordsBackColor.A != 0)
+            {
+                xmlChordsBackColorNode.AppendChild(xmlDocument.CreateElement("R")).InnerText = this.chordsBackColor.R.ToString();
+                xmlChordsBackColorNode.AppendChild(xmlDocument.CreateElement("G")).InnerText = this.chordsBackColor.G.ToString();
+                xmlChordsBackColorNode.AppendChild(xmlDocument.CreateElement("B")).InnerText = this.chordsBackColor.B.ToString();
+            }
 
             XmlNode xmlTitleNode = xmlSongViewNode.AppendChild(xmlDocument.CreateElement("Title"));
             xmlTitleNode.AppendChild(xmlDocument.CreateElement("Font")).InnerText = this.titleFontFamily.ToString();
@@ -354,13 +359,14 @@ namespace SongDatabase.Services
             xmlFilterNode.AppendChild(xmlDocument.CreateElement("Kind")).InnerText = bShowInfo[(int)eShowFilters.Kind].ToString();
 
             // These are the label texts shown for each song detail, kept separately from the flags
-            // that decide whether each detail is shown.
+            // that decide whether each detail is shown. A label (or the footer text below) still
+            // null is written as empty text.
             XmlNode xmlLangNode = xmlSongViewNode.AppendChild(xmlDocument.CreateElement("SongInfo"));
 
-            xmlLangNode.AppendChild(xmlDocument.CreateElement("Artist")).InnerText = artistLang.ToString();
-            xmlLangNode.AppendChild(xmlDocument.CreateElement("Writer")).InnerText = writerLang.ToString();
-            xmlLangNode.AppendChild(xmlDocument.CreateElement("Composer")).InnerText = composerLang.ToString();
-            xmlLangNode.AppendChild(xmlDocument.CreateElement("Kind")).InnerText = kindLang.ToString();
+            xmlLangNode.AppendChild(xmlDocument.CreateElement("Artist")).InnerText = artistLang;
+            xmlLangNode.AppendChild(xmlDocument.CreateElement("Writer")).InnerText = writerLang;
+            xmlLangNode.AppendChild(xmlDocument.CreateElement("Composer")).InnerText = composerLang;
+            xmlLangNode.AppendChild(xmlDocument.CreateElement("Kind")).InnerText = kindLang;
 
             XmlNode xmlMultiNode = xmlSongViewNode.AppendChild(xmlDocument.CreateElement("MultiSymbol"));
 
@@ -373,7 +379,7 @@ namespace SongDatabase.Services
             XmlNode xmlFooterNode = xmlSongViewNode.AppendChild(xmlDocument.CreateElement("Footer"));
 
             xmlFooterNode.AppendChild(xmlDocument.CreateElement("Visible")).InnerText = this.footerVisible.ToString();
-            xmlFooterNode.AppendChild(xmlDocument.CreateElement("Text")).InnerText = this.footerText.ToString();
+            xmlFooterNode.AppendChild(xmlDocument.CreateElement("Text")).InnerText = this.footerText;
 
             XmlNode xmlPaperNode = xmlSongViewNode.AppendChild(xmlDocument.CreateElement("Paper"));
             // The paper colour uses the element name BColor. Whether that colour is drawn at all
