@@ -370,15 +370,11 @@ namespace SongDrawing
             int pageLine = lyrics.Substring(page.StartingPos, lineStart - page.StartingPos).Count(c => c == '\n');
             lineRect = page.LinesRegion[pageLine];
             line = page.StartingLine + pageLine;
-            float lineX = songData.WritingSystem == eLyricsWritingSystem.LeftToRight
-                ? lineRect.X
-                : lineRect.Right - g.MeasureString(text, lyricsFont, PointF.Empty, format).Width;
             int c0 = position - lineStart;
-            charX = lineX + (c0 == 0 ? 0 : g.MeasureString(text.Substring(0, c0), lyricsFont, PointF.Empty, format).Width);
+            float before = c0 == 0 ? 0 : g.MeasureString(text.Substring(0, c0), lyricsFont, PointF.Empty, format).Width;
             charWidth = g.MeasureString(text.Substring(c0, 1), lyricsFont, PointF.Empty, format).Width;
             // Right-to-left characters run leftwards from the line's right side.
-            if (songData.WritingSystem == eLyricsWritingSystem.RightToLeft)
-                charX = lineRect.Right - (charX - lineX) - charWidth;
+            charX = songData.WritingSystem == eLyricsWritingSystem.LeftToRight ? lineRect.X + before : lineRect.Right - before - charWidth;
         }
 
         /// <summary>

@@ -326,7 +326,10 @@ namespace SongDrawing.ElementPaint
 
             PointF point = GetStartPointOfMultiplierSymbol(g, drawPrms, multiSumb.StartLine, multiSumb.EndLine, songData, pageInfo);
             if (point == PointF.Empty)
+            {
+                stringFormat.Dispose();
                 return;
+            }
             float x = point.X;
 
             GraphicsPath gp = new GraphicsPath(FillMode.Winding);
